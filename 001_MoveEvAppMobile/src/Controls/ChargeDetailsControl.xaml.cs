@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+
+namespace Move.EvApp.Mobile.Controls
+{
+    public partial class ChargeDetailsControl : ContentView
+    {
+        /// <summary>
+        /// The panel hides itself while its BindingContext is null.
+        /// </summary>
+        public ChargeDetailsControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

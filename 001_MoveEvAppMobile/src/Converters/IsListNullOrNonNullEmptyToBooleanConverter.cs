@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Move.EvApp.Mobile.Converters
+{
+    /// <summary>
+    /// True when the list is null or has at least one item; only a non-null empty list gives false.
+    /// </summary>
+    public class IsListNullOrNonNullEmptyToBooleanConverter : BaseConverterOneWay<IEnumerable<object>, bool>
+    {
+        public override bool DefaultConvertReturnValue { get; set; } = true;
+
+        public override bool ConvertFrom(IEnumerable<object> value, CultureInfo culture)
+        {
+            return value == null || value.Count() > 0;
+        }
+    }
+}

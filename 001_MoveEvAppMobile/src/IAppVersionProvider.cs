@@ -1,0 +1,10 @@
+namespace Move.EvApp.Mobile
+{
+    public interface IAppVersionProvider
+    {
+        /// <summary>
+        /// Version string of the running app.
+        /// </summary>
+        string AppVersion { get; }
+    }
+}

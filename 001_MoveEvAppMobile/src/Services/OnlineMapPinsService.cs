@@ -1,0 +1,61 @@
+using Move.EvApp.Mobile.Services.Interfaces;
+using Move.EvApp.Shared.DTOs.Hubs;
+using Move.EvApp.Shared.DTOs.Interfaces;
+using Move.EvApp.Shared.DTOs.Map;
+using Move.EvApp.Shared.DTOs.MapClustering;
+using Move.EvApp.Shared.DTOs.Stations;
+using Move.EvApp.Shared.Services.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Move.EvApp.Mobile.Services
+{
+    public class OnlineMapPinsService : IOnlineMapPinsService
+    {
+        private readonly IRestApiServiceClient _restApiServiceClient;
+        private CancellationTokenSource _src;
+
+        public OnlineMapPinsService(IRestApiServiceClient restApiServiceClient) =>
+            _restApiServiceClient = restApiServiceClient;
+
+        public async Task<MapZoneDto> GetZoneAsync(MapZoneInputDto inputDto, CancellationToken? cancellation = null)
+        {
+            // Cancels the request still in flight from an earlier call, so only the newest map
+            // area is fetched. A caller-supplied token is not linked to this source, so passing
+            // one skips both this ten-second timeout and later cancellation.
+            _src?.Cancel();
+            var newToken = cancellation ?? (_src = new CancellationTokenSource(System.TimeSpan.FromSeconds(10))).Token;
+            var item = await _restApiServiceClient.SearchForMapAsync(inputDto, newToken);
+            // Cleared only after a successful await; a cancelled or failed request throws first
+            // and leaves the source set.
+            _src = null;
+            return new MapZoneDto
+            {
+                Clusters = item.Item.Clusters?.Where(c => c.Count >= 3).ToArray() ?? new Shared.DTOs.Map.ClusterDto[0],
+                Hubs = item.Item.Hubs ?? new HubListLightDto[0],
+            };
+        }
+
+        public async Task<IReadOnlyCollection<HubListLightDto>> GetHubsAsync(StationFilteringDto filteringDto, CancellationToken? cancellation = default)
+        {
+            // Reuses the zone search at clustering level for zoom 13, so this call also cancels
+            // any pending map request.
+            var zone = await GetZoneAsync(MapZoneInputDto.Create(filteringDto,
+                MapClusteringService.GetLevel(13d)), cancellation);
+            return zone.Hubs;
+        }
+
+        public Task<HubDto> GetDetailAsync(IHubLightDto dto, CancellationToken? cancellation = default)
+        {
+            return _restApiServiceClient.GetDetailsAsync(dto.Id, dto.Position, cancellation ?? CancellationToken.None);
+        }
+
+        public Task StartAsync()
+        {
+            return Task.CompletedTask;
+        }
+    }
+
+}

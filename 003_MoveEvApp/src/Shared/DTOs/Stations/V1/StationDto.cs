@@ -1,0 +1,27 @@
+using Move.EvApp.Shared.DTOs.Enums;
+
+namespace Move.EvApp.Shared.DTOs.Stations.V1
+{
+    /// <summary>
+    /// Version 1 contract. ChargingSpeed never reads back as None; it reads as Slow instead.
+    /// </summary>
+    public class StationDto : Stations.StationDto
+    {
+        public new ChargingSpeed ChargingSpeed
+        {
+            get
+            {
+                // Only reading is remapped. The setter still stores None as given.
+                if (base.ChargingSpeed != ChargingSpeed.None)
+                {
+                    return base.ChargingSpeed;
+                }
+                return ChargingSpeed.Slow;
+            }
+            set
+            {
+                base.ChargingSpeed = value;
+            }
+        }
+    }
+}
