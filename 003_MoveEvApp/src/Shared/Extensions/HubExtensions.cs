@@ -36,7 +36,7 @@ namespace Move.EvApp.Shared.Extensions
         }
 
         /// <summary>
-        /// PartiallyAvailable uses the Available pin and Unspecified uses the OutOfService pin, so
+        /// PartiallyAvailable uses the Available pin and Unknown uses the OutOfService pin, so
         /// no other icon names are needed. An example result is "Pin_Move_Available_Fast".
         /// </summary>
         public static string GetIconName(AvailabilityType availability, PaymentType paymentType, DisplaySpeed displaySpeed)
@@ -46,7 +46,7 @@ namespace Move.EvApp.Shared.Extensions
             if (availability == AvailabilityType.PartiallyAvailable)
                 availability = AvailabilityType.Available;
 
-            if (availability == AvailabilityType.Unspecified)
+            if (availability == AvailabilityType.Unknown)
                 availability = AvailabilityType.OutOfService;
 
             return string.Format("Pin_{0}_{1}_{2}", paymentMode, availability, displaySpeed);
@@ -66,7 +66,7 @@ namespace Move.EvApp.Shared.Extensions
                 return availabilities.FirstOrDefault();
 
             var outOfCommission = availabilities
-                .Where(a => a == AvailabilityType.Unspecified || a == AvailabilityType.OutOfService)
+                .Where(a => a == AvailabilityType.Unknown || a == AvailabilityType.OutOfService)
                 .ToArray();
 
             var others = availabilities.Except(outOfCommission).ToArray();

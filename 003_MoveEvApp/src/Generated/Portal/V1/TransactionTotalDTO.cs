@@ -1,7 +1,7 @@
-using System = global::System;
-
 namespace Move.EvApp.Generated.Portal.V1
 {
+    using System = global::System;
+
     /// <summary>
     /// Datatransfert pour le total des charges par un utilisateur.
     /// </summary>

@@ -3,7 +3,7 @@ using Move.EvApp.Shared.DTOs.Enums;
 namespace Move.EvApp.Shared.DTOs.Stations.V1
 {
     /// <summary>
-    /// Version 1 contract. ChargingSpeed never reads back as None; it reads as Slow instead.
+    /// Version 1 contract. ChargingSpeed never reads back as VerySlow; it reads as Slow instead.
     /// </summary>
     public class StationDto : Stations.StationDto
     {
@@ -11,8 +11,8 @@ namespace Move.EvApp.Shared.DTOs.Stations.V1
         {
             get
             {
-                // Only reading is remapped. The setter still stores None as given.
-                if (base.ChargingSpeed != ChargingSpeed.None)
+                // Only reading is remapped. The setter still stores VerySlow as given.
+                if (base.ChargingSpeed != ChargingSpeed.VerySlow)
                 {
                     return base.ChargingSpeed;
                 }

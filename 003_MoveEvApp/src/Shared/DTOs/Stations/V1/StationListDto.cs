@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 namespace Move.EvApp.Shared.DTOs.Stations.V1
 {
     /// <summary>
-    /// Version 1 list DTO. Here ChargingSpeed is shown at Order 3, and None reads back as Slow.
+    /// Version 1 list DTO. Here ChargingSpeed is shown at Order 3, and VerySlow reads back as Slow.
     /// </summary>
     public class StationListDto : AbstractStationListDto
     {
@@ -13,8 +13,8 @@ namespace Move.EvApp.Shared.DTOs.Stations.V1
         {
             get
             {
-                // Stored None reads as Slow; other values pass through unchanged.
-                if (base.ChargingSpeed != ChargingSpeed.None)
+                // Stored VerySlow reads as Slow; other values pass through unchanged.
+                if (base.ChargingSpeed != ChargingSpeed.VerySlow)
                 {
                     return base.ChargingSpeed;
                 }
