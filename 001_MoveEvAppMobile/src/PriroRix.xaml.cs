@@ -2,7 +2,6 @@ using System.Resources;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
-using Move.EvApp.Mobile.Abstraction;
 using Move.EvApp.Mobile.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -25,7 +24,7 @@ namespace Move.EvApp.Mobile
             base.OnStart();
 
             AppCenter.Start("ios=<ios-app-secret>;android=<android-app-secret>",
-               typeof(Analytics), typeof(Crashes));
+               typeof(Microsoft.AppCenter.Analytics.Analytics), typeof(Crashes));
         }
         protected override void OnResume()
         {

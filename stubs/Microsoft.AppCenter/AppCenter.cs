@@ -26,7 +26,7 @@ namespace Microsoft.AppCenter.Crashes
 {
     public class Crashes
     {
-        public static void TrackError(Exception exception, IDictionary<string, string> properties = null) =>
+        public static void TrackError(Exception exception, IDictionary<string, string> properties = null, params object[] attachments) =>
             Console.Error.WriteLine($"[crashes] {exception.GetType().Name}: {exception.Message}");
     }
 }

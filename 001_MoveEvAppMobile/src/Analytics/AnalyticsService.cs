@@ -12,6 +12,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Analytics
 {
+    using Analytics = Microsoft.AppCenter.Analytics.Analytics;
+
     /// <summary>
     /// Sends log calls and events to App Center. Warn and Error go to Crashes; Info and the Track
     /// methods go to Analytics.

@@ -1,4 +1,4 @@
-using Move.EvApp.Generated.Portal.V2;
+using Move.EvApp.Generated.Portal.V1;
 using Move.EvApp.Mobile.Converters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

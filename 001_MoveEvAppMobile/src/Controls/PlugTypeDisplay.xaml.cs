@@ -64,15 +64,15 @@ namespace Move.EvApp.Mobile.Controls
         {
             set
             {
-                // InUse is drawn the same as Available and Unknown the same as Maintenance, so in
-                // use reads as green and unknown as grey.
-                if (value == AvailabilityType.InUse)
+                // Occupied is drawn the same as Available, so in use reads as green and unknown
+                // as grey.
+                if (value == AvailabilityType.Occupied)
                 {
                     PlugAvailabilityColor = GetAvailabilityColor(AvailabilityType.Available);
                 }
                 else if (value == AvailabilityType.Unknown)
                 {
-                    PlugAvailabilityColor = GetAvailabilityColor(AvailabilityType.Maintenance);
+                    PlugAvailabilityColor = GetAvailabilityColor(AvailabilityType.Unknown);
                 }
                 else
                 {
@@ -104,13 +104,12 @@ namespace Move.EvApp.Mobile.Controls
             switch (availabilityType)
             {
                 case AvailabilityType.Available:
-                case AvailabilityType.InUse:
+                case AvailabilityType.Occupied:
                     return GreenPlugColor;
                 
                 case AvailabilityType.OutOfService:
                     return RedPlugColor;    
                 
-                case AvailabilityType.Maintenance:
                 case AvailabilityType.Unknown:
                     return GreyPlugColor;
                 

@@ -6,6 +6,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Converters
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     public class ActivablePackToAvailabilityDurationConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -6,6 +6,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Converters
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Formats an advantage pack's usage against its limit as display text, or the unlimited label
     /// when the pack has no limit.

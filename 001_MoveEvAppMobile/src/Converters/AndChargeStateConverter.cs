@@ -6,6 +6,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Converters
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Shows the remaining AndCharge balance, in kilometres by default or in CHF when the parameter
     /// is "chf".

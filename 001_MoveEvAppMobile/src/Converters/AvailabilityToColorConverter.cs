@@ -6,8 +6,8 @@ using Xamarin.Forms;
 namespace Move.EvApp.Mobile.Converters
 {
     /// <summary>
-    /// Colours a station by availability: green online, red blocked or out of service, gray unknown
-    /// or removed.
+    /// Colours a station by availability: green available, red occupied or out of service, gray
+    /// unknown.
     /// </summary>
     public class AvailabilityToColorConverter : IValueConverter
     {
@@ -23,13 +23,12 @@ namespace Move.EvApp.Mobile.Converters
                 // return farbe je nach typ
                 switch (type)
                 {
-                    case AvailabilityType.ONLINE:
+                    case AvailabilityType.Available:
                         return Green;
-                    case AvailabilityType.BLOCKED:
-                    case AvailabilityType.OUT_OF_SERVICE:
+                    case AvailabilityType.Occupied:
+                    case AvailabilityType.OutOfService:
                         return Red;
-                    case AvailabilityType.UNKNOWN:
-                    case AvailabilityType.REMOVED:
+                    case AvailabilityType.Unknown:
                         return Gray;
                 }
             }

@@ -7,7 +7,7 @@ namespace Move.EvApp.Mobile.Converters
 {
     /// <summary>
     /// True when a transaction could still be stopped: it has no stop time and its activation type
-    /// is STOP_FORCED_BY_SERVICE.
+    /// is REMOTE, a session the app started.
     /// </summary>
     public class CanStopTransactionConverter : IValueConverter
     {
@@ -32,7 +32,7 @@ namespace Move.EvApp.Mobile.Converters
         {
             if (value is TransactionListDTO dto)
             {
-                return !dto.DatetimeStop.HasValue && dto.ActivationType == TransactionListDTOActivationType.STOP_FORCED_BY_SERVICE;
+                return !dto.DatetimeStop.HasValue && dto.ActivationType == TransactionListDTOActivationType.REMOTE;
             }
 
             return false;

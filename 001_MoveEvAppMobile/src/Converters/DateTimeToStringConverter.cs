@@ -5,6 +5,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Converters
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Formats a date in local time, using the parameter as the format string or the localized
     /// default.

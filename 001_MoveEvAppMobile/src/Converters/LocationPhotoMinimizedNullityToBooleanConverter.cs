@@ -1,4 +1,4 @@
-using Move.EvApp.Mobile.Models.DTOs;
+using Move.EvApp.Mobile.Models;
 using System.Globalization;
 using Xamarin.Forms;
 
@@ -8,14 +8,14 @@ namespace Move.EvApp.Mobile.Converters
     /// True when the photo DTO is present; templates use it to choose between the add-photo icon
     /// and the image.
     /// </summary>
-    public class LocationPhotoMinimizedNullityToBooleanConverter : BaseConverterOneWay<LocationPhotoMinimizedDto, bool>
+    public class LocationPhotoMinimizedNullityToBooleanConverter : BaseConverterOneWay<LocationPhotoMinimizedWrapper, bool>
     {
         public override bool DefaultConvertReturnValue { get; set; } = false;
         public override bool DefaultConvertBackReturnValue { get; set; } = false;
 
-        public override bool ConvertFrom(LocationPhotoMinimizedDto value, CultureInfo culture)
+        public override bool ConvertFrom(LocationPhotoMinimizedWrapper value, CultureInfo culture)
         {
-            if (value == null)
+            if (value?.LocationPhotoMinimized == null)
                 return false;
             else
                 return true;

@@ -35,7 +35,7 @@ namespace Move.EvApp.Mobile.Converters
             {
                 case TransactionListDTOActivationType.RFID:
                     break;
-                case TransactionListDTOActivationType.APP:
+                case TransactionListDTOActivationType.REMOTE:
                     iconName = "cell_phone";
                     break;
                 // Any other activation type empties the name, leaving only ".png", as the summary

@@ -6,6 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Empty
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EmptyView : ContentPage
     {

@@ -47,9 +47,9 @@ namespace Move.EvApp.Mobile.Extensions
         }
 
         /// <summary>
-        /// Any AppId other than Sig falls back to the Move center.
+        /// Any AppId other than Quamebex falls back to the Move center.
         /// </summary>
         public static Position GetDefaultPosition(this AppId appId)
-            => appId == AppId.Sig ? SigCenter.ToPosition() : MoveCenter.ToPosition();
+            => appId == AppId.Quamebex ? SigCenter.ToPosition() : MoveCenter.ToPosition();
     }
 }

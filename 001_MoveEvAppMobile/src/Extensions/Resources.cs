@@ -13,12 +13,12 @@ namespace Move.EvApp.Mobile.Extensions
         public static T Get<T>(string resourceKey) => (T)Get(resourceKey);
 
         /// <summary>
-        /// Only an Application or NavigableElement has a dictionary here; any other instance
+        /// Only an Application or VisualElement has a dictionary here; any other instance
         /// throws.
         /// </summary>
         public static ResourceDictionary ResourcesFrom(object instance)
             => (instance as Application)?.Resources ??
-               (instance as NavigableElement)?.Resources ??
+               (instance as VisualElement)?.Resources ??
                throw new Exception($"{instance.GetType().Name} is not a valid resource.");
     }
 }

@@ -58,7 +58,7 @@ namespace Move.EvApp.Mobile.Helpers
                     // All days of a group share the same periods array.
                     var openingDays = stationOpeningHour.OpenDays switch
                     {
-                        OpenOnType.All => EnumExtensions.GetValues<OpeningDay>(),
+                        OpenOnType.Everyday => EnumExtensions.GetValues<OpeningDay>(),
                         OpenOnType.Workdays => new[]
                         {
                             OpeningDay.Monday,
@@ -87,7 +87,7 @@ namespace Move.EvApp.Mobile.Helpers
         }
 
         /// <summary>
-        /// True when the flag is set, when an "All" entry starts with a full-day period, or when
+        /// True when the flag is set, when an "Everyday" entry starts with a full-day period, or when
         /// every weekday has its own full-day first period.
         /// </summary>
         public static bool IsOpenTwentyfourSeven(HubDto selectedHubDto)
@@ -102,8 +102,8 @@ namespace Move.EvApp.Mobile.Helpers
                 return false;
             }
 
-            var stationOpeningHourDto = selectedHubDto.OpeningHours?.FirstOrDefault(o => o.OpenDays == OpenOnType.All);
-            if (stationOpeningHourDto != null && stationOpeningHourDto.OpenDays == OpenOnType.All)
+            var stationOpeningHourDto = selectedHubDto.OpeningHours?.FirstOrDefault(o => o.OpenDays == OpenOnType.Everyday);
+            if (stationOpeningHourDto != null && stationOpeningHourDto.OpenDays == OpenOnType.Everyday)
             {
                 // Only the first period is checked, so a split day never counts as 24 hours.
                 return IsTwentyFourHoursPeriod(stationOpeningHourDto?.Periods?.FirstOrDefault());

@@ -7,7 +7,7 @@ namespace Move.EvApp.Mobile.Helpers
     {
         public static string NoPrice = "-";
 
-        public static string ToPriceFormat(double? price)
+        public static string ToPriceFormat(this double? price)
         {
             if (!price.HasValue)
             {

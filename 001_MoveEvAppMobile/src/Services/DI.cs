@@ -105,7 +105,7 @@ namespace Move.EvApp.Mobile.Services
         public static string RuntimePlatform => DeviceOs switch
         {
             DeviceOs.Android => Device.RuntimePlatform,
-            DeviceOs.iOS => Device.RuntimePlatform,
+            DeviceOs.Ios => Device.RuntimePlatform,
             DeviceOs.UnitTest => Device.Android,
             _ => throw new ArgumentOutOfRangeException()
         };

@@ -7,7 +7,6 @@ using Microsoft.AppCenter.Crashes;
 using Move.EvApp.Mobile.Extensions;
 using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Shared;
-using Move.EvApp.Shared.DTOs.OAuth;
 using Move.EvApp.Shared.DTOs.StateModel;
 using Move.EvApp.Shared.Extensions;
 using Move.EvApp.Shared.Localization;

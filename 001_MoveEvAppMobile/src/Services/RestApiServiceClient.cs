@@ -28,7 +28,7 @@ namespace Move.EvApp.Mobile.Services
     public RestApiServiceClient()
     {
       var baseUri = AppSettings.UrlService.ServiceUri;
-      _client = new HttpClient(HttpClientExtensions.GetPlatformClientHandler())
+      _client = new HttpClient(Extensions.HttpClientExtensions.GetPlatformClientHandler())
       {
         Timeout = TimeSpan.FromSeconds(10),
         BaseAddress = baseUri
@@ -87,7 +87,7 @@ namespace Move.EvApp.Mobile.Services
       var states = await MoveControllerRequest<HubStateModel<HubDto>?>(cancellationToken, hubId, string.Format("latitude={0}&longitude={1}", DoublesToFormatArgs(new[] { location.Latitude, location.Longitude })));
       // A null model covers both a non-success HTTP status and an empty body. The exception
       // message can be null.
-      if (states?.Status is null or not RequestStatus.Ok)
+      if (states?.Status is null or not ResourceStateModelStatus.Success)
       {
         throw new Exception(states?.Message);
       }
@@ -98,7 +98,7 @@ namespace Move.EvApp.Mobile.Services
     public async Task<StationDto?> GetStationDetailsAsync(string stationId, CancellationToken cancellationToken)
     {
       var states = await MoveControllerRequest<StationStateModel<StationDto>?>(cancellationToken, $"station/{stationId}");
-      if (states?.Status is null or not RequestStatus.Ok)
+      if (states?.Status is null or not ResourceStateModelStatus.Success)
       {
         throw new Exception(states?.Message);
       }
@@ -123,7 +123,7 @@ namespace Move.EvApp.Mobile.Services
     public async Task<IReadOnlyCollection<HubListDto>?> SearchAsync(StationFilteringDto filter, CancellationToken cancellationToken)
     {
       var states = await MoveControllerRequest<ResourcesStateModel<HubListDto>?>(cancellationToken, "search", string.Format("latitude={0}&longitude={1}&radius={2}", DoublesToFormatArgs(new[] { filter.Latitude, filter.Longitude, filter.Radius })));
-      if (states?.Status is null or not RequestStatus.Ok)
+      if (states?.Status is null or not ResourceStateModelStatus.Success)
       {
         throw new Exception(states?.Message);
       }
@@ -134,7 +134,7 @@ namespace Move.EvApp.Mobile.Services
     {
       // Favourites use the portal route, not the move controller, but share its base path prefix.
       var states = await RequestPost<ResourcesStateModel<HubListLightDto>?>(cancellationToken, $"{_additionalParticule}api/v2/portal/favorites", favorites);
-      if (states?.Status is null or not RequestStatus.Ok)
+      if (states?.Status is null or not ResourceStateModelStatus.Success)
       {
         throw new Exception(states?.Message);
       }
@@ -167,7 +167,7 @@ namespace Move.EvApp.Mobile.Services
       parameterString = string.Join("&", new[] { parameterString }.Concat(additionalParameters));
 
       var result = await MoveControllerRequest<ResourceStateModel<string>?>(cancellationToken, actionName, parameterString);
-      if (result?.Status is null or not RequestStatus.Ok)
+      if (result?.Status is null or not ResourceStateModelStatus.Success)
       {
         throw new Exception(result?.Message);
       }

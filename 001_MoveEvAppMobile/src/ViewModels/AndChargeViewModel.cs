@@ -12,11 +12,12 @@ using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Shared.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Views = Move.EvApp.Shared.Localization.Views;
 using Errors = Move.EvApp.Shared.Localization.Errors;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Screen model for the partner charging subscription: starts registration in a browser and
     /// keeps the subscription summary current.

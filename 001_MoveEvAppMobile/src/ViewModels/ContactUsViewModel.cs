@@ -2,11 +2,12 @@ using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Mobile.Commands;
 using Move.EvApp.Mobile.Extensions;
 using Xamarin.Forms;
-using Views = Move.EvApp.Shared.Localization.Views;
 using System.Collections.Generic;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// State for the help-request form: topic, charge point id and message text.
     /// </summary>

@@ -20,10 +20,11 @@ using Move.EvApp.Shared.Extensions;
 using Move.EvApp.Shared.Services.Interfaces;
 using Xamarin.Forms;
 using Errors = Move.EvApp.Shared.Localization.Errors;
-using Views = Move.EvApp.Shared.Localization.Views;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Screen for stopping a charging session: loads the session summary, sends the stop command,
     /// then polls its status until it ends, fails or times out.
@@ -219,7 +220,7 @@ namespace Move.EvApp.Mobile.ViewModels
                         Longitude = DeactivationDetails.Transaction.ChargingStationAddress.GpsLongitude.ParseInvariantDouble()
                     };
 
-                    HubDetails = await DI.Get<IRestApiServiceClient>().GetDetailsAsync(DeactivationDetails.ActivationDetails.Evse.CpoId, location);
+                    HubDetails = await DI.Get<IRestApiServiceClient>().GetDetailsAsync(DeactivationDetails.ActivationDetails.Evse.CpoId, location, CancellationToken.None);
                 }
                 else
                 {
@@ -277,7 +278,7 @@ namespace Move.EvApp.Mobile.ViewModels
 
                     // Relies on SessionStatus values being ordered, so any value at or after
                     // SessionStopped counts as stopped.
-                    if (status.Status.GetStatusValue() >= SessionStatus.SessionStopped)
+                    if (status.Status.GetStatusValue() >= SessionStatus.STOPPED)
                     {
                         CancellationTokenSource.Cancel();
                         // Bound properties and dialogs must be changed on the UI thread, while

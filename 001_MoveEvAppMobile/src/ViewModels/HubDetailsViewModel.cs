@@ -8,7 +8,6 @@ using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Mobile.Commands;
 using Move.EvApp.Mobile.Helpers;
 using Move.EvApp.Mobile.Models.OpeningHours;
-using Move.EvApp.Mobile.Renderers.Base;
 using Move.EvApp.Mobile.Services;
 using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Shared.DTOs.Interfaces;
@@ -83,7 +82,7 @@ namespace Move.EvApp.Mobile.ViewModels
             MapViewModel = DI.Get<MapViewModel>();
 
             // Every help request from this page starts with topic _1.
-            _helpRequest = new HelpRequestDTO { Topic = HelpRequestDTOTopic._1 };
+            _helpRequest = new HelpRequestDTO { Topic = HelpRequestDTOTopic.ChargingStationDetails };
             _addOrRemoveFavoriteCommand = new AddOrRemoveFavoriteCommand();
 
             // All station ids of the selected hub are joined with ", " into EvseId, for example

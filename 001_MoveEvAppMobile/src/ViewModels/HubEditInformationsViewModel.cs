@@ -18,6 +18,8 @@ using System.Threading.Tasks;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Screen model for reviewing one hub: Load builds SaveStationRatingsInput from the driver's
     /// existing rating and amenity answers, and a completed save pops the page.
@@ -148,7 +150,7 @@ namespace Move.EvApp.Mobile.ViewModels
                         EvseIds = evseIds,
                         ChargingStationLocationId = hubDetailsChargingStationLocationId,
                     }))
-                    .ToDictionary();
+                    .ToDictionary(rating => rating.Key, rating => rating.Value);
 
                 foreach (var convenienceState in convenienceStates)
                 {

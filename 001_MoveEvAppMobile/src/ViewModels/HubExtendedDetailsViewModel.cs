@@ -1,117 +1,259 @@
-using Move.EvApp.Shared.DTOs.Hubs;
-using Move.EvApp.Shared.DTOs.Stations;
-using Move.EvApp.Shared.Enums;
-using Xamarin.Forms;
-using Move.EvApp.Mobile.Services.Interfaces;
-using Move.EvApp.Shared.Localization;
-using Move.EvApp.Mobile.Models.DTOs;
-using System.Collections.ObjectModel;
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Move.EvApp.Shared.ValueTypes;
-using Move.EvApp.Mobile.Commands.OpenPage;
+using Microsoft.AppCenter.Crashes;
+using Move.EvApp.Generated.Portal.V2;
+using Move.EvApp.Mobile.Models;
+using Move.EvApp.Mobile.Services;
+using Move.EvApp.Mobile.Services.Interfaces;
+using Move.EvApp.Mobile.Views;
+using Move.EvApp.Shared.DTOs.Hubs;
+using Move.EvApp.Shared.Services.Interfaces;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
     /// <summary>
-    /// Holds the hub details, photos, convenience ratings and the computed height for the hub
-    /// details page.
+    /// View model for a hub's extended details page: average rating, non-zero amenity ratings and a
+    /// grid of photo thumbnails, with heights computed for a three-column layout.
     /// </summary>
     public class HubExtendedDetailsViewModel : BaseViewModel
     {
+        public MainViewModel MainViewModel { get; } = DI.Get<MainViewModel>();
+        
+        private IReadOnlyCollection<LocationPhotoMinimizedWrapper> _photoMinimized;
 
-        HubDto _hubDetails;
-        LocationPhotoMinimizedDto _locationPhotoMinimized;
-        ObservableCollection<ConvenienceRatingsAverage> _conveniencesRatingsList;
-        double _avgRating;
-        bool _isBusy;
-        byte[] _photoBytes;
-        double _HeightOfTheView;
-
+        private double _heightOfTheView;
+        
         /// <summary>
-        /// Bound as HeightRequest of the photo collection view.
+        /// Starts at one row of 65 so the amenity area has height before Load finishes; Load
+        /// replaces it only when ratings arrive.
         /// </summary>
-        public double HeightOfTheView
+        private double _heightOfTheConveniences = 65;
+
+        private HubDto _hubDetails;
+
+        private byte[] _photoBytes = null;
+
+        private long _avgRating;
+
+        private bool _canTakePhoto;
+
+        private IReadOnlyCollection<ConvenienceRatingLevelDTO> _conveniencesRatingsLevel;
+        
+        #region Getter and Setter
+        public IReadOnlyCollection<LocationPhotoMinimizedWrapper> PhotoMinimized
         {
-            get
-            {
-                return _HeightOfTheView;
-            }
+            get => _photoMinimized;
             set
             {
-                _HeightOfTheView = value;
+                if(Equals(PhotoMinimized, value)) return;
+                _photoMinimized = value;
+                OnPropertyChanged();
+            }            
+        }
+        
+        public double HeightOfTheView
+        {
+            get => _heightOfTheView;
+            set
+            {
+                if (_heightOfTheView == value) return;
+                _heightOfTheView = value;
                 OnPropertyChanged();
             }
         }
 
+        public double HeightOfTheConveniences
+        {
+            get => _heightOfTheConveniences;
+            set
+            {
+                if (_heightOfTheConveniences == value) return;
+                _heightOfTheConveniences = value;
+                OnPropertyChanged();
+            }
+        }
 
-        public HubDto HubDetails { get => _hubDetails; set => SetProperty(ref _hubDetails, value); }
-        public LocationPhotoMinimizedDto LocationPhotoMinimized { get => _locationPhotoMinimized; set => SetProperty(ref _locationPhotoMinimized, value); }
-        public ObservableCollection<ConvenienceRatingsAverage> ConveniencesRatingsList { get => _conveniencesRatingsList; set => SetProperty(ref _conveniencesRatingsList, value); }
-        public double AvgRating { get => _avgRating; set => SetProperty(ref _avgRating, value); }
-        public bool IsBusy { get => _isBusy; set => SetProperty(ref _isBusy, value); }
-        public byte[] PhotoBytes { get => _photoBytes; set => SetProperty(ref _photoBytes, value); }
+        public HubDto HubDetails
+        {
+            get => _hubDetails;
+            set
+            {
+                if(Equals(_hubDetails, value)) return;
+                _hubDetails = value;
+                OnPropertyChanged();
+            }            
+        }
 
+        public byte[] PhotoBytes
+        {
+            get => _photoBytes;
+            set
+            {
+                if(Equals(PhotoBytes, value)) return;
+                _photoBytes = value;
+                OnPropertyChanged();
+            }            
+        }
+
+        public long AvgRating
+        {
+            get => _avgRating;
+            set
+            {
+                if(Equals(_avgRating, value)) return;
+                _avgRating = value;
+                OnPropertyChanged();
+            }            
+        }
+
+        public bool CanTakePhoto
+        {
+            get => _canTakePhoto;
+            set
+            {
+                if(Equals(_canTakePhoto, value)) return;
+                _canTakePhoto = value;
+                OnPropertyChanged();
+            }            
+        }
+
+        public IReadOnlyCollection<ConvenienceRatingLevelDTO> ConveniencesRatingsLevel
+        {
+            get => _conveniencesRatingsLevel;
+            set
+            {
+                if(Equals(_conveniencesRatingsLevel, value)) return;
+                _conveniencesRatingsLevel = value;
+                OnPropertyChanged();
+            }            
+        }
+        
+        #endregion
+        
+
+        public HubExtendedDetailsViewModel()
+        {
+            // Busy from construction so the page shows loading until Load clears it on every path.
+            IsBusy = true;
+        }
+        
         /// <summary>
-        /// HubDetails must be set before this runs, since every request is keyed on it.
+        /// HubDetails must be set before calling; without a position nothing is requested and the
+        /// page just stops loading.
         /// </summary>
         public async Task Load()
         {
-            IsBusy = true;
+            if(HubDetails?.Position == null)
+            {
+                IsBusy = false;
+                return;
+            }
 
-            LocationPhotoMinimized = await Services.DI.Get<IHubService>().GetLocationPhotoMinimizedAsync((HubDetails.ChargingStationLocationId, HubDetails.Id, HubDetails.PricingInfo?.CurrencyCode));
+            RatingFilteringInputDTO averageRatingInput;
 
-            ConveniencesRatingsList = new ObservableCollection<ConvenienceRatingsAverage>(await Services.DI.Get<IHubService>().GetRatingConveniencesLevelAsync(HubDetails.Id));
-            // An empty list divides by zero, which throws DivideByZeroException if Value is an
-            // integer type and gives NaN if it is floating point.
-            AvgRating = ConveniencesRatingsList.Sum(x => x.Value) / ConveniencesRatingsList.Count;
-            // IsBusy is reset only on success, so a failing request keeps the busy indicator
-            // showing.
+            ConvenienceRatingFilteringInputDTO conveniencesInput;
+
+            // A known location id is sent alone; otherwise the hub is looked up by its
+            // coordinates, narrowed to float.
+            if(HubDetails?.ChargingStationLocationId == null)
+            {
+                averageRatingInput = new RatingFilteringInputDTO()
+                {
+                    Latitude = (float?)HubDetails?.Position.Latitude,
+                    Longitude = (float?)HubDetails?.Position.Longitude
+                };
+                conveniencesInput = new ConvenienceRatingFilteringInputDTO()
+                {
+                    Latitude = (float?)HubDetails?.Position.Latitude,
+                    Longitude = (float?)HubDetails?.Position.Longitude
+                };
+            }
+            else
+            {
+                var chargingStationLocationId = HubDetails.ChargingStationLocationId;
+
+                averageRatingInput = new RatingFilteringInputDTO
+                {
+                    ChargingStationLocationId = chargingStationLocationId
+                };
+                conveniencesInput = new ConvenienceRatingFilteringInputDTO()
+                {
+                    ChargingStationLocationId = chargingStationLocationId
+                };
+
+            }
+        
+            // Rating and amenity calls share one try, so a failed rating call also skips amenities
+            // and leaves the default height.
+            try
+            {
+                var avgRating = await DI.Get<IRestApiServiceClient>().GetAvgRatingForChargingStation(averageRatingInput);
+
+                AvgRating = avgRating;
+                
+                var conveniencesRatingLevels = await DI.Get<IRestApiServiceClient>().GetConveniencesRatingsLevelForChargingStation(conveniencesInput);
+            
+                if (conveniencesRatingLevels != null)
+                {
+                    // Amenities with no value or a zero value are dropped so only rated ones take
+                    // a cell.
+                    ConveniencesRatingsLevel = conveniencesRatingLevels.Where(l => (l.Value ?? 0) > 0).ToList();
+
+                    // Three per row at 65 each, so 7 amenities give ceiling(7/3)=3 rows, height
+                    // 195.
+                    HeightOfTheConveniences = Math.Ceiling(ConveniencesRatingsLevel.Count/3.0) * 65;
+                }
+
+            }
+            catch (Exception e)
+            {
+                Crashes.TrackError(e);
+            }
+            
+            // Only subscribers get the photo slot enabled.
+            CanTakePhoto = MainViewModel.Subscription != null;
+
+            // The first cell is always a wrapper with no photo; it stays even when fetching photos
+            // fails, so the list never ends up empty.
+            List<LocationPhotoMinimizedWrapper> photos = new List<LocationPhotoMinimizedWrapper>()
+            {
+                    new LocationPhotoMinimizedWrapper(null),
+            };
+
+            try
+            {
+                var locationPhotoMinimized = await DI.Get<IRestApiServiceClient>()
+                    .GetMinimizedPhotosAsync(new LocationPhotoMinimizedRequestDTO
+                    {
+                        ChargingStationLocationId = HubDetails?.ChargingStationLocationId,
+                        Latitude = (float?)HubDetails?.Position?.Latitude,
+                        Longitude = (float?)HubDetails?.Position?.Longitude
+                    });
+                           
+                // A null response counts as no photos.
+                var locationPhotoMinimizedDtos = locationPhotoMinimized ?? new List<LocationPhotoMinimizedDTO>();
+
+                var minimizedPhotosResult = 
+                    locationPhotoMinimizedDtos
+                        .Select(m => new LocationPhotoMinimizedWrapper(m));
+
+                photos.AddRange(minimizedPhotosResult);
+            }
+            catch (Exception e)
+            {
+                Crashes.TrackError(e);
+            }
+            
+            
+            PhotoMinimized = photos;
+
+            // Three thumbnails per row at 120 each, counting the empty first cell: 4 photos plus
+            // it give ceiling(5/3)=2 rows, height 240.
+            HeightOfTheView = Math.Ceiling(PhotoMinimized.Count / 3.0) * 120;
+            
             IsBusy = false;
-
-            // Runs after both loads so that the photo and rating counts are known.
-            heightCalculator();
-        }
-
-        /// <summary>
-        /// Estimates the height of the ratings block: 4 ratings give 32+6+60+30+72 = 200.
-        /// </summary>
-        double calculateComponentAValue()
-        {
-            var titleHeight = 32;
-            var topAndBottomMargin = 3 + 3;
-            var btnHeight = 60;
-
-            var avgConvSize = ConveniencesRatingsList?.Count * 18;
-            var topAndBotConvMargin = 15 + 15;
-            // The fallback of 100 applies only when the ratings list is null, because the lifted
-            // sum is then null.
-            return titleHeight + topAndBottomMargin + btnHeight + topAndBotConvMargin + avgConvSize ?? 100;
-        }
-
-        /// <summary>
-        /// Estimates the height of the photo block: 6 photos give 32+10+120+40+30+60 = 292.
-        /// </summary>
-        double calculateComponentGValue()
-        {
-            var titleHeight = 32;
-            var topAndBottomMargin = 5 + 5;
-            var addPhotoHeight = 40;
-            var topAndBotAddPhotoMargin = 15 + 15;
-            var btnHeight = 60;
-            var collectionViewSize = LocationPhotoMinimized?.PhotoMinimized?.Count * 20;
-
-            // Becomes 100 when the photo DTO or its list is null.
-            return titleHeight + topAndBottomMargin + collectionViewSize + addPhotoHeight + topAndBotAddPhotoMargin + btnHeight ?? 100;
-        }
-
-        void heightCalculator()
-        {
-            var componentAValue = calculateComponentAValue();
-            var componentGValue = calculateComponentGValue();
-            // The view takes the taller of the two estimated blocks.
-            HeightOfTheView = componentAValue > componentGValue ? componentAValue : componentGValue;
         }
     }
-
 }

@@ -21,6 +21,8 @@ using Xamarin.Forms.GoogleMaps;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     public class MapViewModel : BaseViewModel
     {
         /// <summary>

@@ -14,6 +14,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Lists the packs active on the current subscription and the packs that can still be activated
     /// for it.

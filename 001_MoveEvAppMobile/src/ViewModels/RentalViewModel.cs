@@ -10,6 +10,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Loads the rental contracts of the subscription currently chosen in MainViewModel.
     /// </summary>

@@ -8,6 +8,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Drives the scan tab: camera permission, subscription validity, and whether the scanner or
     /// the activation view is shown.

@@ -10,6 +10,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Subscription picker, sorted by mobility provider, with the one active in the app marked.
     /// </summary>

@@ -11,6 +11,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     public class StationSelfServiceViewModel : BaseViewModel
     {
         public MainViewModel MainViewModel { get; } = DI.Get<MainViewModel>();

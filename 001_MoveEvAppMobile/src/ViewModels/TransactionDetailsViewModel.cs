@@ -4,7 +4,6 @@ using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Mobile.Helpers;
 using Move.EvApp.Mobile.Services;
 using Move.EvApp.Mobile.Services.Interfaces;
-using Move.EvApp.Mobile.Services.Internal;
 using Move.EvApp.Shared.Localization;
 using System;
 using System.Threading.Tasks;
@@ -13,6 +12,8 @@ using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     /// <summary>
     /// Loads one past transaction's details and fills the support request with its charge point.
     /// </summary>

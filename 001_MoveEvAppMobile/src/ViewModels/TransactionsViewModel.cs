@@ -259,7 +259,7 @@ namespace Move.EvApp.Mobile.ViewModels
                 // This throws when the subscription or its id is null, and the general alert
                 // handles that too. On failure _lastLoadedPage keeps the previous page, so a retry
                 // asks for the same page again.
-                _lastLoadedPage = await driverServiceClient.GetTransactions(subscription.SubscriptionId.Value, from, true, take: 20);
+                _lastLoadedPage = await driverServiceClient.GetTransactions(subscription.SubscriptionId.Value, from, true, pageSize: 20);
 
                 Transactions.AddRange(_lastLoadedPage.Items);
             }
@@ -274,7 +274,7 @@ namespace Move.EvApp.Mobile.ViewModels
         {
             // Requires more than two loaded sessions and at least one running (no stop time) with
             // Android activation.
-            if (Transactions.Count > 2 && Transactions.Any(t => !t.DatetimeStop.HasValue && t.ActivationType == TransactionListDTOActivationType.Android))
+            if (Transactions.Count > 2 && Transactions.Any(t => !t.DatetimeStop.HasValue && t.ActivationType == TransactionListDTOActivationType.REMOTE))
             {
                 await new StoreReviewHelper().RequireStoreReview();
             }

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Views\\AboutMapLegendsPage.xaml")]
     public partial class AboutMapLegendsPage : ContentPage
     {

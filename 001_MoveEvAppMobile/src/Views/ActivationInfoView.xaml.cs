@@ -26,16 +26,6 @@ namespace Move.EvApp.Mobile.Views
         /// </summary>
         private const string InterchargeUrl = "http://m.intercharge.eu/qr?evseid=";
 
-        public static readonly BindableProperty ValidSubscriptionProperty =
-            BindableProperty.Create(nameof(ValidSubscription), typeof(Boolean?), typeof(Boolean?), null);
-
-        public static readonly BindableProperty HasCameraAccessProperty =
-            BindableProperty.Create(nameof(HasCameraAccess), typeof(Boolean?), typeof(Boolean?), null);
-
-        public static readonly BindableProperty IsSessionPageProperty =
-            BindableProperty.Create(nameof(IsSessionPage), typeof(Boolean?), typeof(Boolean?), null);
-
-
         public Boolean? ValidSubscription
         {
             set

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HubDetailPage : ContentPage
     {
         /// <summary>

@@ -11,6 +11,7 @@ namespace Move.EvApp.Mobile.Views
         public HubDetailPage()
         {
             InitializeComponent();
+            DetailsLayout.Children.Insert(4, CreateOpeningHoursView());
             this.LoadNotch();
             // The returned Task is not awaited here or in the handler, so an exception from
             // Vm.Load is not observed and loads triggered by rapid selection changes can overlap.
@@ -33,6 +34,14 @@ namespace Move.EvApp.Mobile.Views
         {
             IsBusy = Vm.MapViewModel.SelectedHub == null;
             await Vm.Load();
+        }
+
+        private async void StartChargingSession_Clicked(object sender, System.EventArgs e)
+        {
+            if (Vm.MapViewModel.SelectedHub?.Dto is { } hub)
+            {
+                await Navigation.PushAsync(new StartChargingSessionPage(hub));
+            }
         }
     }
 }

@@ -9,7 +9,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Move.EvApp.Mobile.Extensions;
 using Move.EvApp.Mobile.ViewModels;
-using Move.EvApp.Mobile.Models.DTOs; 
+using Move.EvApp.Mobile.Models;
 using Move.EvApp.Mobile.Commands;
 using Move.EvApp.Mobile.Commands.OpenPage;
 

@@ -8,7 +8,7 @@ using Xamarin.Forms.Xaml;
 namespace Move.EvApp.Mobile.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public class MainPage : TabbedPage
+    public class MainPage : Xamarin.Forms.TabbedPage
     {
         /// <summary>
         /// Root page of the selected tab's navigation stack, not whatever page is pushed on top of

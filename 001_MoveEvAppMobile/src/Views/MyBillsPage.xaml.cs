@@ -40,11 +40,11 @@ namespace Move.EvApp.Mobile.Views
 
         private async void BillsListView_OnItemTapped(object sender, ItemTappedEventArgs e)
         {
-            // Only closed bills with an id are downloaded, the same status for which the row shows
-            // the download icon.
+            // Only bills with an id and not in error are downloaded, the same status for which the
+            // row shows the download icon.
             if (e.Item is BillListDto billListDto &&
                 billListDto.Id.HasValue &&
-                billListDto.BillStatus == BillListDtoBillStatus.Closed)
+                billListDto.BillStatus != BillListDtoBillStatus.Errored)
             {
                 await DownloadBillHelper.DownloadBill(billListDto.Id.Value);
             }

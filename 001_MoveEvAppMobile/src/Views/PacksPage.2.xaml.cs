@@ -1,5 +1,4 @@
 using Move.EvApp.Mobile.Converters;
-using Move.EvApp.Mobile.Domain;
 using Move.EvApp.Mobile.Localization;
 using Move.EvApp.Mobile.ViewModels;
 using Xamarin.Forms;
@@ -7,26 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PacksPage : ContentPage
     {
-        /// <summary>
-        /// Parameterless constructor for XAML and navigation; resolves the view model through
-        /// DependencyService.
-        /// </summary>
-        public PacksPage() : this(DependencyService.Get<PacksPageViewModel>())
-        {
-            
-        }
-
-
-        public PacksPage(PacksPageViewModel viewModel)
-        {
-            InitializeComponent();
-
-            BindingContext = viewModel;
-        }
-
         private void InitializeComponent()
         {
             var resources = new ResourceDictionary();
@@ -35,7 +16,7 @@ namespace Move.EvApp.Mobile.Views
             var rowStyle = new Style(typeof(ContentView));
             rowStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromHex("#f4f2f2") });
             rowStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(15, 15, 15, 0) });
-            rowStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(15) });
+            rowStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(15) });
             resources.Add("RowStyle", rowStyle);
 
             var packTitleStyle = new Style(typeof(Label));

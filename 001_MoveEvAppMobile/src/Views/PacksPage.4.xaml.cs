@@ -1,26 +1,11 @@
-using Move.EvApp.Mobile.Api;
-using Move.EvApp.Mobile.Api.Model.Packs;
 using Move.EvApp.Mobile.Localization;
-using Move.EvApp.Mobile.Services.User;
-using Move.EvApp.Mobile.ViewModels;
-using Move.EvApp.Mobile.Views.Popups;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PacksPage : ContentPage
     {
-        public PacksPage()
-        {
-            InitializeComponent();
-            
-            // The "!" only silences the nullable warning; a null ContractId still reaches the view
-            // model.
-            this.BindingContext = new SubscriptionConfigViewModel(AppSettings.ContractId!);
-        }
-
         private DataTemplate CreateConsumptionTemplate()
         {
             return new DataTemplate(() =>
@@ -68,20 +53,6 @@ namespace Move.EvApp.Mobile.Views
 
                 return rowLayout;
             });
-        }
-
-        /// <summary>
-        /// Looks in the page's own resources first, then the application's; the application indexer
-        /// throws if neither has the key.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-            {
-                return value;
-            }
-
-            return Application.Current.Resources[key];
         }
     }
 }

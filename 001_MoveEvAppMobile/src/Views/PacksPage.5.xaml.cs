@@ -10,7 +10,17 @@ namespace Move.EvApp.Mobile.Views {
     /// </summary>
     public partial class PacksPage : global::Xamarin.Forms.ContentPage {
         
+        /// <summary>
+        /// A row of an activated pack, auto-renewed or not: its name, renewal and consumptions.
+        /// </summary>
+        private object CreateActivatedAutorenewedPackView() => new bq { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
+
+        private object CreateActivatedActivationPackView() => CreateActivatedAutorenewedPackView();
+
         private sealed partial class bq {
+            internal object[] parentValues;
+            internal PacksPage root;
+
             internal object LoadDataTemplate()
             {
                 ContentView row = new ContentView();
@@ -92,6 +102,8 @@ namespace Move.EvApp.Mobile.Views {
             internal sealed partial class br {
                 internal object[] parentValues;
                 internal PacksPage root;
+
+                internal object LoadDataTemplate() => root.CreateConsumptionTemplate().CreateContent();
             }
         }
     }

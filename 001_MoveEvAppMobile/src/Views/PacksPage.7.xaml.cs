@@ -3,47 +3,25 @@ using System.Collections.Generic;
 using System.Linq;
 using Move.EvApp.Mobile.Localization;
 using Move.EvApp.Mobile.ViewModels;
-using Move.EvApp.Mobile.ViewModels.Packs;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PacksPage : ContentPage
     {
-        public PacksPage()
-        {
-            InitializeComponent();
-            // The view model is created after InitializeComponent, so bindings built from the
-            // markup attach to this context. OnAppearing relies on BindingContext staying a
-            // PacksViewModel.
-            BindingContext = new PacksViewModel();
-
-#pragma warning disable CS0618 // Type or member is obsolete
-            // The title is set only on Windows. Other platforms keep whatever title the markup
-            // gives them.
-            if (Device.OS == TargetPlatform.Windows)
-            {
-                Title = "Packs";
-            }
-#pragma warning restore CS0618 // Type or member is obsolete
-        }
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            ((PacksViewModel)BindingContext).NotifyAppearingAsync();
-        }
-
-        private void BuyAndActivatePack_OnClicked(object sender, EventArgs e)
-        {
-            App.Analytics.TrackEvent(App.ANALYTICS_EVENT_TRY_BUY_AND_ACTIVATE_PACK);
-        }
+        /// <summary>
+        /// A row of a pack that the driver may buy: its price, duration, advantages and the button
+        /// that buys it.
+        /// </summary>
+        private object CreateActivableActivationPackView() => new PackItemTemplate { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
 
         private sealed partial class PackItemTemplate
         {
+            internal object[] parentValues;
+            internal PacksPage root;
+
             internal object LoadDataTemplate()
             {
                 var row = new ContentView();
@@ -150,10 +128,9 @@ namespace Move.EvApp.Mobile.Views
             {
                 foreach (var parent in parentValues)
                 {
-                    // A provider whose dictionary was never created is skipped, so no empty
-                    // dictionary gets allocated on elements that define no resources.
-                    if (parent is IResourcesProvider provider
-                        && provider.IsResourcesCreated
+                    // An element without resources is skipped.
+                    if (parent is VisualElement provider
+                        && provider.Resources != null
                         && provider.Resources.TryGetValue(key, out var value))
                     {
                         return value;
@@ -161,7 +138,6 @@ namespace Move.EvApp.Mobile.Views
                 }
 
                 if (Application.Current != null
-                    && ((IResourcesProvider)Application.Current).IsResourcesCreated
                     && Application.Current.Resources.TryGetValue(key, out var appValue))
                 {
                     return appValue;
@@ -175,6 +151,22 @@ namespace Move.EvApp.Mobile.Views
                 // ProvideValue gets a null service provider here, so the extension has to resolve
                 // the key without any XAML context.
                 return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            }
+        }
+
+        /// <summary>
+        /// A line of a pack's advantages.
+        /// </summary>
+        private sealed class AdvantageItemTemplate
+        {
+            internal object[] parentValues;
+            internal PacksPage root;
+
+            internal object LoadDataTemplate()
+            {
+                var label = new Label { Style = (Style)root.FindResource("SubscriptionLabel") };
+                label.SetBinding(Label.TextProperty, new Binding(".", converter: (IValueConverter)root.FindResource("AdvantageToDescriptionConverter")));
+                return label;
             }
         }
     }

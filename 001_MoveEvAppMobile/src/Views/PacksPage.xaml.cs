@@ -51,6 +51,7 @@ namespace Move.EvApp.Mobile.Views
 
         private async void BuyAndActivatePack_OnClicked(object sender, EventArgs e)
         {
+            App.Analytics.TrackEvent(App.ANALYTICS_EVENT_TRY_BUY_AND_ACTIVATE_PACK);
             var packObject = ((Button)sender).CommandParameter;
             var pack = packObject as ActivableActivationPackDTO;
             // The handler is shared by every pack's button, and the pack comes from

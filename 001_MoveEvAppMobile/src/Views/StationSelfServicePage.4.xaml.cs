@@ -12,6 +12,9 @@ namespace Move.EvApp.Mobile.Views
     {
         private sealed partial class cl
         {
+            internal object[] parentValues;
+            internal StationSelfServicePage root;
+
             /// <summary>
             /// Builds one rental row: a title, an 11-row two-column grid of captions and values,
             /// then the activate and cancel buttons. Each call creates fresh controls, so rows

@@ -4,7 +4,6 @@ using Plugin.Settings.Abstractions;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Move.EvApp.Mobile.Assets;
 
 namespace Move.EvApp.Mobile.Views
 {
@@ -99,6 +98,17 @@ namespace Move.EvApp.Mobile.Views
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Loads an EVSE's details for the list of a rental's EVSEs.
+        /// </summary>
+        private sealed class cm
+        {
+            internal object[] parentValues;
+            internal StationSelfServicePage root;
+
+            internal object LoadDataTemplate() => root.CreateEvseDetailsTemplate().CreateContent();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Move.EvApp.Generated.Portal.V4;
-using Move.EvApp.Mobile.Bindables;
 using Move.EvApp.Mobile.Commands;
 using Move.EvApp.Mobile.Commands.OpenPage;
 using Move.EvApp.Mobile.Extensions;
@@ -13,6 +12,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
 {
+    using Views = Move.EvApp.Shared.Localization.Views;
+
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StationSelfServicePage : ContentPage
     {
@@ -20,6 +21,8 @@ namespace Move.EvApp.Mobile.Views
         {
             InitializeComponent();
             NotchExtensions.LoadNotch(this);
+            BindableLayout.SetItemTemplate(RentalsLayout, new DataTemplate(() => new cl { parentValues = new object[] { this }, root = this }.LoadDataTemplate()));
+            AuthorizeAnotherUserExpander.ContentTemplate = CreateAuthorizeAnotherUserTemplate();
         }
 
         protected override async void OnAppearing()

@@ -17,5 +17,13 @@ namespace Move.EvApp.Shared
         /// separators.
         /// </summary>
         public const string EVSE_ID_PATTERN = "(([A-Za-z]{2}\\*?[A-Za-z0-9]{3}\\*?E[A-Za-z0-9\\*]{1,30})|(\\+?[0-9]{1,3}\\*[0-9]{3}\\*[0-9\\*]{1,32}))";
+
+        public static class RegexPatterns
+        {
+            /// <summary>
+            /// A name, an "@" and a domain with at least one dot, none of them holding spaces.
+            /// </summary>
+            public const string Email = @"^[^@\s]+@[^@\s]+\.[^@\s]+$";
+        }
     }
 }

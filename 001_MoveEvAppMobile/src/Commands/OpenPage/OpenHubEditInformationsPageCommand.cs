@@ -1,21 +1,27 @@
 using Move.EvApp.Mobile.Views;
-using System;
+using Move.EvApp.Shared.DTOs.Hubs;
 using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Commands.OpenPage
 {
     /// <summary>
-    /// Opens the hub edit page for the bound hub details.
+    /// Pushes the edit page non-modally; the parameter must be a HubDto or the cast throws.
     /// </summary>
-    public class OpenHubEditInformationsPageCommand : BaseOpenPageCommand
+    public class OpenHubEditInformationsPageCommand : AbstractOpenPageCommand
     {
-        public override async void Execute(object parameter)
+        /// <summary>
+        /// Always enabled, so a wrong parameter type fails only at CreatePage.
+        /// </summary>
+        protected override bool CanExecuteAction(object parameter) => true;
+
+        public OpenHubEditInformationsPageCommand()
         {
-            // The parameter must be a StationDto, or the cast throws; being async void, that
-            // exception is not returned to the caller.
-            var hubDetails = (Shared.DTOs.Stations.StationDto)parameter;
-            await Shell.Current.Navigation.PushAsync(new HubEditInformationsPage(hubDetails));
+            IsModal = false;
         }
 
+        protected override Page CreatePage(object parameter)
+        {
+            return new HubEditInformationsPage((HubDto) parameter);
+        }
     }
 }

@@ -1,4 +1,4 @@
-using Move.EvApp.Generated.Portal.V3;
+using Move.EvApp.Shared.DTOs.Promotion;
 using Move.EvApp.Mobile.ViewModels;
 using Move.EvApp.Mobile.Views;
 using Xamarin.Forms;
@@ -35,9 +35,9 @@ namespace Move.EvApp.Mobile.Commands.OpenPage
         }
 
         /// <summary>
-        /// Also needs a promotion that is a PromotionDTO and allowed to open.
+        /// Also needs a promotion that is a PromotionDto and allowed to open.
         /// </summary>
-        protected override bool CanExecuteAction(object parameter) => _canOpenPopup && _viewModel.CanOpenCurrentPromotion && _viewModel.CurrentPromotion is PromotionDTO;
+        protected override bool CanExecuteAction(object parameter) => _canOpenPopup && _viewModel.CanOpenCurrentPromotion && _viewModel.CurrentPromotion is PromotionDto;
 
         protected override Page CreatePage(object parameter) => new StartPopupPage(_viewModel);
     }

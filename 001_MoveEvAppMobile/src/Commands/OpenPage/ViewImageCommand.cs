@@ -1,23 +1,29 @@
 using Move.EvApp.Mobile.Views;
-using System;
 using Xamarin.Forms;
 
 namespace Move.EvApp.Mobile.Commands.OpenPage
 {
     /// <summary>
-    /// Opens the full-size photo page for the given location.
+    /// Pushes a full-screen image page non-modally.
     /// </summary>
-    public class ViewImageCommand : BaseOpenPageCommand
+    public class ViewImageCommand : AbstractOpenPageCommand
     {
-        public override async void Execute(object locationId)
+        public ViewImageCommand()
         {
-            var hubPhotoDto = new Shared.DTOs.Hubs.HubPhotoDto();
-            // The parameter must be a boxed Guid; null or any other type makes the cast throw.
-            hubPhotoDto.LocationId = (Guid)locationId;
-
-            await Shell.Current.Navigation.PushAsync(new HubPhotoPage(hubPhotoDto));
-
+            IsModal = false;
         }
 
+        protected override bool CanExecuteAction(object parameter) 
+        {
+            // Only a string parameter is accepted; the page receives it as the image.
+            switch (parameter)
+            {
+                case string _: return true;
+            }
+
+            return false;
+        }
+        
+        protected override Page CreatePage(object parameter) => new FullScreenImagePage((string) parameter);
     }
 }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Mobile.Models;
 using Newtonsoft.Json;
-using Move.EvApp.Shared.Exceptions;
 using static Move.EvApp.Mobile.Services.HttpRestApiClient;
 using PortalV1 = Move.EvApp.Generated.Portal.V1;
 using PortalV3 = Move.EvApp.Generated.Portal.V3;

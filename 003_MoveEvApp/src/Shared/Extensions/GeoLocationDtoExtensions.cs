@@ -35,7 +35,7 @@ namespace Move.EvApp.Shared.Extensions
         /// Spherical law of cosines. Nearly identical points return 0 early, because rounding can
         /// push the cosine just above 1, and Acos then returns NaN.
         /// </summary>
-        public static double GetDistance(double lat1, double lon1, double lat2, double lon2, DistanceUnit unit = DistanceUnit.Km)
+        public static double GetDistance(this double lat1, double lon1, double lat2, double lon2, DistanceUnit unit = DistanceUnit.Km)
         {
             const double DistanceEpsilon = 1e-13;
 

@@ -17,7 +17,7 @@ namespace Move.EvApp.Shared.Extensions
         /// </summary>
         public static async void SafeFireAndForget(
             this Task task,
-            bool returnToCallingContext,
+            bool returnToCallingContext = false,
             Action<Exception> onException = null)
         {
             try

@@ -1250,6 +1250,15 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Status code 204.
+        /// </summary>
+        public static string Status_Code_204 {
+            get {
+                return ResourceManager.GetString("Status_Code_204", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to serverErrorNotImplemented.
         /// </summary>
         public static string Status_Code_501 {
@@ -1309,6 +1318,15 @@ namespace Move.EvApp.Shared.Localization {
         public static string Status_Code_700 {
             get {
                 return ResourceManager.GetString("Status_Code_700", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Status code 701.
+        /// </summary>
+        public static string Status_Code_701 {
+            get {
+                return ResourceManager.GetString("Status_Code_701", resourceCulture);
             }
         }
     }

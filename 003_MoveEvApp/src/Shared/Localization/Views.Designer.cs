@@ -143,6 +143,15 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Sign in to charge with your subscription..
+        /// </summary>
+        public static string ActivationInfo_SignInMessage {
+            get {
+                return ResourceManager.GetString("ActivationInfo_SignInMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Fee.
         /// </summary>
         public static string Activation_Fee_Title {
@@ -238,6 +247,15 @@ namespace Move.EvApp.Shared.Localization {
         public static string AndCharge_Credit_Title {
             get {
                 return ResourceManager.GetString("AndCharge_Credit_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ({0} km AndCharge).
+        /// </summary>
+        public static string AndCharge_Km_Price {
+            get {
+                return ResourceManager.GetString("AndCharge_Km_Price", resourceCulture);
             }
         }
         
@@ -584,6 +602,69 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Drinks.
+        /// </summary>
+        public static string ConvenienceType_DRINKS {
+            get {
+                return ResourceManager.GetString("ConvenienceType_DRINKS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hosting.
+        /// </summary>
+        public static string ConvenienceType_HOSTING {
+            get {
+                return ResourceManager.GetString("ConvenienceType_HOSTING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paid parking.
+        /// </summary>
+        public static string ConvenienceType_PAID_PARKING {
+            get {
+                return ResourceManager.GetString("ConvenienceType_PAID_PARKING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Playground.
+        /// </summary>
+        public static string ConvenienceType_PLAYGROUND {
+            get {
+                return ResourceManager.GetString("ConvenienceType_PLAYGROUND", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Restaurants.
+        /// </summary>
+        public static string ConvenienceType_RESTAURANTS {
+            get {
+                return ResourceManager.GetString("ConvenienceType_RESTAURANTS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shopping.
+        /// </summary>
+        public static string ConvenienceType_SHOPPING {
+            get {
+                return ResourceManager.GetString("ConvenienceType_SHOPPING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Toilets.
+        /// </summary>
+        public static string ConvenienceType_TOILETS {
+            get {
+                return ResourceManager.GetString("ConvenienceType_TOILETS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Location.
         /// </summary>
         public static string Current_Location {
@@ -629,6 +710,15 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to My account.
+        /// </summary>
+        public static string Driver_Account {
+            get {
+                return ResourceManager.GetString("Driver_Account", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Any problems question.
         /// </summary>
         public static string Driver_AnyProblemsQuestion {
@@ -656,6 +746,24 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Sign in.
+        /// </summary>
+        public static string Driver_SignIn {
+            get {
+                return ResourceManager.GetString("Driver_SignIn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sign out.
+        /// </summary>
+        public static string Driver_SignOut {
+            get {
+                return ResourceManager.GetString("Driver_SignOut", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Collect data to improve services for electric vehicles drivers. They are anonymous (not linked to your account).
         /// </summary>
         public static string EditInformations_HelpUsersInformation {
@@ -670,6 +778,24 @@ namespace Move.EvApp.Shared.Localization {
         public static string Enable_Hub {
             get {
                 return ResourceManager.GetString("Enable_Hub", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This is not a valid EVSE id..
+        /// </summary>
+        public static string ErrorAlert_ManualResult_Invalid_Message {
+            get {
+                return ResourceManager.GetString("ErrorAlert_ManualResult_Invalid_Message", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid EVSE id.
+        /// </summary>
+        public static string ErrorAlert_ManualResult_Invalid_Title {
+            get {
+                return ResourceManager.GetString("ErrorAlert_ManualResult_Invalid_Title", resourceCulture);
             }
         }
         
@@ -733,6 +859,15 @@ namespace Move.EvApp.Shared.Localization {
         public static string HubDetailsExtended_Photos {
             get {
                 return ResourceManager.GetString("HubDetailsExtended_Photos", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Closed.
+        /// </summary>
+        public static string HubDetails_Closed {
+            get {
+                return ResourceManager.GetString("HubDetails_Closed", resourceCulture);
             }
         }
         
@@ -1178,6 +1313,24 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to {0} minutes.
+        /// </summary>
+        public static string Minutes_Format_Multiple {
+            get {
+                return ResourceManager.GetString("Minutes_Format_Multiple", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} minute.
+        /// </summary>
+        public static string Minutes_Format_Single {
+            get {
+                return ResourceManager.GetString("Minutes_Format_Single", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Station.
         /// </summary>
         public static string Mobile_Tab_Borne {
@@ -1358,6 +1511,15 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Renewed automatically.
+        /// </summary>
+        public static string Pack_Autorenewed {
+            get {
+                return ResourceManager.GetString("Pack_Autorenewed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to {0} days.
         /// </summary>
         public static string Pack_Availability {
@@ -1372,6 +1534,15 @@ namespace Move.EvApp.Shared.Localization {
         public static string Pack_Duration {
             get {
                 return ResourceManager.GetString("Pack_Duration", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not renewed.
+        /// </summary>
+        public static string Pack_NotRenewed {
+            get {
+                return ResourceManager.GetString("Pack_NotRenewed", resourceCulture);
             }
         }
         
@@ -1507,6 +1678,42 @@ namespace Move.EvApp.Shared.Localization {
         public static string Search_Google_Maps {
             get {
                 return ResourceManager.GetString("Search_Google_Maps", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Active.
+        /// </summary>
+        public static string SelectSubscription_Active {
+            get {
+                return ResourceManager.GetString("SelectSubscription_Active", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Active from {0}.
+        /// </summary>
+        public static string SelectSubscription_ActiveFrom {
+            get {
+                return ResourceManager.GetString("SelectSubscription_ActiveFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inactive.
+        /// </summary>
+        public static string SelectSubscription_Inactive {
+            get {
+                return ResourceManager.GetString("SelectSubscription_Inactive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Inactive since {0}.
+        /// </summary>
+        public static string SelectSubscription_InactiveSince {
+            get {
+                return ResourceManager.GetString("SelectSubscription_InactiveSince", resourceCulture);
             }
         }
         

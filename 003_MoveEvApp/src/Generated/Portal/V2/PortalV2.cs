@@ -50,22 +50,28 @@ namespace Move.EvApp.Generated.Portal.V2
 	{
 	
 	    [System.Runtime.Serialization.EnumMember(Value = @"CANCELED")]
-	    CANCELED = 0,
+	    Canceled = 0,
 	
 	    [System.Runtime.Serialization.EnumMember(Value = @"ERRORED")]
-	    ERRORED = 1,
+	    Errored = 1,
 	
 	    [System.Runtime.Serialization.EnumMember(Value = @"OPEN")]
-	    OPEN = 2,
+	    Open = 2,
 	
 	    [System.Runtime.Serialization.EnumMember(Value = @"PAID")]
-	    PAID = 3,
+	    Paid = 3,
 	
 	    [System.Runtime.Serialization.EnumMember(Value = @"PARTIALLY_PAID")]
-	    PARTIALLY_PAID = 4,
+	    PartiallyPaid = 4,
 	
 	    [System.Runtime.Serialization.EnumMember(Value = @"SENT")]
-	    SENT = 5,
+	    Sent = 5,
+	
+	    [System.Runtime.Serialization.EnumMember(Value = @"ERROR_AT_PAYMENT")]
+	    ERROR_AT_PAYMENT = 6,
+	
+	    [System.Runtime.Serialization.EnumMember(Value = @"PAYMENT_SUCCESSFUL")]
+	    PAYMENT_SUCCESSFUL = 7,
 	
 	}
 

@@ -61,5 +61,12 @@ namespace Move.EvApp.Shared.DTOs.Hubs
         [JsonProperty("cs")]
         [ProtoMember(12)]
         public long? ChargingStationId { get; set; }
+
+        /// <summary>
+        /// The plug types as one number, a bit for each type, for filtering without the array.
+        /// </summary>
+        [JsonProperty("f")]
+        [ProtoMember(13)]
+        public long PlugsTypesAsFlags { get; set; }
     }
 }

@@ -1,0 +1,29 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace Move.EvApp.Mobile.Converters
+{
+    /// <summary>
+    /// A one-way converter from TFrom to TTo: a value of another type converts to
+    /// DefaultConvertReturnValue, and converting back gives DefaultConvertBackReturnValue. A
+    /// boolean result is inverted when the parameter is "reverse" in any casing.
+    /// </summary>
+    public abstract class BaseConverterOneWay<TFrom, TTo> : IValueConverter
+    {
+        public virtual TTo DefaultConvertReturnValue { get; set; }
+
+        public virtual TTo DefaultConvertBackReturnValue { get; set; }
+
+        public abstract TTo ConvertFrom(TFrom value, CultureInfo culture);
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            object result = value is TFrom from ? ConvertFrom(from, culture) : DefaultConvertReturnValue;
+            return result is bool state && string.Equals(parameter?.ToString(), "reverse", StringComparison.OrdinalIgnoreCase) ? !state : result;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) =>
+            DefaultConvertBackReturnValue;
+    }
+}

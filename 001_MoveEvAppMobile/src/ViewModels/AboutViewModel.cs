@@ -1,0 +1,21 @@
+using Move.EvApp.Mobile.Services;
+
+namespace Move.EvApp.Mobile.ViewModels
+{
+    /// <summary>
+    /// The about page: the app's name, and whether it talks to the portal's integration stage.
+    /// </summary>
+    public class AboutViewModel : BaseViewModel
+    {
+        public AboutViewModel() => Title = Shared.Localization.Views.Move_Title;
+
+        public bool IsConnectedToIntegration => AppSettings.UrlService.IsConnectedToIntegration;
+    }
+
+    /// <summary>
+    /// The page that guides the driver from a hub to the scanner, to start charging.
+    /// </summary>
+    public class StartChargingSessionViewModel : BaseViewModel
+    {
+    }
+}
