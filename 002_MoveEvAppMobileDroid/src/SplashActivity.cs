@@ -18,7 +18,7 @@ namespace Move.EvApp.Mobile.Droid
     [Activity(Theme = "@style/MyTheme.Splash", MainLauncher = true, NoHistory = true)]
     public class SplashActivity : AppCompatActivity
     {
-        private const AppId AppId = Mobile.Services.AppId.MultiCpo;
+        private const AppId AppId = Mobile.Services.AppId.Move;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {

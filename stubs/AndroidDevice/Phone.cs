@@ -1,0 +1,357 @@
+// Stand-in for the Android device's screen and finger: starts the head's launcher activity, runs
+// its lifecycle and the activities it starts, shows the current page as text and acts on it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.App;
+using Android.Content;
+using Xamarin.Forms;
+using Application = Xamarin.Forms.Application;
+using Xamarin.Forms.GoogleMaps;
+using Xamarin.Forms.Platform.Android;
+using ZXing.Net.Mobile.Forms;
+
+namespace AndroidDevice
+{
+    public class Phone
+    {
+        private static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(300);
+        private static readonly TimeSpan Deadline = TimeSpan.FromSeconds(30);
+        private readonly HashSet<Map> _shownMaps = new HashSet<Map>();
+        private Page _visible;
+
+        public Application Application => Application.Current;
+
+        /// <summary>
+        /// Starts the app as Android does: the launcher activity of the head, then what it starts.
+        /// </summary>
+        public void Start(string headAssembly = "Move.EvApp.Mobile.Droid")
+        {
+            MainThread.Attach();
+            Activity.ActivityStarted += intent => MainThread.Post(() => Run(intent.Component, intent));
+            FormsAppCompatActivity.ApplicationLoaded += app => app.SendStart();
+            var launcher = Assembly.Load(headAssembly).GetTypes()
+                .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            Run(launcher, null);
+            Settle();
+        }
+
+        /// <summary>
+        /// Runs what the app has to do, then shows the page now on top: it appears, and its maps
+        /// come to rest.
+        /// </summary>
+        public void Settle()
+        {
+            for (var round = 0; round < 10; round++)
+            {
+                MainThread.RunUntilIdle(Quiet, Deadline);
+                var top = VisiblePage();
+                if (top == _visible) return;
+                _visible?.SendDisappearing();
+                _visible = top;
+                top?.SendAppearing();
+                foreach (var map in Descendants(top).OfType<Map>().Where(_shownMaps.Add))
+                {
+                    map.Show();
+                }
+            }
+        }
+
+        public Page VisiblePage()
+        {
+            var root = Application?.MainPage;
+            if (root == null) return null;
+            var top = root.Navigation.ModalStack.LastOrDefault() ?? root;
+            while (true)
+            {
+                switch (top)
+                {
+                    case NavigationPage navigation when navigation.CurrentPage != null:
+                        top = navigation.CurrentPage;
+                        break;
+                    case TabbedPage tabs when tabs.CurrentPage != null:
+                        top = tabs.CurrentPage;
+                        break;
+                    default:
+                        return top;
+                }
+            }
+        }
+
+        private static void Run(Type activityType, Intent intent)
+        {
+            var activity = (Activity)Activator.CreateInstance(activityType);
+            activity.Intent = intent ?? new Intent(Android.App.Application.Context, activityType);
+            activity.PerformCreate(null);
+            activity.PerformResume();
+        }
+
+        /// <summary>
+        /// The screen as text: the tabs, the page's title and toolbar, what it shows, and the dialog
+        /// that waits for an answer.
+        /// </summary>
+        public string Screen()
+        {
+            var text = new StringBuilder();
+            if (Application?.MainPage is TabbedPage tabs && !tabs.Navigation.ModalStack.Any())
+            {
+                text.AppendLine("tabs: " + string.Join(" | ", tabs.Children.Select(c => c == tabs.CurrentPage ? $"*{c.Title}*" : c.Title)));
+            }
+
+            var page = VisiblePage();
+            if (page != null)
+            {
+                text.AppendLine($"== {page.Title ?? page.GetType().Name} ==");
+                var toolbar = page.ToolbarItems.Select(t => $"[{t.Text}]").ToArray();
+                if (toolbar.Any()) text.AppendLine("toolbar: " + string.Join(" ", toolbar));
+                Describe(page, text, 0);
+            }
+
+            foreach (var dialog in Dialogs.Pending)
+            {
+                text.AppendLine(DescribeDialog(dialog));
+            }
+
+            return text.ToString();
+        }
+
+        private static string DescribeDialog(object dialog) => dialog switch
+        {
+            Xamarin.Forms.Internals.AlertArguments a => $"ALERT {a.Title}: {a.Message} [{a.Accept}]" + (a.Cancel == null ? "" : $" [{a.Cancel}]"),
+            Xamarin.Forms.Internals.ActionSheetArguments s => $"CHOOSE {s.Title}: " + string.Join(" ", s.Buttons.Select(b => $"[{b}]")) + $" [{s.Cancel}]",
+            Xamarin.Forms.Internals.PromptArguments p => $"PROMPT {p.Title}: {p.Message} <{p.Placeholder}> [{p.Accept}] [{p.Cancel}]",
+            _ => dialog.ToString()
+        };
+
+        private static void Describe(Element element, StringBuilder text, int depth)
+        {
+            if (element is VisualElement visual && !visual.IsVisible) return;
+            var line = element switch
+            {
+                Button b => $"[{b.Text}]",
+                Entry e => $"<{e.Placeholder}: {(e.IsPassword && !string.IsNullOrEmpty(e.Text) ? "***" : e.Text)}>",
+                Editor e => $"<{e.Placeholder}: {e.Text}>",
+                SearchBar s => $"<{s.Placeholder}: {s.Text}>",
+                Switch s => s.IsToggled ? "(on)" : "(off)",
+                Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
+                ActivityIndicator a => a.IsRunning ? "(busy)" : null,
+                Map m => $"map at {m.CameraPosition.Target.Latitude:F4},{m.CameraPosition.Target.Longitude:F4}: " +
+                         string.Join(", ", m.Pins.Where(p => p.IsVisible).Select(p => p.Tag is Move.EvApp.Shared.DTOs.Map.ClusterDto c ? $"({c.Count} hubs)" : p.Label)),
+                _ => null
+            };
+            if (!string.IsNullOrWhiteSpace(line))
+            {
+                var tappable = element is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any() ? "^" : "";
+                text.AppendLine(new string(' ', depth * 2) + line + tappable);
+            }
+
+            if (element is ListView list)
+            {
+                var index = 0;
+                foreach (var item in (list.ItemsSource ?? Array.Empty<object>()).Cast<object>())
+                {
+                    text.Append(new string(' ', depth * 2) + $"#{index++} ");
+                    var cell = Cell(list, item);
+                    var before = text.Length;
+                    if (cell is ViewCell viewCell) Describe(viewCell.View, text, 0);
+                    else if (cell is TextCell textCell) text.AppendLine(textCell.Text);
+                    if (text.Length == before) text.AppendLine(item.ToString());
+                }
+
+                return;
+            }
+
+            foreach (var child in Children(element))
+            {
+                Describe(child, text, depth + 1);
+            }
+        }
+
+        private static Cell Cell(ListView list, object item)
+        {
+            var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+            var cell = template?.CreateContent() as Cell ?? new TextCell { Text = item?.ToString() };
+            cell.BindingContext = item;
+            cell.Parent = list;
+            return cell;
+        }
+
+        private static IEnumerable<Element> Children(Element element) => element switch
+        {
+            ContentPage p => new[] { p.Content },
+            ScrollView s => new[] { s.Content },
+            ContentView c => new[] { c.Content },
+            Layout<View> l => l.Children,
+            TableView t => t.Root.SelectMany(section => section).OfType<ViewCell>().Select(c => c.View),
+            CollectionView c => (c.ItemsSource ?? Array.Empty<object>()).Cast<object>().Select(item =>
+            {
+                var view = c.ItemTemplate?.CreateContent() as View ?? new Label { Text = item?.ToString() };
+                view.BindingContext = item;
+                return (Element)view;
+            }).ToArray(),
+            _ => Enumerable.Empty<Element>()
+        } ?? Enumerable.Empty<Element>();
+
+        public static IEnumerable<Element> Descendants(Element element)
+        {
+            if (element == null) yield break;
+            yield return element;
+            foreach (var child in Children(element).Where(c => c != null))
+            {
+                foreach (var descendant in Descendants(child)) yield return descendant;
+            }
+        }
+
+        private IEnumerable<View> VisibleViews() => Descendants(VisiblePage()).OfType<View>().Where(IsShown);
+
+        private static bool IsShown(Element element)
+        {
+            for (var e = element; e != null; e = e.Parent)
+            {
+                if (e is VisualElement visual && !visual.IsVisible) return false;
+            }
+
+            return true;
+        }
+
+        private static string TextOf(Element element) => element switch
+        {
+            Button b => b.Text,
+            Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
+            _ => null
+        };
+
+        /// <summary>
+        /// Taps what shows the text: a button, a toolbar item, or a view with a tap gesture (itself
+        /// or the nearest container that has one).
+        /// </summary>
+        public void Tap(string text)
+        {
+            var page = VisiblePage();
+            var item = page.ToolbarItems.FirstOrDefault(t => Matches(t.Text, text));
+            if (item != null)
+            {
+                ((IMenuItemController)item).Activate();
+                return;
+            }
+
+            var view = VisibleViews().FirstOrDefault(v => Matches(TextOf(v), text))
+                ?? throw new InvalidOperationException($"Nothing shows \"{text}\".");
+            if (view is Button button)
+            {
+                ((IButtonController)button).SendClicked();
+                return;
+            }
+
+            for (Element e = view; e is View tapped; e = e.Parent)
+            {
+                var gesture = tapped.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (gesture != null)
+                {
+                    gesture.SendTapped(tapped);
+                    return;
+                }
+            }
+
+            throw new InvalidOperationException($"\"{text}\" cannot be tapped.");
+        }
+
+        /// <summary>
+        /// Taps the row of the list that shows the text.
+        /// </summary>
+        public void Pick(string text)
+        {
+            foreach (var list in VisibleViews().OfType<ListView>())
+            {
+                var items = (list.ItemsSource ?? Array.Empty<object>()).Cast<object>().ToArray();
+                for (var i = 0; i < items.Length; i++)
+                {
+                    var cell = Cell(list, items[i]);
+                    var texts = cell is ViewCell vc ? Descendants(vc.View).Select(TextOf) : new[] { (cell as TextCell)?.Text, items[i]?.ToString() };
+                    if (texts.Any(t => Matches(t, text)))
+                    {
+                        list.SelectedItem = items[i];
+                        list.NotifyRowTapped(i, cell);
+                        return;
+                    }
+                }
+            }
+
+            throw new InvalidOperationException($"No row shows \"{text}\".");
+        }
+
+        /// <summary>
+        /// Types into the field whose placeholder holds the name; a search bar then searches.
+        /// </summary>
+        public void Type(string field, string value)
+        {
+            var input = VisibleViews().OfType<InputView>()
+                .FirstOrDefault(v => Matches((v as Entry)?.Placeholder ?? (v as Editor)?.Placeholder ?? (v as SearchBar)?.Placeholder, field))
+                ?? throw new InvalidOperationException($"No field \"{field}\".");
+            input.Text = value;
+            (input as SearchBar)?.OnSearchButtonPressed();
+        }
+
+        /// <summary>
+        /// Flips the switch that follows the text.
+        /// </summary>
+        public void Toggle(string text)
+        {
+            var views = VisibleViews().ToList();
+            var label = views.FindIndex(v => Matches(TextOf(v), text));
+            var toggle = views.Skip(label + 1).OfType<Switch>().FirstOrDefault()
+                ?? throw new InvalidOperationException($"No switch after \"{text}\".");
+            toggle.IsToggled = !toggle.IsToggled;
+        }
+
+        public void SwitchTab(string tab)
+        {
+            var tabs = (TabbedPage)Application.MainPage;
+            tabs.CurrentPage = int.TryParse(tab, out var index)
+                ? tabs.Children[index - 1]
+                : tabs.Children.First(c => Matches(c.Title, tab));
+        }
+
+        public void Back()
+        {
+            var root = Application.MainPage;
+            if (root.Navigation.ModalStack.Any())
+            {
+                root.Navigation.PopModalAsync();
+                return;
+            }
+
+            var navigation = (root as TabbedPage)?.CurrentPage as NavigationPage ?? root as NavigationPage;
+            if (navigation?.StackDepth > 1) navigation.PopAsync();
+        }
+
+        public void Answer(string answer) => Dialogs.Answer(answer);
+
+        /// <summary>
+        /// The camera reads the code: the scanner on screen gets it.
+        /// </summary>
+        public void Scan(string code)
+        {
+            var scanner = VisibleViews().OfType<ZXingScannerView>().FirstOrDefault(s => s.IsScanning)
+                ?? throw new InvalidOperationException("No scanner is scanning.");
+            scanner.Scan(code);
+        }
+
+        /// <summary>
+        /// Taps the map's pin that shows the text, or the map beside the pins.
+        /// </summary>
+        public void TapPin(string label)
+        {
+            var map = VisibleViews().OfType<Map>().First();
+            var pin = map.Pins.FirstOrDefault(p => p.IsVisible && Matches(p.Label, label));
+            if (pin == null) map.ClickMap(map.CameraPosition.Target);
+            else map.ClickPin(pin);
+        }
+
+        private static bool Matches(string shown, string wanted) =>
+            shown != null && shown.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
+    }
+}
