@@ -138,6 +138,8 @@ namespace AndroidDevice
                 Switch s => s.IsToggled ? "(on)" : "(off)",
                 Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
                 ActivityIndicator a => a.IsRunning ? "(busy)" : null,
+                Image i => TextOf(i) is string name ? $"({name})" : null,
+                WebView w => w.Source is HtmlWebViewSource h ? h.Html : (w.Source as UrlWebViewSource)?.Url,
                 Map m => $"map at {m.CameraPosition.Target.Latitude:F4},{m.CameraPosition.Target.Longitude:F4}: " +
                          string.Join(", ", m.Pins.Where(p => p.IsVisible).Select(p => p.Tag is Move.EvApp.Shared.DTOs.Map.ClusterDto c ? $"({c.Count} hubs)" : p.Label)),
                 _ => null
@@ -221,6 +223,7 @@ namespace AndroidDevice
         {
             Button b => b.Text,
             Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
+            Image i => (i.Source as FileImageSource)?.File is string file ? System.IO.Path.GetFileNameWithoutExtension(file) : null,
             _ => null
         };
 

@@ -60,14 +60,14 @@ namespace Move.EvApp.Mobile.Views
 
                 var dayLabel = new Label
                 {
-                    FontSize = (double)FindResource("TextFontSize"),
+                    FontSize = (OnPlatform<double>)FindResource("TextFontSize"),
                     Text = Translate("Views.HubDetails_" + day)
                 };
                 hoursGrid.Children.Add(dayLabel, 0, row);
 
                 var periodLabel = new Label
                 {
-                    FontSize = (double)FindResource("TextFontSize")
+                    FontSize = (OnPlatform<double>)FindResource("TextFontSize")
                 };
                 // Every row binds to the same OpeningHours value; the day name passed as parameter
                 // is what makes the converter produce that day's period.

@@ -80,7 +80,7 @@ namespace Move.EvApp.Mobile.Views
             {
                 Text = Translate("Views.NoActivatedPacks"),
                 TextColor = (Color)FindResource("LightTextColor"),
-                FontSize = (double)FindResource("TextFontSize"),
+                FontSize = (OnPlatform<double>)FindResource("TextFontSize"),
                 Margin = new Thickness(15, 0, 0, 0)
             };
             noActivatedPacksLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("AreAnyPackActive", converter: inverseBoolConverter));
@@ -136,7 +136,7 @@ namespace Move.EvApp.Mobile.Views
             var noAvailablePacksLabel = new Label
             {
                 Text = Translate("Views.NoAvailablePacks"),
-                FontSize = (double)FindResource("TextFontSize"),
+                FontSize = (OnPlatform<double>)FindResource("TextFontSize"),
                 TextColor = (Color)FindResource("LightTextColor"),
                 Margin = new Thickness(15, 0, 0, 0)
             };

@@ -28,7 +28,7 @@ namespace Move.EvApp.Mobile.Views
 
                 var advantageLabel = new Label
                 {
-                    FontSize = (double)FindResource("TinyFontSize")
+                    FontSize = (OnPlatform<double>)FindResource("TinyFontSize")
                 };
                 advantageLabel.SetBinding(Label.TextProperty,
                     new Binding(".", converter: (IValueConverter)FindResource("AdvantageConsumptionConverter")));

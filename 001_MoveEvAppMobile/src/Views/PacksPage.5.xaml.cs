@@ -53,7 +53,7 @@ namespace Move.EvApp.Mobile.Views {
                 };
                 // Binding to "." gives the converter the whole pack rather than a single property.
                 renewalLabel.SetBinding(Label.TextProperty, new Binding(".", converter: (IValueConverter)FindResource("PackRenewalNameConverter")));
-                renewalLabel.FontSize = (double)FindResource("TinyFontSize");
+                renewalLabel.FontSize = (OnPlatform<double>)FindResource("TinyFontSize");
                 header.Children.Add(renewalLabel);
 
                 StackLayout content = new StackLayout();

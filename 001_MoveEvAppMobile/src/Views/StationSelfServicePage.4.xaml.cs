@@ -38,7 +38,7 @@ namespace Move.EvApp.Mobile.Views
                 titleLabel.HorizontalOptions = LayoutOptions.FillAndExpand;
                 titleLabel.Style = (Style)FindStaticResource("BlockTitle");
                 titleLabel.SetBinding(Label.TextProperty, new Binding("RentalProduct", converter: (IValueConverter)FindStaticResource("RentalProductNameConverter")));
-                titleLabel.FontSize = (double)FindStaticResource("MenuFontSize");
+                titleLabel.FontSize = (OnPlatform<double>)FindStaticResource("MenuFontSize");
                 stack.Children.Add(titleLabel);
 
                 var grid = new Grid();
