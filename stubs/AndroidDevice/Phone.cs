@@ -30,13 +30,22 @@ namespace AndroidDevice
         /// </summary>
         public void Start(string headAssembly = "Move.EvApp.Mobile.Droid")
         {
+            Network.Listen();
             MainThread.Attach();
-            Activity.ActivityStarted += intent => MainThread.Post(() => Run(intent.Component, intent));
-            FormsAppCompatActivity.ApplicationLoaded += app => app.SendStart();
+            Dialogs.Pending.Clear();
+            // A phone started again (as tests do) follows its activities once.
+            Activity.ActivityStarted -= OnActivityStarted;
+            Activity.ActivityStarted += OnActivityStarted;
+            FormsAppCompatActivity.ApplicationLoaded -= OnApplicationLoaded;
+            FormsAppCompatActivity.ApplicationLoaded += OnApplicationLoaded;
             var launcher = Assembly.Load(headAssembly).GetTypes()
                 .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Run(launcher, null);
-            Settle();
+            var end = DateTime.UtcNow + Deadline;
+            do
+            {
+                Settle();
+            } while (Application?.MainPage == null && DateTime.UtcNow < end);
         }
 
         /// <summary>
@@ -47,7 +56,15 @@ namespace AndroidDevice
         {
             for (var round = 0; round < 10; round++)
             {
-                MainThread.RunUntilIdle(Quiet, Deadline);
+                // The network's answers come back to the main thread: it is quiet when none is
+                // awaited any more.
+                var end = DateTime.UtcNow + Deadline;
+                do
+                {
+                    Render(Application?.MainPage);
+                }
+                while (MainThread.RunUntilIdle(Quiet, Deadline) && Network.InFlight > 0 && DateTime.UtcNow < end);
+
                 var top = VisiblePage();
                 if (top == _visible) return;
                 _visible?.SendDisappearing();
@@ -58,6 +75,19 @@ namespace AndroidDevice
                     map.Show();
                 }
             }
+        }
+
+        /// <summary>
+        /// Pages get a renderer as they are shown, so what they asked before (an alert) happens now.
+        /// </summary>
+        private static void Render(Page page, HashSet<Page> rendered = null)
+        {
+            rendered ??= new HashSet<Page>();
+            if (page == null || !rendered.Add(page)) return;
+            page.IsPlatformEnabled = true;
+            var children = page.Navigation.ModalStack.Concat(page.Navigation.NavigationStack)
+                .Concat((page as MultiPage<Page>)?.Children ?? Enumerable.Empty<Page>());
+            foreach (var child in children.ToArray()) Render(child, rendered);
         }
 
         public Page VisiblePage()
@@ -80,6 +110,10 @@ namespace AndroidDevice
                 }
             }
         }
+
+        private static void OnActivityStarted(Intent intent) => MainThread.Post(() => Run(intent.Component, intent));
+
+        private static void OnApplicationLoaded(Application application) => application.SendStart();
 
         private static void Run(Type activityType, Intent intent)
         {
@@ -120,7 +154,7 @@ namespace AndroidDevice
 
         private static string DescribeDialog(object dialog) => dialog switch
         {
-            Xamarin.Forms.Internals.AlertArguments a => $"ALERT {a.Title}: {a.Message} [{a.Accept}]" + (a.Cancel == null ? "" : $" [{a.Cancel}]"),
+            Xamarin.Forms.Internals.AlertArguments a => $"ALERT {a.Title}: {a.Message} " + string.Join(" ", new[] { a.Accept, a.Cancel }.Where(b => b != null).Select(b => $"[{b}]")),
             Xamarin.Forms.Internals.ActionSheetArguments s => $"CHOOSE {s.Title}: " + string.Join(" ", s.Buttons.Select(b => $"[{b}]")) + $" [{s.Cancel}]",
             Xamarin.Forms.Internals.PromptArguments p => $"PROMPT {p.Title}: {p.Message} <{p.Placeholder}> [{p.Accept}] [{p.Cancel}]",
             _ => dialog.ToString()
@@ -207,7 +241,7 @@ namespace AndroidDevice
             }
         }
 
-        private IEnumerable<View> VisibleViews() => Descendants(VisiblePage()).OfType<View>().Where(IsShown);
+        public IEnumerable<View> VisibleViews() => Descendants(VisiblePage()).OfType<View>().Where(IsShown);
 
         private static bool IsShown(Element element)
         {
@@ -241,7 +275,7 @@ namespace AndroidDevice
                 return;
             }
 
-            var view = VisibleViews().FirstOrDefault(v => Matches(TextOf(v), text))
+            var view = VisibleViews().Concat(RowViews()).FirstOrDefault(v => Matches(TextOf(v), text) && IsShown(v))
                 ?? throw new InvalidOperationException($"Nothing shows \"{text}\".");
             if (view is Button button)
             {
@@ -261,6 +295,14 @@ namespace AndroidDevice
 
             throw new InvalidOperationException($"\"{text}\" cannot be tapped.");
         }
+
+        /// <summary>
+        /// What the rows of the lists on screen show.
+        /// </summary>
+        private IEnumerable<View> RowViews() => VisibleViews().OfType<ListView>()
+            .SelectMany(list => (list.ItemsSource ?? Array.Empty<object>()).Cast<object>().Select(item => Cell(list, item)))
+            .OfType<ViewCell>()
+            .SelectMany(cell => Descendants(cell.View).OfType<View>());
 
         /// <summary>
         /// Taps the row of the list that shows the text.
@@ -356,5 +398,38 @@ namespace AndroidDevice
 
         private static bool Matches(string shown, string wanted) =>
             shown != null && shown.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
+    }
+
+    /// <summary>
+    /// Counts the requests that the app has sent and whose answer has not come yet.
+    /// </summary>
+    internal sealed class Network : IObserver<System.Diagnostics.DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+    {
+        private static readonly Network Instance = new Network();
+        private static int _inFlight;
+        private static IDisposable _subscription;
+
+        public static int InFlight => System.Threading.Volatile.Read(ref _inFlight);
+
+        public static void Listen() => _subscription ??= System.Diagnostics.DiagnosticListener.AllListeners.Subscribe(Instance);
+
+        public void OnNext(System.Diagnostics.DiagnosticListener listener)
+        {
+            if (listener.Name == "HttpHandlerDiagnosticListener") listener.Subscribe(this);
+        }
+
+        public void OnNext(KeyValuePair<string, object> value)
+        {
+            if (value.Key == "System.Net.Http.HttpRequestOut.Start") System.Threading.Interlocked.Increment(ref _inFlight);
+            else if (value.Key == "System.Net.Http.HttpRequestOut.Stop") System.Threading.Interlocked.Decrement(ref _inFlight);
+        }
+
+        public void OnCompleted()
+        {
+        }
+
+        public void OnError(Exception error)
+        {
+        }
     }
 }

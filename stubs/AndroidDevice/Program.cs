@@ -38,7 +38,7 @@ namespace AndroidDevice
             return 0;
         }
 
-        private static void Execute(Phone phone, string line)
+        public static void Execute(Phone phone, string line)
         {
             var space = line.IndexOf(' ');
             var verb = space < 0 ? line : line.Substring(0, space);

@@ -29,10 +29,13 @@ namespace Plugin.Settings
 
     public static class CrossSettings
     {
-        private static readonly Lazy<ISettings> Settings = new Lazy<ISettings>(() => new FileSettings(Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "settings.json")));
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, ISettings> Settings = new System.Collections.Concurrent.ConcurrentDictionary<string, ISettings>();
 
-        public static ISettings Current => Settings.Value;
+        /// <summary>
+        /// The store of the app's data folder, as the device names it now.
+        /// </summary>
+        public static ISettings Current => Settings.GetOrAdd(Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "settings.json"), path => new FileSettings(path));
     }
 
     internal class FileSettings : ISettings

@@ -281,7 +281,7 @@ portalApi.MapGet("/subscriptions", (HttpContext context) => Locked(() => Json(Me
     Active = s.Active,
     HasAndCharge = s.HasAndCharge,
     ValidFrom = s.ValidFrom,
-    Credits = new List<CreditDTO> { new() { RemainingCreditWithVAT = s.RemainingCredit } }
+    ChargeCredit = new List<CreditDTO> { new() { RemainingCreditWithVAT = s.RemainingCredit } }
 }).ToList())));
 
 portalApi.MapGet("/subscriptions/{id:int}/packs/activated", (HttpContext context, int id) => Locked(() =>
@@ -355,7 +355,7 @@ portalApi.MapPost("/charge/start", async (HttpContext context) =>
 
         var transaction = new SeedTransaction
         {
-            TransactionId = 9000 + portal.NewId(),
+            TransactionId = portal.Seed.Transactions.Select(t => t.TransactionId).DefaultIfEmpty(9000).Max() + 1,
             SubscriptionId = request.SubscriptionId.Value,
             EvseId = station.EvseId,
             Start = DateTimeOffset.UtcNow
@@ -396,8 +396,10 @@ async Task<IResult> EndSession(HttpContext context, bool cancel)
     });
 }
 
-portalApi.MapPost("/charge/stop", (HttpContext context) => EndSession(context, false));
-portalApi.MapPost("/charge/cancel", (HttpContext context) => EndSession(context, true));
+// Typed, for a handler of HttpContext that returns a task would be taken for a request delegate,
+// whose result is not written.
+portalApi.MapPost("/charge/stop", (Func<HttpContext, Task<IResult>>)(context => EndSession(context, false)));
+portalApi.MapPost("/charge/cancel", (Func<HttpContext, Task<IResult>>)(context => EndSession(context, true)));
 
 portalApi.MapGet("/charge/deactivation/summary/{transactionId:int}", (HttpContext context, int transactionId) => Locked(() =>
 {
@@ -458,7 +460,7 @@ portalApi.MapGet("/bills", (HttpContext context, int? offset, int? limit) => Loc
     return Json(new OffsetPagingResultBillListDto
     {
         Items = bills.Skip(offset ?? 0).Take(limit ?? 20)
-            .Select(b => new BillListDto { Id = b.Id, BillStatus = b.Status, BillingUntil = b.BillingUntil, Amount = b.Amount })
+            .Select(b => new BillListDto { Id = b.Id, BillStatus = b.Status, BillingUntil = b.BillingUntil, TotalCostVat = b.Amount })
             .ToList(),
         Offset = offset ?? 0,
         Count = bills.Length
@@ -602,7 +604,7 @@ portalApi.MapPost("/rentals/self-service", async (HttpContext context) =>
         var product = portal.Seed.SelfServiceProduct;
         portal.Seed.Rentals.Add(new SeedRental
         {
-            Id = 600 + portal.NewId(),
+            Id = portal.Seed.Rentals.Select(r => r.Id).DefaultIfEmpty(600).Max() + 1,
             SubscriptionId = request.SubscriptionId.Value,
             EvseId = request.EvseId,
             Product = product.Name,

@@ -78,12 +78,27 @@ namespace Move.EvApp.Mobile.Commands
                 var subscriptions = await driverService.GetAllSubscriptions();
                 mainViewModel.Subscriptions = subscriptions;
                 var selected = subscriptions.FirstOrDefault(s => s.SubscriptionId == mainViewModel.SelectedSubscriptionId)
-                    ?? (subscriptions.Count == 1 ? subscriptions.First() : null);
+                    ?? (subscriptions.Count == 1 ? subscriptions.First() : null)
+                    ?? (subscriptions.Count > 1 ? await AskForSubscriptionAsync() : null);
                 mainViewModel.SelectSubscription(selected);
             }
 
             var hasSubscription = mainViewModel.Subscription != null;
             return _check == null ? hasSubscription : await _check(hasSubscription);
+        }
+
+        /// <summary>
+        /// The driver picks one of several subscriptions; null when the page is left without a
+        /// choice.
+        /// </summary>
+        private static async Task<SubscriptionDTO> AskForSubscriptionAsync()
+        {
+            var chosen = new TaskCompletionSource<SubscriptionDTO>();
+            var page = new SelectSubscriptionPage(new SelectSubscriptionViewModel(), true);
+            page.OnSelectionChanged += (sender, subscription) => chosen.TrySetResult(subscription);
+            page.Disappearing += (sender, args) => Xamarin.Forms.Device.BeginInvokeOnMainThread(() => chosen.TrySetResult(null));
+            await DI.Navigation.PushModalAsync(page);
+            return await chosen.Task;
         }
     }
 

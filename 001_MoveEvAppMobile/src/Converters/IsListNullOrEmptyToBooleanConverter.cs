@@ -5,7 +5,8 @@ using System.Linq;
 namespace Move.EvApp.Mobile.Converters
 {
     /// <summary>
-    /// True when the list is null or has no items.
+    /// True when the list has items, as the views that bind it expect: they show a list with it, and
+    /// its empty state with the parameter Reverse.
     /// </summary>
     public class IsListNullOrEmptyToBooleanConverter : BaseConverterOneWay<IEnumerable<object>, bool>
     {
@@ -13,7 +14,7 @@ namespace Move.EvApp.Mobile.Converters
 
         public override bool ConvertFrom(IEnumerable<object> value, CultureInfo culture)
         {
-            return value == null || value.Count() == 0;
+            return value != null && value.Any();
         }
     }
 }

@@ -89,7 +89,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Labelled.
+        ///   Looks up a localized string similar to Access ID:.
         /// </summary>
         public static string AccessId_Labelled {
             get {
@@ -215,7 +215,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Active for {0}.
+        ///   Looks up a localized string similar to Active in the app.
         /// </summary>
         public static string ActiveForApp {
             get {
@@ -377,7 +377,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Labelled.
+        ///   Looks up a localized string similar to Charge credit:.
         /// </summary>
         public static string ChargeCredit_Labelled {
             get {
@@ -1304,7 +1304,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Labelled.
+        ///   Looks up a localized string similar to Member number:.
         /// </summary>
         public static string MemberNumber_Labelled {
             get {
@@ -1907,7 +1907,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Labelled.
+        ///   Looks up a localized string similar to Status:.
         /// </summary>
         public static string Status_Labelled {
             get {

@@ -174,8 +174,8 @@ namespace Move.EvApp.Generated.Portal.V2
 	    [Newtonsoft.Json.JsonPropertyAttribute("validTo", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
 	    public System.DateTimeOffset? ValidTo { get; set; }
 	
-	    [Newtonsoft.Json.JsonPropertyAttribute("credits", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
-	    public System.Collections.Generic.List<CreditDTO> Credits { get; set; }
+	    [Newtonsoft.Json.JsonPropertyAttribute("chargeCredit", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
+	    public System.Collections.Generic.List<CreditDTO> ChargeCredit { get; set; }
 	}
 }
 
@@ -483,8 +483,8 @@ namespace Move.EvApp.Generated.Portal.V2
 	    [Newtonsoft.Json.JsonPropertyAttribute("billingUntil", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
 	    public System.DateTimeOffset? BillingUntil { get; set; }
 	
-	    [Newtonsoft.Json.JsonPropertyAttribute("amount", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
-	    public double? Amount { get; set; }
+	    [Newtonsoft.Json.JsonPropertyAttribute("totalCostVat", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
+	    public double? TotalCostVat { get; set; }
 	}
 }
 

@@ -1,0 +1,134 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading;
+using AndroidDevice;
+using Move.EvApp.Mobile.Services;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MoveEvApp.Tests.App
+{
+    /// <summary>
+    /// The portal stand-in, started from its build output on a free port of 127.0.0.1 with its
+    /// seed data; each test class gets its own.
+    /// </summary>
+    public sealed class Portal : IDisposable
+    {
+        private readonly Process _process;
+
+        public Portal()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Address = new Uri($"http://127.0.0.1:{port}/");
+
+            // The tests' output sits in bin/<configuration>/<framework>/, as does the portal's.
+            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            var root = output;
+            while (!File.Exists(Path.Combine(root.FullName, "MoveEvApp.sln"))) root = root.Parent;
+            var dll = Path.Combine(root.FullName, "stubs", "PortalServer", "bin", output.Parent.Name, output.Name, "PortalServer.dll");
+            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Address.ToString().TrimEnd('/')} --Logging:LogLevel:Default=Warning")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false
+            });
+            _process.OutputDataReceived += (s, e) => { };
+            _process.BeginOutputReadLine();
+
+            using var client = new HttpClient();
+            var deadline = DateTime.UtcNow.AddSeconds(60);
+            while (true)
+            {
+                try
+                {
+                    var promotion = client.GetStringAsync(new Uri(Address, "api/v2/move/promotion")).Result;
+                    PromotionId = Newtonsoft.Json.Linq.JObject.Parse(promotion).Value<string>("Id");
+                    return;
+                }
+                catch (Exception) when (DateTime.UtcNow < deadline && !_process.HasExited)
+                {
+                    Thread.Sleep(200);
+                }
+            }
+        }
+
+        public Uri Address { get; }
+
+        public string PromotionId { get; private set; }
+
+        public void Dispose()
+        {
+            _process.Kill(true);
+            _process.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The app as README starts it: the Android head on the device stand-in, pointed at the portal,
+    /// with a data folder of its own and the device in Lausanne. The start pop-up of the promotion
+    /// is dismissed for good first, as the driver does once, unless the test shows it.
+    /// </summary>
+    public abstract class AppTest : IClassFixture<Portal>
+    {
+        protected AppTest(Portal portal, bool promotionDismissed = true)
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("move-evapp-").FullName);
+            Environment.SetEnvironmentVariable("MOVE_EVAPP_PORTAL_URL", portal.Address.ToString());
+            Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.52,6.63");
+            if (promotionDismissed) new CrossSettingsService().SetSettingsValue("DismissedPromotionId", Guid.Parse(portal.PromotionId));
+            Phone = new Phone();
+            OnMainThread(() => Phone.Start());
+        }
+
+        protected Phone Phone { get; }
+
+        /// <summary>
+        /// Does what each line says, as the device console does, lets the app settle, and gives the
+        /// screen.
+        /// </summary>
+        protected string Do(params string[] lines) => OnMainThread(() =>
+        {
+            foreach (var line in lines)
+            {
+                Program.Execute(Phone, line);
+                Phone.Settle();
+            }
+
+            return Phone.Screen();
+        });
+
+        protected string SignIn() => Do("tab Profile", "tap Sign in", "type Username = driver@example.org", "type Password = charge-2026", "tap Sign in");
+
+        /// <summary>
+        /// The app runs on the test's thread as its main thread, and hands it back to xunit after.
+        /// </summary>
+        private static T OnMainThread<T>(Func<T> action)
+        {
+            var previous = SynchronizationContext.Current;
+            MainThread.Attach();
+            try
+            {
+                return action();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        private static void OnMainThread(Action action) => OnMainThread(() =>
+        {
+            action();
+            return 0;
+        });
+    }
+}
