@@ -275,25 +275,35 @@ namespace AndroidDevice
                 return;
             }
 
-            var view = VisibleViews().Concat(RowViews()).FirstOrDefault(v => Matches(TextOf(v), text) && IsShown(v))
-                ?? throw new InvalidOperationException($"Nothing shows \"{text}\".");
+            // What shows exactly the text comes before what holds it, a button before a view.
+            var views = VisibleViews().Concat(RowViews()).Where(v => Matches(TextOf(v), text) && IsShown(v))
+                .OrderBy(v => string.Equals(TextOf(v), text, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
+                .ThenBy(v => v is Button ? 0 : 1)
+                .ToList();
+            if (!views.Any()) throw new InvalidOperationException($"Nothing shows \"{text}\".");
+            var view = views.FirstOrDefault(v => v is Button || Tappable(v) != null)
+                ?? throw new InvalidOperationException($"\"{text}\" cannot be tapped.");
             if (view is Button button)
             {
                 ((IButtonController)button).SendClicked();
                 return;
             }
 
-            for (Element e = view; e is View tapped; e = e.Parent)
+            var tapped = Tappable(view);
+            tapped.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(tapped);
+        }
+
+        /// <summary>
+        /// The view itself or the nearest container that takes a tap.
+        /// </summary>
+        private static View Tappable(View view)
+        {
+            for (Element e = view; e is View v; e = e.Parent)
             {
-                var gesture = tapped.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
-                if (gesture != null)
-                {
-                    gesture.SendTapped(tapped);
-                    return;
-                }
+                if (v.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) return v;
             }
 
-            throw new InvalidOperationException($"\"{text}\" cannot be tapped.");
+            return null;
         }
 
         /// <summary>
@@ -345,7 +355,7 @@ namespace AndroidDevice
         /// </summary>
         public void Toggle(string text)
         {
-            var views = VisibleViews().ToList();
+            var views = VisibleViews().Concat(RowViews()).Where(IsShown).ToList();
             var label = views.FindIndex(v => Matches(TextOf(v), text));
             var toggle = views.Skip(label + 1).OfType<Switch>().FirstOrDefault()
                 ?? throw new InvalidOperationException($"No switch after \"{text}\".");
@@ -363,9 +373,10 @@ namespace AndroidDevice
         public void Back()
         {
             var root = Application.MainPage;
-            if (root.Navigation.ModalStack.Any())
+            if (root.Navigation.ModalStack.LastOrDefault() is Page modal)
             {
-                root.Navigation.PopModalAsync();
+                if (modal is NavigationPage { StackDepth: > 1 } modalNavigation) modalNavigation.PopAsync();
+                else root.Navigation.PopModalAsync();
                 return;
             }
 

@@ -119,6 +119,7 @@ namespace Xamarin.Forms.Platform.Android
         /// </summary>
         public static void Answer(string answer)
         {
+            if (Pending.Count == 0) throw new InvalidOperationException("No dialog waits for an answer.");
             var dialog = Pending[0];
             Pending.RemoveAt(0);
             switch (dialog)

@@ -505,7 +505,7 @@ portalApi.MapPost("/ratings/mine", async (HttpContext context) =>
     var input = await Body<RatingFilteringInputDTO>(context.Request);
     return Locked(() => portal.Ratings.TryGetValue((Me(context).Email, input.ChargingStationLocationId ?? 0), out var value)
         ? Json(new RatingUserDTO { Id = input.ChargingStationLocationId, Value = value })
-        : Json(null));
+        : Json(new RatingUserDTO()));
 });
 
 portalApi.MapPost("/ratings/conveniences/mine", async (HttpContext context) =>

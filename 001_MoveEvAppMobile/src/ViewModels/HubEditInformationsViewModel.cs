@@ -75,6 +75,13 @@ namespace Move.EvApp.Mobile.ViewModels
             }
         }
 
+        public HubEditInformationsViewModel()
+        {
+            ConvenienceTypes = (ConvenienceStateDTOConvenienceType[])Enum.GetValues(typeof(ConvenienceStateDTOConvenienceType));
+            SaveRatingsCommand = new SaveStationRatingsCommand();
+            SaveRatingsCommand.Executed += async (sender, args) => await Navigation.PopAsync();
+        }
+
         public async Task Load()
         {
             // Without a position there is nothing to look up, so loading ends at once and only
