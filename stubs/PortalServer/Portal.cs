@@ -44,6 +44,11 @@ namespace PortalServer
         {
             Seed = seed;
             TokenLifetimeSeconds = tokenLifetimeSeconds;
+            foreach (var rating in seed.Ratings)
+            {
+                Ratings[(rating.Email, rating.LocationId)] = rating.Value;
+                rating.Conveniences.ForEach(type => Conveniences[(rating.Email, rating.LocationId, type)] = true);
+            }
         }
 
         public Seed Seed { get; }

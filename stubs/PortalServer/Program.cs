@@ -141,25 +141,32 @@ app.MapGet("/api/v2/move/promotion", () =>
     });
 });
 
-app.MapGet("/api/v2/move/search/map", (HttpRequest request) =>
+// The searches take the filter from the query; a value that names no member is refused.
+T Filter<T>(HttpRequest request) where T : StationFilteringDto, new()
+{
+    var all = new StationFilteringDto();
+    return new T
+    {
+        Latitude = Number(request, "latitude"),
+        Longitude = Number(request, "longitude"),
+        Radius = Number(request, "radius"),
+        ChargingFacilities = Enums(request, "facilities", all.ChargingFacilities),
+        PaymentTypes = Enums(request, "payments", all.PaymentTypes),
+        Plugs = Enums(request, "plugs", all.Plugs),
+        Accessibilities = Enums(request, "accessibilities", all.Accessibilities),
+        ChargingSpeeds = Enums(request, "chargingSpeeds", all.ChargingSpeeds),
+        Availabilities = Enums(request, "availabilities", all.Availabilities)
+    };
+}
+
+// The light searches answer with their protobuf payload in Base64.
+IResult Search<T>(HttpRequest request, Func<HubListLightDto[], StationFilteringDto, T> answer) where T : class
 {
     MapZoneInputDto filter;
     try
     {
-        var all = new StationFilteringDto();
-        filter = new MapZoneInputDto
-        {
-            Latitude = Number(request, "latitude"),
-            Longitude = Number(request, "longitude"),
-            Radius = Number(request, "radius"),
-            Level = int.Parse(request.Query["level"]),
-            ChargingFacilities = Enums(request, "facilities", all.ChargingFacilities),
-            PaymentTypes = Enums(request, "payments", all.PaymentTypes),
-            Plugs = Enums(request, "plugs", all.Plugs),
-            Accessibilities = Enums(request, "accessibilities", all.Accessibilities),
-            ChargingSpeeds = Enums(request, "chargingSpeeds", all.ChargingSpeeds),
-            Availabilities = Enums(request, "availabilities", all.Availabilities)
-        };
+        filter = Filter<MapZoneInputDto>(request);
+        filter.Level = request.Query.ContainsKey("level") ? int.Parse(request.Query["level"]) : 0;
     }
     catch (Exception e) when (e is ArgumentException or FormatException)
     {
@@ -169,10 +176,52 @@ app.MapGet("/api/v2/move/search/map", (HttpRequest request) =>
     return Locked(() =>
     {
         var hubs = Lights(portal.Seed.Hubs.Where(h => filter.Contains(Portal.Position(h))), filter).ToArray();
-        var zone = new ProtobufResult<MapZoneDto>(Zone(hubs, filter.Level));
-        return Json(new ResourceStateModel<string> { Status = ResourceStateModelStatus.Success, State = Convert.ToBase64String(zone.Data) });
+        var payload = new ProtobufResult<T>(answer(hubs, filter)).Data;
+        return Json(new ResourceStateModel<string> { Status = ResourceStateModelStatus.Success, State = Convert.ToBase64String(payload) });
     });
+}
+
+app.MapGet("/api/v2/move/search/map", (HttpRequest request) => Search(request, (hubs, filter) => Zone(hubs, ((MapZoneInputDto)filter).Level)));
+app.MapGet("/api/v2/move/search/light", (HttpRequest request) => Search(request, (hubs, filter) => hubs));
+app.MapGet("/api/v2/move/search/light/status", (HttpRequest request) => Search(request, (hubs, filter) => hubs
+    .Select(h => new HubStatusLightDto { Id = h.Id, Position = h.Position, Availability = h.Availability })
+    .ToArray()));
+
+// The full search lists the hubs in the circle with their stations, nearest first.
+app.MapGet("/api/v2/move/search", (HttpRequest request) =>
+{
+    StationFilteringDto radar;
+    try
+    {
+        radar = Filter<StationFilteringDto>(request);
+    }
+    catch (Exception e) when (e is ArgumentException or FormatException)
+    {
+        return Results.Json(new ResourcesStateModel<HubListDto> { Status = ResourceStateModelStatus.InputError }, statusCode: 400);
+    }
+
+    return Locked(() => Json(new ResourcesStateModel<HubListDto>
+    {
+        Status = ResourceStateModelStatus.Success,
+        State = portal.Seed.Hubs.Where(h => radar.Contains(Portal.Position(h)))
+            .OrderBy(h => h.Latitude.GetDistance(h.Longitude, radar.Latitude, radar.Longitude))
+            .Select(Portal.Hub<HubListDto, StationListDto>)
+            .ToArray()
+    }));
 });
+
+app.MapGet("/api/v2/move/station/light/{stationId:long}", (long stationId) => Locked(() =>
+    portal.Seed.Hubs.SelectMany(h => h.Stations).Any(s => s.StationId == stationId)
+        ? Json(new ChargingStationLightDetailsDTO { ChargingStationId = stationId })
+        : Results.NotFound()));
+
+app.MapGet("/api/v2/move/station/{evseId}", (string evseId) => Locked(() =>
+{
+    var (hub, station) = portal.FindEvse(evseId);
+    return hub == null
+        ? Json(new StationStateModel<StationDto> { Status = ResourceStateModelStatus.NoResource })
+        : Json(new StationStateModel<StationDto> { Status = ResourceStateModelStatus.Success, State = Portal.Station<StationDto>(hub, station) });
+}));
 
 app.MapGet("/api/v2/move/{hubId}", (string hubId) => Locked(() =>
 {
@@ -188,7 +237,7 @@ app.MapPost("/api/v2/move/ratings/average", async (HttpRequest request) =>
     return Locked(() =>
     {
         var values = portal.Ratings.Where(r => r.Key.Location == input.ChargingStationLocationId).Select(r => r.Value).ToArray();
-        return Json(values.Length == 0 ? 0L : (long)Math.Round(values.Average()));
+        return Json(values.Length == 0 ? 0L : (long)Math.Round(values.Average(), MidpointRounding.AwayFromZero));
     });
 });
 

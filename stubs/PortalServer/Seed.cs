@@ -18,6 +18,18 @@ namespace PortalServer
         public List<SeedBill> Bills { get; set; } = new();
         public List<SeedRental> Rentals { get; set; } = new();
         public List<SeedPlace> Places { get; set; } = new();
+        public List<SeedRating> Ratings { get; set; } = new();
+    }
+
+    /// <summary>
+    /// What a driver said of a location: stars, and the conveniences found there.
+    /// </summary>
+    public class SeedRating
+    {
+        public string Email { get; set; }
+        public long LocationId { get; set; }
+        public int Value { get; set; }
+        public List<Move.EvApp.Generated.Portal.V2.ConvenienceRatingInputDTOType> Conveniences { get; set; } = new();
     }
 
     public class SeedDriver
