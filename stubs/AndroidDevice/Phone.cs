@@ -31,6 +31,7 @@ namespace AndroidDevice
         public void Start(string headAssembly = "Move.EvApp.Mobile.Droid")
         {
             Network.Listen();
+            MainThread.Reset();
             MainThread.Attach();
             Dialogs.Pending.Clear();
             // A phone started again (as tests do) follows its activities once.

@@ -63,7 +63,28 @@ namespace Xamarin.Forms.Platform.Android
 
         public static bool IsMainThread => System.Threading.Thread.CurrentThread == Thread;
 
-        public static void Post(Action action) => Queue.Add(action);
+        private static int _generation;
+
+        /// <summary>
+        /// What was queued or is still to come from the app that ran before is dropped, as when its
+        /// process ends.
+        /// </summary>
+        public static void Reset()
+        {
+            Interlocked.Increment(ref _generation);
+            while (Queue.TryTake(out _))
+            {
+            }
+        }
+
+        public static void Post(Action action)
+        {
+            var generation = _generation;
+            Queue.Add(() =>
+            {
+                if (generation == _generation) action();
+            });
+        }
 
         /// <summary>
         /// Runs what is queued until the queue stays empty for the quiet time; false when the
@@ -81,7 +102,7 @@ namespace Xamarin.Forms.Platform.Android
             return false;
         }
 
-        public override void Post(SendOrPostCallback d, object state) => Queue.Add(() => d(state));
+        public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
 
         public override void Send(SendOrPostCallback d, object state)
         {

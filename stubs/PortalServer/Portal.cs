@@ -84,15 +84,25 @@ namespace PortalServer
         }
 
         /// <summary>
-        /// The token answer for an authorization code or a refresh token, each usable once; null
-        /// when the grant is unknown.
+        /// The token answer for an authorization code, usable once, or for a refresh token, which
+        /// holds until sign-out; null when the grant is unknown.
         /// </summary>
         public Dictionary<string, object> Grant(string grantType, string value)
         {
-            var store = grantType switch { "authorization_code" => _codes, "refresh_token" => _refreshTokens, _ => null };
-            if (store == null || value == null || !store.Remove(value, out var email)) return null;
-            var refresh = Guid.NewGuid().ToString("N");
-            _refreshTokens[refresh] = email;
+            string email = null, refresh = value;
+            var known = value != null && grantType switch
+            {
+                "authorization_code" => _codes.Remove(value, out email),
+                "refresh_token" => _refreshTokens.TryGetValue(value, out email),
+                _ => false
+            };
+            if (!known) return null;
+            if (grantType == "authorization_code")
+            {
+                refresh = Guid.NewGuid().ToString("N");
+                _refreshTokens[refresh] = email;
+            }
+
             return new Dictionary<string, object>
             {
                 { "access_token", AccessToken(email) },

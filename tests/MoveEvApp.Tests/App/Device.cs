@@ -19,24 +19,57 @@ namespace MoveEvApp.Tests.App
     /// The portal stand-in, started from its build output on a free port of 127.0.0.1 with its
     /// seed data; each test class gets its own.
     /// </summary>
-    public sealed class Portal : IDisposable
+    public class Portal : IDisposable
     {
-        private readonly Process _process;
+        private readonly string _options;
+        private Process _process;
 
-        public Portal()
+        public Portal() : this("")
         {
+        }
+
+        protected Portal(string options)
+        {
+            _options = options;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Address = new Uri($"http://127.0.0.1:{port}/");
+            Start();
+        }
 
+        public Uri Address { get; }
+
+        public string PromotionId { get; private set; }
+
+        /// <summary>
+        /// A new portal on the same address: its data and its keys start again.
+        /// </summary>
+        public void Restart()
+        {
+            Stop();
+            Start();
+        }
+
+        public void Stop()
+        {
+            _process?.Kill(true);
+            _process?.WaitForExit();
+            _process?.Dispose();
+            _process = null;
+        }
+
+        public void Dispose() => Stop();
+
+        private void Start()
+        {
             // The tests' output sits in bin/<configuration>/<framework>/, as does the portal's.
             var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             var root = output;
             while (!File.Exists(Path.Combine(root.FullName, "MoveEvApp.sln"))) root = root.Parent;
             var dll = Path.Combine(root.FullName, "stubs", "PortalServer", "bin", output.Parent.Name, output.Name, "PortalServer.dll");
-            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Address.ToString().TrimEnd('/')} --Logging:LogLevel:Default=Warning")
+            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Address.ToString().TrimEnd('/')} --Logging:LogLevel:Default=Warning {_options}")
             {
                 RedirectStandardOutput = true,
                 UseShellExecute = false
@@ -60,16 +93,6 @@ namespace MoveEvApp.Tests.App
                 }
             }
         }
-
-        public Uri Address { get; }
-
-        public string PromotionId { get; private set; }
-
-        public void Dispose()
-        {
-            _process.Kill(true);
-            _process.Dispose();
-        }
     }
 
     /// <summary>
@@ -84,12 +107,21 @@ namespace MoveEvApp.Tests.App
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("move-evapp-").FullName);
             Environment.SetEnvironmentVariable("MOVE_EVAPP_PORTAL_URL", portal.Address.ToString());
             Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.52,6.63");
+            Environment.SetEnvironmentVariable("MOVE_EVAPP_CAMERA_PHOTO", null);
             if (promotionDismissed) new CrossSettingsService().SetSettingsValue("DismissedPromotionId", Guid.Parse(portal.PromotionId));
+            Restart();
+        }
+
+        protected Phone Phone { get; private set; }
+
+        /// <summary>
+        /// Starts the app again, keeping its data folder.
+        /// </summary>
+        protected void Restart()
+        {
             Phone = new Phone();
             OnMainThread(() => Phone.Start());
         }
-
-        protected Phone Phone { get; }
 
         /// <summary>
         /// Does what each line says, as the device console does, lets the app settle, and gives the
@@ -106,7 +138,11 @@ namespace MoveEvApp.Tests.App
             return Phone.Screen();
         });
 
-        protected string SignIn() => Do("tab Profile", "tap Sign in", "type Username = driver@example.org", "type Password = charge-2026", "tap Sign in");
+        /// <summary>
+        /// Signs the seed's driver in from the profile tab and takes the first subscription.
+        /// </summary>
+        protected string SignIn() => Do("tab Profile", "tap Sign in", "type Username = driver@example.org", "type Password = charge-2026",
+            "tap Sign in", "toggle Active in the app");
 
         /// <summary>
         /// The app runs on the test's thread as its main thread, and hands it back to xunit after.

@@ -1,0 +1,60 @@
+using Xunit;
+
+namespace MoveEvApp.Tests.App
+{
+    /// <summary>
+    /// Charging: a scanned station starts a session, which the transactions list then stops.
+    /// </summary>
+    public class ChargingTests : AppTest
+    {
+        public ChargingTests(Portal portal) : base(portal)
+        {
+        }
+
+        [Fact]
+        public void AScannedStationChargesUntilStopped()
+        {
+            SignIn();
+            var summary = Do("tab Station", "scan CH*MOV*E1001*1");
+            Assert.Contains("== ActivationSummaryPage ==", summary);
+            Assert.Contains("CHF 0.45", summary);
+
+            var running = Do("tap Yes", "wait 4500");
+            Assert.Contains("*Transactions*", running);
+            Assert.Contains("CH*MOV*E1001*1", running);
+            Assert.Contains("[Stopping]", running);
+
+            Assert.Contains("== DeactivationSummaryPage ==", Do("tap Stopping"));
+            var ended = Do("tap Yes", "wait 4500");
+            Assert.Contains("Thanks for charge", ended);
+            Assert.DoesNotContain("[Stopping]", Do("tap Back to sessions list"));
+        }
+
+        [Fact]
+        public void AnUnknownStationIsRefused()
+        {
+            SignIn();
+            var refused = Do("tab Station", "scan CH*XXX*E9999*1");
+            Assert.Contains("ALERT Error: Request Entity Not Found", refused);
+            Assert.Contains("== Station ==", Do("answer OK"));
+        }
+
+        [Fact]
+        public void APrivateStationAsksForAccessFirst()
+        {
+            SignIn();
+            Do("tap Select subscription", "tap Roam", "toggle Roam");
+            Assert.Contains("[Request send]", Do("tab Station", "scan CH*MOV*E1004*1"));
+            Assert.Contains("is pending", Do("tap Request send"));
+        }
+
+        [Fact]
+        public void APastSessionShowsItsDetails()
+        {
+            SignIn();
+            var details = Do("tab Transactions", "pick CH*MOV*E1002*1");
+            Assert.Contains("90 minutes", details);
+            Assert.Contains("CHF 6.39", details);
+        }
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace MoveEvApp.Tests.App
+{
+    /// <summary>
+    /// The signed-in driver's jobs: sign-in, account, packs, bills, settings, contact, rentals and
+    /// AndCharge.
+    /// </summary>
+    public class DriverTests : AppTest
+    {
+        public DriverTests(Portal portal) : base(portal)
+        {
+        }
+
+        [Fact]
+        public void SignInRefusesAWrongPasswordThenAsksForTheSubscription()
+        {
+            var refused = Do("tab Profile", "tap Sign in", "type Username = driver@example.org", "type Password = wrong", "tap Sign in");
+            Assert.Contains("Invalid username or password.", refused);
+            var choice = Do("type Password = charge-2026", "tap Sign in");
+            Assert.Contains("== SelectSubscriptionPage ==", choice);
+            Assert.Contains("SUB-0012", choice);
+            var profile = Do("toggle Active in the app");
+            Assert.Contains("[My packs]", profile);
+            Assert.Contains("Alice Martin", Do("tap My account"));
+            Assert.Contains("[Sign in]", Do("back", "tap Sign out"));
+        }
+
+        [Fact]
+        public void APackBoughtIsActivatedAndLeavesTheAvailableOnes()
+        {
+            SignIn();
+            var asked = Do("tap My packs", "tap Buy and activate pack");
+            Assert.Contains("Pack 50 kWh for CHF 19.90? [Yes] [No]", asked);
+            var packs = Do("answer yes");
+            Assert.Contains("0.00 / 50.00 kWh", packs);
+            Assert.DoesNotContain("No activated packs", packs);
+            Assert.Contains("Pack 300 minutes", packs);
+        }
+
+        [Fact]
+        public void BillsAreListedAndDownloaded()
+        {
+            SignIn();
+            var bills = Do("tap My bills");
+            Assert.Contains("CHF 6.39", bills);
+            Assert.Contains("Sent", bills);
+            Do("pick 30.11.2026");
+            var pdf = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "bills", "7001.pdf");
+            Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+        }
+
+        [Fact]
+        public void NotificationSettingsAreSaved()
+        {
+            SignIn();
+            Do("tap Menu", "toggle Mail at end", "tap Save", "back");
+            Assert.Contains("Mail at end of charge\n        (on)", Do("tap Menu").Replace("\r", ""));
+        }
+
+        [Fact]
+        public void AHelpRequestIsSent()
+        {
+            SignIn();
+            Assert.Contains("ALERT Send help request title ok", Do("tap Contact move", "type Insert text = The station does not start", "tap Send"));
+        }
+
+        [Fact]
+        public void RentedStationsAndAndChargeCreditAreShown()
+        {
+            SignIn();
+            Assert.Contains("CH*MOV*E1004*1", Do("tap Rentals"));
+            var credit = Do("back", "tap Bonus and charge");
+            Assert.Contains("140 km", credit);
+            Assert.Contains("CHF 25", credit);
+        }
+
+        [Fact]
+        public void ASelfServiceStationIsTakenByScanAndCancelled()
+        {
+            SignIn();
+            Do("tap Select subscription", "tap Roam", "toggle Roam", "tap Self service", "tap Self service scan qr");
+            var offer = Do("scan CH*ROA*E1003*1");
+            Assert.Contains("CHF 19.00", offer);
+            var taken = Do("tap Hub", "back");
+            Assert.Contains("CH*ROA*E1003*1", taken);
+            Assert.Contains("Self service cancellation date", Do("tap Self service cancel"));
+        }
+    }
+
+    /// <summary>
+    /// What a signed-in driver adds to a hub: favourites, ratings and photos.
+    /// </summary>
+    public class HubContributionTests : AppTest
+    {
+        public HubContributionTests(Portal portal) : base(portal)
+        {
+        }
+
+        private string OpenGare() => Do("tab Map", "tap ic_my_location", "pin Lausanne Gare", "tap Lausanne Gare");
+
+        [Fact]
+        public void AFavouriteIsAddedToTheList()
+        {
+            SignIn();
+            OpenGare();
+            Assert.Contains("Favorite added", Do("tap Favorite list"));
+            var favourites = Do("answer OK", "back", "tap ic_favorite_filled");
+            Assert.Contains("Lausanne Gare", favourites);
+            Assert.Contains("Ouchy Port", favourites);
+        }
+
+        [Fact]
+        public void ARatingAndTheConveniencesShowOnTheHub()
+        {
+            SignIn();
+            OpenGare();
+            var rated = Do("tap Informations", "tap Add edit informations", "tap star_regular", "toggle Toilets", "tap Save");
+            Assert.Contains("(star_solid)", rated);
+            Assert.Contains("Toilets", rated);
+        }
+
+        [Fact]
+        public void APhotoIsTakenOnlyAtTheHub()
+        {
+            SignIn();
+            OpenGare();
+            Assert.Contains("Upload localisation error message", Do("tap Informations", "tap circle_plus_solid"));
+
+            var photo = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "photo.png");
+            File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
+            Environment.SetEnvironmentVariable("MOVE_EVAPP_CAMERA_PHOTO", photo);
+            Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.5167,6.6291");
+            Assert.Contains("ALERT Upload success", Do("answer OK", "tap circle_plus_solid", "tap Send for validation"));
+        }
+    }
+}

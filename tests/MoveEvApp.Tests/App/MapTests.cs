@@ -1,0 +1,110 @@
+using System;
+using Xunit;
+
+namespace MoveEvApp.Tests.App
+{
+    /// <summary>
+    /// The map's jobs: hubs around the driver, their details, places, filters and the hub list.
+    /// </summary>
+    public class MapTests : AppTest
+    {
+        public MapTests(Portal portal) : base(portal)
+        {
+        }
+
+        [Fact]
+        public void HubsAroundTheDriverOpenOnTheirDetails()
+        {
+            Assert.Contains("map at 46.5200,6.6300: Location, Lausanne Gare", Do("tap ic_my_location"));
+            var preview = Do("pin Lausanne Gare");
+            Assert.Contains("Place de la Gare 9, 1003 Lausanne", preview);
+            Assert.Contains("0.4 km", preview);
+            var details = Do("tap Lausanne Gare");
+            Assert.Contains("== Lausanne Gare ==", details);
+            Assert.Contains("Open twentyfour seven", details);
+
+            var stations = Do("tap Charging point");
+            Assert.Contains("Gare 1", stations);
+            Assert.Contains("Occupied", stations);
+        }
+
+        [Fact]
+        public void AHubWithHoursShowsThemDayByDay()
+        {
+            Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.5067,6.6267");
+            var details = Do("tap ic_my_location", "pin Ouchy", "tap Ouchy Port");
+            Assert.Contains("Friday\n              07:00-20:00\n              Saturday\n              09:00-18:00", details.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void APlaceFoundByNameMovesTheMap()
+        {
+            Assert.Contains("#0 Genève, Suisse", Do("tap ic_search", "type Google maps = genè"));
+            Assert.Contains("map at 46.2044,6.1432", Do("pick Genève"));
+        }
+
+        [Fact]
+        public void AFilterHidesTheHubsItLeavesOut()
+        {
+            Do("tap ic_my_location", "tap filter", "tap Payment type", "toggle Move", "back");
+            Assert.DoesNotContain("Lausanne Gare", Do("tap Close"));
+            Do("tap filter", "tap Payment type", "toggle Move", "back");
+            Assert.Contains("Lausanne Gare", Do("tap Close"));
+        }
+
+        [Fact]
+        public void TheListShowsTheHubsOfTheMapArea()
+        {
+            Do("tap ic_search", "type Google maps = Lausanne", "pick Lausanne");
+            var list = Do("tap ic_view_list");
+            Assert.Contains("#0     Lausanne Gare", list);
+            Assert.DoesNotContain("Renens", list);
+        }
+
+        [Fact]
+        public void TheLegendsExplainThePins() =>
+            Assert.Contains("(legends_Green)", Do("tap Settings"));
+    }
+
+    /// <summary>
+    /// The promotion pops up once the app has started, until the driver asks not to see it again.
+    /// </summary>
+    public class PromotionTests : AppTest
+    {
+        public PromotionTests(Portal portal) : base(portal, promotionDismissed: false)
+        {
+        }
+
+        [Fact]
+        public void ThePromotionShowsUntilTheDriverDismissesIt()
+        {
+            var popup = Do("wait 2500");
+            Assert.Contains("<p>Charge for less this month.</p>", popup);
+            Assert.Contains("== Map ==", Do("toggle Do not repeat", "tap thank you"));
+            Restart();
+            Assert.DoesNotContain("Charge for less", Do("wait 2500"));
+        }
+    }
+
+    /// <summary>
+    /// Without the portal the map keeps the hubs it saw last, and says so.
+    /// </summary>
+    public class OfflineMapTests : AppTest
+    {
+        private readonly Portal _portal;
+
+        public OfflineMapTests(Portal portal) : base(portal) => _portal = portal;
+
+        [Fact]
+        public void TheMapFallsBackOnTheHubsItSaved()
+        {
+            Do("tap ic_my_location");
+            _portal.Stop();
+            var offline = Do("pin Lausanne Gare");
+            Assert.Contains("(ic_offline)", offline);
+            Assert.Contains("Lausanne Gare", offline);
+            Assert.Contains("ALERT", offline);
+            _portal.Restart();
+        }
+    }
+}

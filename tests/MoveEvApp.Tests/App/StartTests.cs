@@ -1,0 +1,67 @@
+using System.Globalization;
+using System.Linq;
+using Android.Util;
+using Move.EvApp.Mobile;
+using Move.EvApp.Mobile.Droid;
+using Move.EvApp.Mobile.Empty;
+using BundleCreator = Move.EvApp.Mobile.Droid.BundleCreator;
+using Move.EvApp.Mobile.Views;
+using Xamarin.Forms;
+using Xunit;
+
+namespace MoveEvApp.Tests.App
+{
+    /// <summary>
+    /// The program's start: the Android head, the flavours, and what the head gives the app.
+    /// </summary>
+    public class StartTests : AppTest
+    {
+        public StartTests(Portal portal) : base(portal)
+        {
+        }
+
+        [Fact]
+        public void TheHeadStartsTheMapWithItsFourTabs()
+        {
+            var tabs = Assert.IsType<MainPage>(Phone.Application.MainPage);
+            Assert.IsType<PriroRix>(Phone.Application);
+            Assert.Equal(new[] { "Map", "Station", "Transactions", "Profile" }, tabs.Children.Select(c => c.Title));
+            Assert.Contains("== Map ==", Do("show"));
+            Assert.Contains("*Profile*", Do("tab Profile"));
+        }
+
+        [Fact]
+        public void TheOtherFlavoursStartThroughTheSameAppStart()
+        {
+            var bundle = new BundleCreator(new DisplayMetrics());
+            Assert.IsType<MainPage>(new SigApp(bundle).MainPage);
+            Assert.Equal((Color)new SigApp(bundle).Resources["Primary"], Move.EvApp.Mobile.App.Primary);
+            Assert.IsType<EmptyPage>(new EmptyApp(bundle).MainPage);
+        }
+
+        [Theory]
+        [InlineData(DisplayMetricsDensity.Low, "drawable-mdpi/logo_mdpi.png")]
+        [InlineData(DisplayMetricsDensity.Xhigh, "drawable-xhdpi/logo_xhdpi.png")]
+        [InlineData((DisplayMetricsDensity)213, "drawable-xxhdpi/logo_xxhdpi.png")]
+        public void AssetsFollowTheScreenDensity(DisplayMetricsDensity density, string asset) =>
+            Assert.Equal(asset, new BundleCreator(new DisplayMetrics { DensityDpi = density }).GetAssetName("logo_"));
+
+        [Theory]
+        [InlineData("fr-CH", "fr-CH")]
+        [InlineData("gsw-CH", "de-CH")]
+        [InlineData("ms-MY", "ms")]
+        public void TheDeviceLanguageBecomesACulture(string device, string culture)
+        {
+            var before = CultureInfo.CurrentUICulture;
+            CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo(device);
+            try
+            {
+                Assert.Equal(culture, new Localize().GetCurrentCultureInfo().Name);
+            }
+            finally
+            {
+                CultureInfo.CurrentUICulture = before;
+            }
+        }
+    }
+}
