@@ -11,8 +11,6 @@ namespace Move.EvApp.Mobile.Services
     {
         public const string ClientScope = "openid email offline_access";
 
-        public static string ContractId => Environment.GetEnvironmentVariable("MOVE_EVAPP_CONTRACT_ID");
-
         public static UrlService UrlService { get; } = new UrlService();
     }
 

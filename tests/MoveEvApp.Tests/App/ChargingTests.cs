@@ -22,12 +22,12 @@ namespace MoveEvApp.Tests.App
             var running = Do("tap Yes", "wait 4500");
             Assert.Contains("*Transactions*", running);
             Assert.Contains("CH*MOV*E1001*1", running);
-            Assert.Contains("[Stopping]", running);
+            Assert.Contains("[Stop charging]", running);
 
-            Assert.Contains("== DeactivationSummaryPage ==", Do("tap Stopping"));
+            Assert.Contains("== DeactivationSummaryPage ==", Do("tap Stop charging"));
             var ended = Do("tap Yes", "wait 4500");
-            Assert.Contains("Thanks for charge", ended);
-            Assert.DoesNotContain("[Stopping]", Do("tap Back to sessions list"));
+            Assert.Contains("Thank you for charging with us", ended);
+            Assert.DoesNotContain("[Stop charging]", Do("tap Back to the sessions"));
         }
 
         [Fact]
@@ -44,8 +44,8 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             Do("tap Select subscription", "tap Roam", "toggle Roam");
-            Assert.Contains("[Request send]", Do("tab Station", "scan CH*MOV*E1004*1"));
-            Assert.Contains("is pending", Do("tap Request send"));
+            Assert.Contains("[Ask for access]", Do("tab Station", "scan CH*MOV*E1004*1"));
+            Assert.Contains("is pending", Do("tap Ask for access"));
         }
 
         [Fact]

@@ -131,7 +131,15 @@ namespace MoveEvApp.Tests.App
         {
             foreach (var line in lines)
             {
-                Program.Execute(Phone, line);
+                try
+                {
+                    Program.Execute(Phone, line);
+                }
+                catch (InvalidOperationException e)
+                {
+                    throw new InvalidOperationException($"{line}: {e.Message}\n{Phone.Screen()}", e);
+                }
+
                 Phone.Settle();
             }
 

@@ -56,15 +56,15 @@ namespace MoveEvApp.Tests.App
         public void NotificationSettingsAreSaved()
         {
             SignIn();
-            Do("tap Menu", "toggle Mail at end", "tap Save", "back");
-            Assert.Contains("Mail at end of charge\n        (on)", Do("tap Menu").Replace("\r", ""));
+            Do("tap Notifications", "toggle E-mail at the end", "tap Save", "back");
+            Assert.Contains("E-mail at the end of a charge\n        (on)", Do("tap Notifications").Replace("\r", ""));
         }
 
         [Fact]
         public void AHelpRequestIsSent()
         {
             SignIn();
-            Assert.Contains("ALERT Send help request title ok", Do("tap Contact move", "type Insert text = The station does not start", "tap Send"));
+            Assert.Contains("ALERT Message sent", Do("tap Contact Move", "type Your message = The station does not start", "tap Send"));
         }
 
         [Fact]
@@ -81,12 +81,12 @@ namespace MoveEvApp.Tests.App
         public void ASelfServiceStationIsTakenByScanAndCancelled()
         {
             SignIn();
-            Do("tap Select subscription", "tap Roam", "toggle Roam", "tap Self service", "tap Self service scan qr");
+            Do("tap Select subscription", "tap Roam", "toggle Roam", "tap Self service", "tap Scan a station's QR code");
             var offer = Do("scan CH*ROA*E1003*1");
             Assert.Contains("CHF 19.00", offer);
-            var taken = Do("tap Hub", "back");
+            var taken = Do("tap Activate", "back");
             Assert.Contains("CH*ROA*E1003*1", taken);
-            Assert.Contains("Self service cancellation date", Do("tap Self service cancel"));
+            Assert.Contains("Cancelled on", Do("tap Cancel the rental"));
         }
     }
 
@@ -106,7 +106,7 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             OpenGare();
-            Assert.Contains("Favorite added", Do("tap Favorite list"));
+            Assert.Contains("Added to your favourites", Do("tap Favourites"));
             var favourites = Do("answer OK", "back", "tap ic_favorite_filled");
             Assert.Contains("Lausanne Gare", favourites);
             Assert.Contains("Ouchy Port", favourites);
@@ -117,7 +117,7 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             OpenGare();
-            var rated = Do("tap Informations", "tap Add edit informations", "tap star_regular", "toggle Toilets", "tap Save");
+            var rated = Do("tap Information", "tap Add or edit information", "tap star_regular", "toggle Toilets", "tap Save");
             Assert.Contains("(star_solid)", rated);
             Assert.Contains("Toilets", rated);
         }
@@ -127,13 +127,13 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             OpenGare();
-            Assert.Contains("Upload localisation error message", Do("tap Informations", "tap circle_plus_solid"));
+            Assert.Contains("Photos can only be taken at the station.", Do("tap Information", "tap circle_plus_solid"));
 
             var photo = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "photo.png");
             File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
             Environment.SetEnvironmentVariable("MOVE_EVAPP_CAMERA_PHOTO", photo);
             Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.5167,6.6291");
-            Assert.Contains("ALERT Upload success", Do("answer OK", "tap circle_plus_solid", "tap Send for validation"));
+            Assert.Contains("ALERT Photo sent", Do("answer OK", "tap circle_plus_solid", "tap Send for validation"));
         }
     }
 }

@@ -15,13 +15,13 @@ namespace MoveEvApp.Tests.App
         [Fact]
         public void HubsAroundTheDriverOpenOnTheirDetails()
         {
-            Assert.Contains("map at 46.5200,6.6300: Location, Lausanne Gare", Do("tap ic_my_location"));
+            Assert.Contains("map at 46.5200,6.6300: Your position, Lausanne Gare", Do("tap ic_my_location"));
             var preview = Do("pin Lausanne Gare");
             Assert.Contains("Place de la Gare 9, 1003 Lausanne", preview);
             Assert.Contains("0.4 km", preview);
             var details = Do("tap Lausanne Gare");
             Assert.Contains("== Lausanne Gare ==", details);
-            Assert.Contains("Open twentyfour seven", details);
+            Assert.Contains("Open 24/7", details);
 
             var stations = Do("tap Charging point");
             Assert.Contains("Gare 1", stations);
@@ -39,7 +39,7 @@ namespace MoveEvApp.Tests.App
         [Fact]
         public void APlaceFoundByNameMovesTheMap()
         {
-            Assert.Contains("#0 Genève, Suisse", Do("tap ic_search", "type Google maps = genè"));
+            Assert.Contains("#0 Genève, Suisse", Do("tap ic_search", "type Search a place = genè"));
             Assert.Contains("map at 46.2044,6.1432", Do("pick Genève"));
         }
 
@@ -55,7 +55,7 @@ namespace MoveEvApp.Tests.App
         [Fact]
         public void TheListShowsTheHubsOfTheMapArea()
         {
-            Do("tap ic_search", "type Google maps = Lausanne", "pick Lausanne");
+            Do("tap ic_search", "type Search a place = Lausanne", "pick Lausanne");
             var list = Do("tap ic_view_list");
             Assert.Contains("#0     Lausanne Gare", list);
             Assert.DoesNotContain("Renens", list);
@@ -80,7 +80,7 @@ namespace MoveEvApp.Tests.App
         {
             var popup = Do("wait 2500");
             Assert.Contains("<p>Charge for less this month.</p>", popup);
-            Assert.Contains("== Map ==", Do("toggle Do not repeat", "tap thank you"));
+            Assert.Contains("== Map ==", Do("toggle Do not show again", "tap thank you"));
             Restart();
             Assert.DoesNotContain("Charge for less", Do("wait 2500"));
         }

@@ -43,7 +43,7 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             _portal.Restart();
-            Assert.Contains("ALERT Title session expired", Do("tap My account"));
+            Assert.Contains("ALERT Session expired", Do("tap My account"));
         }
     }
 }

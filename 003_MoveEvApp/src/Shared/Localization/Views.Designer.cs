@@ -53,7 +53,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cgu.
+        ///   Looks up a localized string similar to Terms of use.
         /// </summary>
         public static string About_CGU {
             get {
@@ -71,7 +71,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Faq.
+        ///   Looks up a localized string similar to FAQ.
         /// </summary>
         public static string About_FAQ {
             get {
@@ -98,7 +98,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Request for general access.
+        ///   Looks up a localized string similar to Ask for access to all stations of this operator.
         /// </summary>
         public static string Access_Request_For_General_Access {
             get {
@@ -107,7 +107,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Request send.
+        ///   Looks up a localized string similar to Ask for access.
         /// </summary>
         public static string Access_Request_Send {
             get {
@@ -116,7 +116,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Authorize camera.
+        ///   Looks up a localized string similar to Allow the camera.
         /// </summary>
         public static string ActivationInfo_AuthorizeCamera {
             get {
@@ -134,7 +134,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No subscription selected message.
+        ///   Looks up a localized string similar to Choose the subscription to charge with.
         /// </summary>
         public static string ActivationInfo_NoSubscriptionSelectedMessage {
             get {
@@ -197,7 +197,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Start confirmation message.
+        ///   Looks up a localized string similar to Start charging at this station?.
         /// </summary>
         public static string Activation_StartConfirmation_Message {
             get {
@@ -206,7 +206,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Stop confirmation message.
+        ///   Looks up a localized string similar to Stop this charging session?.
         /// </summary>
         public static string Activation_StopConfirmation_Message {
             get {
@@ -341,7 +341,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Min.
+        ///   Looks up a localized string similar to per minute.
         /// </summary>
         public static string By_Min {
             get {
@@ -350,7 +350,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to K wh.
+        ///   Looks up a localized string similar to per kWh.
         /// </summary>
         public static string By_kWh {
             get {
@@ -368,7 +368,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Needed.
+        ///   Looks up a localized string similar to Camera needed.
         /// </summary>
         public static string Camera_Needed {
             get {
@@ -395,7 +395,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Authorizing.
+        ///   Looks up a localized string similar to Authorizing….
         /// </summary>
         public static string ChargingSession_Authorizing {
             get {
@@ -404,7 +404,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Starting.
+        ///   Looks up a localized string similar to Starting….
         /// </summary>
         public static string ChargingSession_Starting {
             get {
@@ -413,7 +413,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Still running question.
+        ///   Looks up a localized string similar to The session is still running. Stop it?.
         /// </summary>
         public static string ChargingSession_StillRunning_Question {
             get {
@@ -422,7 +422,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Stop fail.
+        ///   Looks up a localized string similar to The session could not be stopped. Please try again.
         /// </summary>
         public static string ChargingSession_StopFail {
             get {
@@ -431,7 +431,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Stopping.
+        ///   Looks up a localized string similar to Stop charging.
         /// </summary>
         public static string ChargingSession_Stopping {
             get {
@@ -548,7 +548,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Advantage unlimited.
+        ///   Looks up a localized string similar to Unlimited.
         /// </summary>
         public static string Consumption_Advantage_Unlimited {
             get {
@@ -557,7 +557,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Insert text.
+        ///   Looks up a localized string similar to Your message.
         /// </summary>
         public static string ContactUs_InsertText {
             get {
@@ -566,7 +566,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Select help request theme.
+        ///   Looks up a localized string similar to Topic.
         /// </summary>
         public static string ContactUs_SelectHelpRequestTheme {
             get {
@@ -584,7 +584,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Send help request msg ok.
+        ///   Looks up a localized string similar to Your message has been sent. We will answer soon.
         /// </summary>
         public static string ContactUs_SendHelpRequestMsgOK {
             get {
@@ -593,7 +593,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Send help request title ok.
+        ///   Looks up a localized string similar to Message sent.
         /// </summary>
         public static string ContactUs_SendHelpRequestTitleOK {
             get {
@@ -665,7 +665,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Location.
+        ///   Looks up a localized string similar to Your position.
         /// </summary>
         public static string Current_Location {
             get {
@@ -719,7 +719,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Any problems question.
+        ///   Looks up a localized string similar to Any problem?.
         /// </summary>
         public static string Driver_AnyProblemsQuestion {
             get {
@@ -728,7 +728,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Contact move.
+        ///   Looks up a localized string similar to Contact Move.
         /// </summary>
         public static string Driver_ContactMOVE {
             get {
@@ -773,7 +773,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Hub.
+        ///   Looks up a localized string similar to Activate.
         /// </summary>
         public static string Enable_Hub {
             get {
@@ -800,7 +800,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Empty.
+        ///   Looks up a localized string similar to No favourites yet.
         /// </summary>
         public static string FavoriteList_Empty {
             get {
@@ -809,7 +809,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Favorite list.
+        ///   Looks up a localized string similar to Favourites.
         /// </summary>
         public static string FavoriteList_Title {
             get {
@@ -818,7 +818,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Add edit informations.
+        ///   Looks up a localized string similar to Add or edit information.
         /// </summary>
         public static string HubDetailsExtended_AddEditInformations {
             get {
@@ -827,7 +827,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Informations.
+        ///   Looks up a localized string similar to Information.
         /// </summary>
         public static string HubDetailsExtended_Informations {
             get {
@@ -836,7 +836,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No conveniences.
+        ///   Looks up a localized string similar to No conveniences known.
         /// </summary>
         public static string HubDetailsExtended_NoConveniences {
             get {
@@ -845,7 +845,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No photo.
+        ///   Looks up a localized string similar to No photo yet.
         /// </summary>
         public static string HubDetailsExtended_NoPhoto {
             get {
@@ -872,7 +872,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Favorite added.
+        ///   Looks up a localized string similar to Added to your favourites.
         /// </summary>
         public static string HubDetails_FavoriteAdded {
             get {
@@ -881,7 +881,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Favorite removed.
+        ///   Looks up a localized string similar to Removed from your favourites.
         /// </summary>
         public static string HubDetails_FavoriteRemoved {
             get {
@@ -908,7 +908,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Open twentyfour seven.
+        ///   Looks up a localized string similar to Open 24/7.
         /// </summary>
         public static string HubDetails_OpenTwentyfourSeven {
             get {
@@ -971,7 +971,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upload error message.
+        ///   Looks up a localized string similar to The photo could not be sent. Please try again.
         /// </summary>
         public static string HubPhotoPage_Upload_Error_Message {
             get {
@@ -980,7 +980,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upload localisation error message.
+        ///   Looks up a localized string similar to Photos can only be taken at the station.
         /// </summary>
         public static string HubPhotoPage_Upload_Localisation_Error_Message {
             get {
@@ -989,7 +989,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upload login error message.
+        ///   Looks up a localized string similar to Sign in to send a photo.
         /// </summary>
         public static string HubPhotoPage_Upload_Login_Error_Message {
             get {
@@ -998,7 +998,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upload success message.
+        ///   Looks up a localized string similar to Thank you: the photo will show once it is checked.
         /// </summary>
         public static string HubPhotoPage_Upload_Success_Message {
             get {
@@ -1007,7 +1007,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Upload success.
+        ///   Looks up a localized string similar to Photo sent.
         /// </summary>
         public static string HubPhotoPage_Upload_Success_Title {
             get {
@@ -1016,7 +1016,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Validation message.
+        ///   Looks up a localized string similar to The photo is checked before it is shown.
         /// </summary>
         public static string HubPhotoPage_ValidationMessage {
             get {
@@ -1034,7 +1034,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Message.
+        ///   Looks up a localized string similar to Information.
         /// </summary>
         public static string Info_Message {
             get {
@@ -1070,7 +1070,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to And charge.
+        ///   Looks up a localized string similar to AndCharge.
         /// </summary>
         public static string Legends_AndCharge_Title {
             get {
@@ -1079,7 +1079,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Color available.
+        ///   Looks up a localized string similar to Available.
         /// </summary>
         public static string Legends_Color_Available {
             get {
@@ -1088,7 +1088,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Color occupied.
+        ///   Looks up a localized string similar to Occupied.
         /// </summary>
         public static string Legends_Color_Occupied {
             get {
@@ -1097,7 +1097,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Color out of service.
+        ///   Looks up a localized string similar to Out of service.
         /// </summary>
         public static string Legends_Color_OutOfService {
             get {
@@ -1106,7 +1106,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Is move misc.
+        ///   Looks up a localized string similar to Other network.
         /// </summary>
         public static string Legends_IsMove_Misc {
             get {
@@ -1115,7 +1115,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Is move move.
+        ///   Looks up a localized string similar to Move network.
         /// </summary>
         public static string Legends_IsMove_Move {
             get {
@@ -1142,7 +1142,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Plug type ccs combo 2 cable attached.
+        ///   Looks up a localized string similar to CCS Combo 2 (cable attached).
         /// </summary>
         public static string Legends_PlugType_CCSCombo2CableAttached {
             get {
@@ -1151,7 +1151,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Plug type ch ade mo.
+        ///   Looks up a localized string similar to CHAdeMO.
         /// </summary>
         public static string Legends_PlugType_CHAdeMO {
             get {
@@ -1160,7 +1160,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Plug type type 1 connector cable attached.
+        ///   Looks up a localized string similar to Type 1 (cable attached).
         /// </summary>
         public static string Legends_PlugType_Type1ConnectorCableAttached {
             get {
@@ -1169,7 +1169,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Plug type type 2 connector cable attached.
+        ///   Looks up a localized string similar to Type 2 (cable attached).
         /// </summary>
         public static string Legends_PlugType_Type2ConnectorCableAttached {
             get {
@@ -1178,7 +1178,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Plug type type 2 outlet.
+        ///   Looks up a localized string similar to Type 2 outlet.
         /// </summary>
         public static string Legends_PlugType_Type2Outlet {
             get {
@@ -1187,7 +1187,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Speed fast.
+        ///   Looks up a localized string similar to Fast.
         /// </summary>
         public static string Legends_Speed_Fast {
             get {
@@ -1196,7 +1196,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Speed medium.
+        ///   Looks up a localized string similar to Medium.
         /// </summary>
         public static string Legends_Speed_Medium {
             get {
@@ -1205,7 +1205,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Speed slow.
+        ///   Looks up a localized string similar to Slow.
         /// </summary>
         public static string Legends_Speed_Slow {
             get {
@@ -1214,7 +1214,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Speed very slow.
+        ///   Looks up a localized string similar to Very slow.
         /// </summary>
         public static string Legends_Speed_VerySlow {
             get {
@@ -1223,7 +1223,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Title color.
+        ///   Looks up a localized string similar to Availability.
         /// </summary>
         public static string Legends_Title_Color {
             get {
@@ -1232,7 +1232,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Title is move.
+        ///   Looks up a localized string similar to Network.
         /// </summary>
         public static string Legends_Title_IsMove {
             get {
@@ -1241,7 +1241,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Title plug types.
+        ///   Looks up a localized string similar to Plug types.
         /// </summary>
         public static string Legends_Title_PlugTypes {
             get {
@@ -1250,7 +1250,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Title speed.
+        ///   Looks up a localized string similar to Charging speed.
         /// </summary>
         public static string Legends_Title_Speed {
             get {
@@ -1259,7 +1259,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Title transactions.
+        ///   Looks up a localized string similar to Sessions.
         /// </summary>
         public static string Legends_Title_Transactions {
             get {
@@ -1268,7 +1268,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Transactions card move.
+        ///   Looks up a localized string similar to Started with a Move card.
         /// </summary>
         public static string Legends_Transactions_CardMove {
             get {
@@ -1277,7 +1277,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Transactions cell phone.
+        ///   Looks up a localized string similar to Started with the app.
         /// </summary>
         public static string Legends_Transactions_CellPhone {
             get {
@@ -1286,7 +1286,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Transactions paid by pack.
+        ///   Looks up a localized string similar to Paid by a pack.
         /// </summary>
         public static string Legends_Transactions_PaidByPack {
             get {
@@ -1295,7 +1295,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Transactions partially paid by pack.
+        ///   Looks up a localized string similar to Partly paid by a pack.
         /// </summary>
         public static string Legends_Transactions_PartiallyPaidByPack {
             get {
@@ -1340,7 +1340,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Tab list.
+        ///   Looks up a localized string similar to List.
         /// </summary>
         public static string Mobile_Tab_List {
             get {
@@ -1376,7 +1376,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Company name.
+        ///   Looks up a localized string similar to Move.
         /// </summary>
         public static string Move_Company_Name {
             get {
@@ -1466,7 +1466,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Mail at end of charge.
+        ///   Looks up a localized string similar to E-mail at the end of a charge.
         /// </summary>
         public static string NotificationSettings_MailAtEndOfCharge {
             get {
@@ -1475,7 +1475,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Menu.
+        ///   Looks up a localized string similar to Notifications.
         /// </summary>
         public static string NotificationSettings_Menu {
             get {
@@ -1484,7 +1484,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Sms at start charge.
+        ///   Looks up a localized string similar to SMS at the start of a charge.
         /// </summary>
         public static string NotificationSettings_SmsAtStartCharge {
             get {
@@ -1502,7 +1502,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Activation request title.
+        ///   Looks up a localized string similar to Activate a pack.
         /// </summary>
         public static string Pack_ActivationRequestTitle {
             get {
@@ -1565,7 +1565,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Do not repeat.
+        ///   Looks up a localized string similar to Do not show again.
         /// </summary>
         public static string Popup_Do_Not_Repeat {
             get {
@@ -1574,7 +1574,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Message session expired.
+        ///   Looks up a localized string similar to Please sign in again.
         /// </summary>
         public static string Portal_Message_SessionExpired {
             get {
@@ -1583,7 +1583,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Title session expired.
+        ///   Looks up a localized string similar to Session expired.
         /// </summary>
         public static string Portal_Title_SessionExpired {
             get {
@@ -1610,7 +1610,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Button thank you.
+        ///   Looks up a localized string similar to Thank you.
         /// </summary>
         public static string Promotion_Button_ThankYou {
             get {
@@ -1628,7 +1628,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Enter scan prompt msg.
+        ///   Looks up a localized string similar to Type the station's EVSE id.
         /// </summary>
         public static string Scan_EnterScanPrompt_Msg {
             get {
@@ -1637,7 +1637,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Enter scan prompt.
+        ///   Looks up a localized string similar to EVSE id.
         /// </summary>
         public static string Scan_EnterScanPrompt_Title {
             get {
@@ -1646,7 +1646,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Placeholder evseid.
+        ///   Looks up a localized string similar to EVSE id.
         /// </summary>
         public static string Scan_Placeholder_EVSEID {
             get {
@@ -1655,7 +1655,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Qr help.
+        ///   Looks up a localized string similar to Scan the QR code on the station.
         /// </summary>
         public static string Scan_QrHelp {
             get {
@@ -1673,7 +1673,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Google maps.
+        ///   Looks up a localized string similar to Search a place.
         /// </summary>
         public static string Search_Google_Maps {
             get {
@@ -1718,7 +1718,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Description self service.
+        ///   Looks up a localized string similar to A station of your own.
         /// </summary>
         public static string Service_Description_Self_Service {
             get {
@@ -1727,7 +1727,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Description.
+        ///   Looks up a localized string similar to Choose the charging point.
         /// </summary>
         public static string StartChargingSession_Description {
             get {
@@ -1754,7 +1754,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service activation date.
+        ///   Looks up a localized string similar to Active since.
         /// </summary>
         public static string Station_Self_Service_ActivationDate {
             get {
@@ -1763,7 +1763,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service activation paragraph 1.
+        ///   Looks up a localized string similar to The station is billed monthly to your subscription.
         /// </summary>
         public static string Station_Self_Service_Activation_Paragraph1 {
             get {
@@ -1772,7 +1772,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service activation paragraph 2.
+        ///   Looks up a localized string similar to You can cancel at the end of each month.
         /// </summary>
         public static string Station_Self_Service_Activation_Paragraph2 {
             get {
@@ -1781,7 +1781,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service authorize another user.
+        ///   Looks up a localized string similar to Authorize another user.
         /// </summary>
         public static string Station_Self_Service_AuthorizeAnotherUser {
             get {
@@ -1790,7 +1790,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service authorize another user paragraph.
+        ///   Looks up a localized string similar to Contact us to let another driver charge at your station.
         /// </summary>
         public static string Station_Self_Service_AuthorizeAnotherUserParagraph {
             get {
@@ -1799,7 +1799,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service billed subscription.
+        ///   Looks up a localized string similar to Billed subscription.
         /// </summary>
         public static string Station_Self_Service_BilledSubscription {
             get {
@@ -1808,7 +1808,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service cancel.
+        ///   Looks up a localized string similar to Cancel the rental.
         /// </summary>
         public static string Station_Self_Service_Cancel {
             get {
@@ -1817,7 +1817,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service cancellation date.
+        ///   Looks up a localized string similar to Cancelled on.
         /// </summary>
         public static string Station_Self_Service_CancellationDate {
             get {
@@ -1826,7 +1826,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service evseid.
+        ///   Looks up a localized string similar to EVSE id.
         /// </summary>
         public static string Station_Self_Service_EVSEID {
             get {
@@ -1835,7 +1835,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service paragraph 1.
+        ///   Looks up a localized string similar to Rent a station for yourself.
         /// </summary>
         public static string Station_Self_Service_Paragraph1 {
             get {
@@ -1844,7 +1844,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service paragraph 2.
+        ///   Looks up a localized string similar to Scan its QR code to see its price.
         /// </summary>
         public static string Station_Self_Service_Paragraph2 {
             get {
@@ -1853,7 +1853,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service paragraph 3.
+        ///   Looks up a localized string similar to It is yours as soon as you activate it.
         /// </summary>
         public static string Station_Self_Service_Paragraph3 {
             get {
@@ -1862,7 +1862,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service possible cancellation date.
+        ///   Looks up a localized string similar to Can be cancelled from.
         /// </summary>
         public static string Station_Self_Service_PossibleCancellationDate {
             get {
@@ -1871,7 +1871,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service power.
+        ///   Looks up a localized string similar to Power.
         /// </summary>
         public static string Station_Self_Service_Power {
             get {
@@ -1880,7 +1880,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service price.
+        ///   Looks up a localized string similar to Price per month.
         /// </summary>
         public static string Station_Self_Service_Price {
             get {
@@ -1889,7 +1889,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service reseller.
+        ///   Looks up a localized string similar to Operator.
         /// </summary>
         public static string Station_Self_Service_Reseller {
             get {
@@ -1898,7 +1898,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Self service scan qr.
+        ///   Looks up a localized string similar to Scan a station's QR code.
         /// </summary>
         public static string Station_Self_Service_ScanQR {
             get {
@@ -1934,7 +1934,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Add information.
+        ///   Looks up a localized string similar to Add information about the station.
         /// </summary>
         public static string SuccessEndSession_AddInformation {
             get {
@@ -1943,7 +1943,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Back to sessions list.
+        ///   Looks up a localized string similar to Back to the sessions.
         /// </summary>
         public static string SuccessEndSession_BackToSessionsList {
             get {
@@ -1952,7 +1952,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to End charge info bullet 1.
+        ///   Looks up a localized string similar to the energy charged,.
         /// </summary>
         public static string SuccessEndSession_EndChargeInfo_Bullet1 {
             get {
@@ -1961,7 +1961,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to End charge info bullet 2.
+        ///   Looks up a localized string similar to its duration,.
         /// </summary>
         public static string SuccessEndSession_EndChargeInfo_Bullet2 {
             get {
@@ -1970,7 +1970,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to End charge info bullet 3.
+        ///   Looks up a localized string similar to and its cost.
         /// </summary>
         public static string SuccessEndSession_EndChargeInfo_Bullet3 {
             get {
@@ -1979,7 +1979,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to End charge info part 1.
+        ///   Looks up a localized string similar to The session has ended.
         /// </summary>
         public static string SuccessEndSession_EndChargeInfo_Part1 {
             get {
@@ -1988,7 +1988,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to End charge info part 2.
+        ///   Looks up a localized string similar to Its details, once received, show:.
         /// </summary>
         public static string SuccessEndSession_EndChargeInfo_Part2 {
             get {
@@ -1997,7 +1997,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Thanks for charge.
+        ///   Looks up a localized string similar to Thank you for charging with us.
         /// </summary>
         public static string SuccessEndSession_ThanksForCharge {
             get {
@@ -2015,7 +2015,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to From min.
+        ///   Looks up a localized string similar to From minute.
         /// </summary>
         public static string TransactionRate_FromMin_Title {
             get {
