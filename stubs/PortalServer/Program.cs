@@ -700,8 +700,8 @@ andCharge.MapPost("/pay/{transactionId:int}", (HttpContext context, int transact
     var transaction = OwnTransaction(context, transactionId);
     if (subscription == null || transaction == null || !portal.Transaction(transaction).AndChargePayable.GetValueOrDefault()) return Results.NotFound();
     var km = transaction.Kwh * portal.Seed.KmPerKwh;
-    if (km > subscription.KmAvailable) return Results.Conflict();
-    subscription.KmAvailable = Math.Round(subscription.KmAvailable - km, 1);
+    if (!(km <= subscription.KmAvailable)) return Results.Conflict();
+    subscription.KmAvailable = Math.Round(subscription.KmAvailable.Value - km, 1);
     transaction.PaidWithAndCharge = true;
     return Results.Ok();
 }));

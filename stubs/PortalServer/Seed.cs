@@ -55,8 +55,8 @@ namespace PortalServer
         public bool HasAndCharge { get; set; }
         public DateTimeOffset? ValidFrom { get; set; }
         public double RemainingCredit { get; set; }
-        public double KmAvailable { get; set; }
-        public double ChfAvailable { get; set; }
+        public double? KmAvailable { get; set; }
+        public double? ChfAvailable { get; set; }
         public List<SeedActivatedPack> ActivatedPacks { get; set; } = new();
     }
 

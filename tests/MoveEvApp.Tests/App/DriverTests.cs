@@ -78,6 +78,26 @@ namespace MoveEvApp.Tests.App
         }
 
         [Fact]
+        public void AndChargeIsConnectedOnThePartnersPage()
+        {
+            Do("tab Profile", "tap Sign in", "type Username = newcomer@example.org", "type Password = charge-2026", "tap Sign in");
+            Assert.Contains("Connect", Do("tap Bonus and charge"));
+            var device = new StringWriter();
+            var console = Console.Error;
+            Console.SetError(device);
+            try
+            {
+                Do("tap Connect");
+            }
+            finally
+            {
+                Console.SetError(console);
+            }
+
+            Assert.Matches(@"browser opened: http://127\.0\.0\.1:\d+/andcharge/register\?code=\w{8}&partner=Move&driver=CH-MOV-C21", device.ToString());
+        }
+
+        [Fact]
         public void ASelfServiceStationIsTakenByScanAndCancelled()
         {
             SignIn();
