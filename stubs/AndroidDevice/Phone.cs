@@ -167,6 +167,7 @@ namespace AndroidDevice
             var line = element switch
             {
                 Button b => $"[{b.Text}]",
+                ImageButton b => $"[{TextOf(b)}]",
                 Entry e => $"<{e.Placeholder}: {(e.IsPassword && !string.IsNullOrEmpty(e.Text) ? "***" : e.Text)}>",
                 Editor e => $"<{e.Placeholder}: {e.Text}>",
                 SearchBar s => $"<{s.Placeholder}: {s.Text}>",
@@ -257,8 +258,14 @@ namespace AndroidDevice
         private static string TextOf(Element element) => element switch
         {
             Button b => b.Text,
+            ImageButton b => (b.Source as FileImageSource)?.File is string file ? System.IO.Path.GetFileNameWithoutExtension(file) : null,
             Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
-            Image i => (i.Source as FileImageSource)?.File is string file ? System.IO.Path.GetFileNameWithoutExtension(file) : null,
+            Image i => i.Source switch
+            {
+                FileImageSource f when f.File != null => System.IO.Path.GetFileNameWithoutExtension(f.File),
+                StreamImageSource => "photo",
+                _ => null
+            },
             _ => null
         };
 
@@ -279,14 +286,14 @@ namespace AndroidDevice
             // What shows exactly the text comes before what holds it, a button before a view.
             var views = VisibleViews().Concat(RowViews()).Where(v => Matches(TextOf(v), text) && IsShown(v))
                 .OrderBy(v => string.Equals(TextOf(v), text, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
-                .ThenBy(v => v is Button ? 0 : 1)
+                .ThenBy(v => v is IButtonController ? 0 : 1)
                 .ToList();
             if (!views.Any()) throw new InvalidOperationException($"Nothing shows \"{text}\".");
-            var view = views.FirstOrDefault(v => v is Button || Tappable(v) != null)
+            var view = views.FirstOrDefault(v => v is IButtonController || Tappable(v) != null)
                 ?? throw new InvalidOperationException($"\"{text}\" cannot be tapped.");
-            if (view is Button button)
+            if (view is IButtonController button)
             {
-                ((IButtonController)button).SendClicked();
+                button.SendClicked();
                 return;
             }
 

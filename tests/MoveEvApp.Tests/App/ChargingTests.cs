@@ -40,6 +40,15 @@ namespace MoveEvApp.Tests.App
         }
 
         [Fact]
+        public void AStationIdTypedByHandIsCheckedFirst()
+        {
+            SignIn();
+            Assert.Contains("PROMPT EVSE id", Do("tab Station", "tap ic_keyboard"));
+            Assert.Contains("ALERT Invalid EVSE id", Do("answer hello"));
+            Assert.Contains("== ActivationSummaryPage ==", Do("answer OK", "tap ic_keyboard", "answer CH*MOV*E1001*1"));
+        }
+
+        [Fact]
         public void APrivateStationAsksForAccessFirst()
         {
             SignIn();

@@ -143,7 +143,7 @@ namespace MoveEvApp.Tests.App
         }
 
         [Fact]
-        public void APhotoIsTakenOnlyAtTheHub()
+        public void APhotoIsTakenOnlyAtTheHubAndThenShown()
         {
             SignIn();
             OpenGare();
@@ -154,6 +154,7 @@ namespace MoveEvApp.Tests.App
             Environment.SetEnvironmentVariable("MOVE_EVAPP_CAMERA_PHOTO", photo);
             Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.5167,6.6291");
             Assert.Contains("ALERT Photo sent", Do("answer OK", "tap circle_plus_solid", "tap Send for validation"));
+            Assert.Contains("== FullScreenImagePage ==", Do("answer OK", "tap photo"));
         }
     }
 }
