@@ -22,6 +22,7 @@ namespace AndroidDevice
         private static readonly TimeSpan Deadline = TimeSpan.FromSeconds(30);
         private readonly HashSet<Map> _shownMaps = new HashSet<Map>();
         private Page _visible;
+        private static Application _loaded;
 
         public Application Application => Application.Current;
 
@@ -31,6 +32,7 @@ namespace AndroidDevice
         public void Start(string headAssembly = "Move.EvApp.Mobile.Droid")
         {
             Network.Listen();
+            _loaded = null;
             MainThread.Reset();
             MainThread.Attach();
             Dialogs.Pending.Clear();
@@ -46,7 +48,7 @@ namespace AndroidDevice
             do
             {
                 Settle();
-            } while (Application?.MainPage == null && DateTime.UtcNow < end);
+            } while (_loaded?.MainPage == null && DateTime.UtcNow < end);
         }
 
         /// <summary>
@@ -114,7 +116,11 @@ namespace AndroidDevice
 
         private static void OnActivityStarted(Intent intent) => MainThread.Post(() => Run(intent.Component, intent));
 
-        private static void OnApplicationLoaded(Application application) => application.SendStart();
+        private static void OnApplicationLoaded(Application application)
+        {
+            _loaded = application;
+            application.SendStart();
+        }
 
         private static void Run(Type activityType, Intent intent)
         {

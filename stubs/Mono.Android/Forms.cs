@@ -48,7 +48,11 @@ namespace Xamarin.Forms.Platform.Android
     public sealed class MainThread : SynchronizationContext
     {
         private static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
-        private static readonly MainThread Context = new MainThread();
+        private static int _generation;
+        private static MainThread Context = new MainThread(0);
+        private readonly int _contextGeneration;
+
+        private MainThread(int generation) => _contextGeneration = generation;
 
         public static Thread Thread { get; private set; }
 
@@ -63,15 +67,13 @@ namespace Xamarin.Forms.Platform.Android
 
         public static bool IsMainThread => System.Threading.Thread.CurrentThread == Thread;
 
-        private static int _generation;
-
         /// <summary>
         /// What was queued or is still to come from the app that ran before is dropped, as when its
-        /// process ends.
+        /// process ends: its awaits come back to a context that no longer runs them.
         /// </summary>
         public static void Reset()
         {
-            Interlocked.Increment(ref _generation);
+            Context = new MainThread(Interlocked.Increment(ref _generation));
             while (Queue.TryTake(out _))
             {
             }
@@ -102,7 +104,10 @@ namespace Xamarin.Forms.Platform.Android
             return false;
         }
 
-        public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
+        public override void Post(SendOrPostCallback d, object state) => Queue.Add(() =>
+        {
+            if (_contextGeneration == _generation) d(state);
+        });
 
         public override void Send(SendOrPostCallback d, object state)
         {
