@@ -32,7 +32,7 @@ namespace Move.EvApp.Mobile.Commands
             }
         }
 
-        public bool CanExecute(object parameter) => !IsExecuting && CanExecuteAction(parameter);
+        public virtual bool CanExecute(object parameter) => !IsExecuting && CanExecuteAction(parameter);
 
         public virtual async void Execute(object parameter) => await ExecuteAsync(parameter);
 

@@ -26,6 +26,11 @@ namespace Move.EvApp.Mobile.Commands
 
         protected override bool CanExecuteAction(object parameter) => parameter is Map;
 
+        /// <summary>
+        /// A camera that comes to rest while the pins of the last one still load replaces that load.
+        /// </summary>
+        public override bool CanExecute(object parameter) => CanExecuteAction(parameter);
+
         public override async void Execute(object parameter)
         {
             _src?.Cancel();

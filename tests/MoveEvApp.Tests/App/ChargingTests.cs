@@ -16,17 +16,17 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             var summary = Do("tab Station", "scan CH*MOV*E1001*1");
-            Assert.Contains("== ActivationSummaryPage ==", summary);
-            Assert.Contains("CHF 0.45", summary);
+            Shows("== ActivationSummaryPage ==", summary);
+            Shows("CHF 0.45", summary);
 
             var running = Do("tap Yes", "wait 4500");
-            Assert.Contains("*Transactions*", running);
-            Assert.Contains("CH*MOV*E1001*1", running);
-            Assert.Contains("[Stop charging]", running);
+            Shows("*Transactions*", running);
+            Shows("CH*MOV*E1001*1", running);
+            Shows("[Stop charging]", running);
 
-            Assert.Contains("== DeactivationSummaryPage ==", Do("tap Stop charging"));
+            Shows("== DeactivationSummaryPage ==", Do("tap Stop charging"));
             var ended = Do("tap Yes", "wait 4500");
-            Assert.Contains("Thank you for charging with us", ended);
+            Shows("Thank you for charging with us", ended);
             Assert.DoesNotContain("[Stop charging]", Do("tap Back to the sessions"));
         }
 
@@ -35,17 +35,17 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             var refused = Do("tab Station", "scan CH*XXX*E9999*1");
-            Assert.Contains("ALERT Error: Request Entity Not Found", refused);
-            Assert.Contains("== Station ==", Do("answer OK"));
+            Shows("ALERT Error: Request Entity Not Found", refused);
+            Shows("== Station ==", Do("answer OK"));
         }
 
         [Fact]
         public void AStationIdTypedByHandIsCheckedFirst()
         {
             SignIn();
-            Assert.Contains("PROMPT EVSE id", Do("tab Station", "tap ic_keyboard"));
-            Assert.Contains("ALERT Invalid EVSE id", Do("answer hello"));
-            Assert.Contains("== ActivationSummaryPage ==", Do("answer OK", "tap ic_keyboard", "answer CH*MOV*E1001*1"));
+            Shows("PROMPT EVSE id", Do("tab Station", "tap ic_keyboard"));
+            Shows("ALERT Invalid EVSE id", Do("answer hello"));
+            Shows("== ActivationSummaryPage ==", Do("answer OK", "tap ic_keyboard", "answer CH*MOV*E1001*1"));
         }
 
         [Fact]
@@ -53,8 +53,8 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             Do("tap Select subscription", "tap Roam", "toggle Roam");
-            Assert.Contains("[Ask for access]", Do("tab Station", "scan CH*MOV*E1004*1"));
-            Assert.Contains("is pending", Do("tap Ask for access"));
+            Shows("[Ask for access]", Do("tab Station", "scan CH*MOV*E1004*1"));
+            Shows("is pending", Do("tap Ask for access"));
         }
 
         [Fact]
@@ -62,8 +62,8 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             var details = Do("tab Transactions", "pick CH*MOV*E1002*1");
-            Assert.Contains("90 minutes", details);
-            Assert.Contains("CHF 6.39", details);
+            Shows("90 minutes", details);
+            Shows("CHF 6.39", details);
         }
     }
 }

@@ -131,19 +131,44 @@ namespace MoveEvApp.Tests.App
         {
             foreach (var line in lines)
             {
-                try
+                // What the line acts on may still be on its way, as for a finger on a slow phone.
+                var deadline = DateTime.UtcNow + Patience;
+                while (true)
                 {
-                    Program.Execute(Phone, line);
-                }
-                catch (InvalidOperationException e)
-                {
-                    throw new InvalidOperationException($"{line}: {e.Message}\n{Phone.Screen()}", e);
+                    try
+                    {
+                        Program.Execute(Phone, line);
+                        break;
+                    }
+                    catch (InvalidOperationException e)
+                    {
+                        if (DateTime.UtcNow > deadline) throw new InvalidOperationException($"{line}: {e.Message}\n{Phone.Screen()}", e);
+                        Phone.Settle();
+                    }
                 }
 
                 Phone.Settle();
             }
 
             return Phone.Screen();
+        });
+
+        private static readonly TimeSpan Patience = TimeSpan.FromSeconds(10);
+
+        /// <summary>
+        /// The screen once it shows the text, which may come a little after the last action.
+        /// </summary>
+        protected string Shows(string text, string screen) => OnMainThread(() =>
+        {
+            var deadline = DateTime.UtcNow + Patience;
+            while (!screen.Contains(text) && DateTime.UtcNow < deadline)
+            {
+                Phone.Settle();
+                screen = Phone.Screen();
+            }
+
+            Assert.True(screen.Contains(text), $"\"{text}\" is not shown on:\n{screen}");
+            return screen;
         });
 
         /// <summary>

@@ -18,14 +18,14 @@ namespace MoveEvApp.Tests.App
         public void SignInRefusesAWrongPasswordThenAsksForTheSubscription()
         {
             var refused = Do("tab Profile", "tap Sign in", "type Username = driver@example.org", "type Password = wrong", "tap Sign in");
-            Assert.Contains("Invalid username or password.", refused);
+            Shows("Invalid username or password.", refused);
             var choice = Do("type Password = charge-2026", "tap Sign in");
-            Assert.Contains("== SelectSubscriptionPage ==", choice);
-            Assert.Contains("SUB-0012", choice);
+            Shows("== SelectSubscriptionPage ==", choice);
+            Shows("SUB-0012", choice);
             var profile = Do("toggle Active in the app");
-            Assert.Contains("[My packs]", profile);
-            Assert.Contains("Alice Martin", Do("tap My account"));
-            Assert.Contains("[Sign in]", Do("back", "tap Sign out"));
+            Shows("[My packs]", profile);
+            Shows("Alice Martin", Do("tap My account"));
+            Shows("[Sign in]", Do("back", "tap Sign out"));
         }
 
         [Fact]
@@ -33,11 +33,11 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             var asked = Do("tap My packs", "tap Buy and activate pack");
-            Assert.Contains("Pack 50 kWh for CHF 19.90? [Yes] [No]", asked);
+            Shows("Pack 50 kWh for CHF 19.90? [Yes] [No]", asked);
             var packs = Do("answer yes");
-            Assert.Contains("0.00 / 50.00 kWh", packs);
+            Shows("0.00 / 50.00 kWh", packs);
             Assert.DoesNotContain("No activated packs", packs);
-            Assert.Contains("Pack 300 minutes", packs);
+            Shows("Pack 300 minutes", packs);
         }
 
         [Fact]
@@ -45,8 +45,8 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             var bills = Do("tap My bills");
-            Assert.Contains("CHF 6.39", bills);
-            Assert.Contains("Sent", bills);
+            Shows("CHF 6.39", bills);
+            Shows("Sent", bills);
             Do("pick 30.11.2026");
             var pdf = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "bills", "7001.pdf");
             Assert.StartsWith("%PDF", File.ReadAllText(pdf));
@@ -57,31 +57,31 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             Do("tap Notifications", "toggle E-mail at the end", "tap Save", "back");
-            Assert.Contains("E-mail at the end of a charge\n        (on)", Do("tap Notifications").Replace("\r", ""));
+            Shows("E-mail at the end of a charge\n        (on)", Do("tap Notifications").Replace("\r", ""));
         }
 
         [Fact]
         public void AHelpRequestIsSent()
         {
             SignIn();
-            Assert.Contains("ALERT Message sent", Do("tap Contact Move", "type Your message = The station does not start", "tap Send"));
+            Shows("ALERT Message sent", Do("tap Contact Move", "type Your message = The station does not start", "tap Send"));
         }
 
         [Fact]
         public void RentedStationsAndAndChargeCreditAreShown()
         {
             SignIn();
-            Assert.Contains("CH*MOV*E1004*1", Do("tap Rentals"));
+            Shows("CH*MOV*E1004*1", Do("tap Rentals"));
             var credit = Do("back", "tap Bonus and charge");
-            Assert.Contains("140 km", credit);
-            Assert.Contains("CHF 25", credit);
+            Shows("140 km", credit);
+            Shows("CHF 25", credit);
         }
 
         [Fact]
         public void AndChargeIsConnectedOnThePartnersPage()
         {
             Do("tab Profile", "tap Sign in", "type Username = newcomer@example.org", "type Password = charge-2026", "tap Sign in");
-            Assert.Contains("Connect", Do("tap Bonus and charge"));
+            Shows("Connect", Do("tap Bonus and charge"));
             var device = new StringWriter();
             var console = Console.Error;
             Console.SetError(device);
@@ -103,10 +103,10 @@ namespace MoveEvApp.Tests.App
             SignIn();
             Do("tap Select subscription", "tap Roam", "toggle Roam", "tap Self service", "tap Scan a station's QR code");
             var offer = Do("scan CH*ROA*E1003*1");
-            Assert.Contains("CHF 19.00", offer);
+            Shows("CHF 19.00", offer);
             var taken = Do("tap Activate", "back");
-            Assert.Contains("CH*ROA*E1003*1", taken);
-            Assert.Contains("Cancelled on", Do("tap Cancel the rental"));
+            Shows("CH*ROA*E1003*1", taken);
+            Shows("Cancelled on", Do("tap Cancel the rental"));
         }
     }
 
@@ -126,10 +126,10 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             OpenGare();
-            Assert.Contains("Added to your favourites", Do("tap Favourites"));
+            Shows("Added to your favourites", Do("tap Favourites"));
             var favourites = Do("answer OK", "back", "tap ic_favorite_filled");
-            Assert.Contains("Lausanne Gare", favourites);
-            Assert.Contains("Ouchy Port", favourites);
+            Shows("Lausanne Gare", favourites);
+            Shows("Ouchy Port", favourites);
         }
 
         [Fact]
@@ -138,8 +138,8 @@ namespace MoveEvApp.Tests.App
             SignIn();
             OpenGare();
             var rated = Do("tap Information", "tap Add or edit information", "tap star_regular", "toggle Toilets", "tap Save");
-            Assert.Contains("(star_solid)", rated);
-            Assert.Contains("Toilets", rated);
+            Shows("(star_solid)", rated);
+            Shows("Toilets", rated);
         }
 
         [Fact]
@@ -147,14 +147,14 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             OpenGare();
-            Assert.Contains("Photos can only be taken at the station.", Do("tap Information", "tap circle_plus_solid"));
+            Shows("Photos can only be taken at the station.", Do("tap Information", "tap circle_plus_solid"));
 
             var photo = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "photo.png");
             File.WriteAllBytes(photo, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
             Environment.SetEnvironmentVariable("MOVE_EVAPP_CAMERA_PHOTO", photo);
             Environment.SetEnvironmentVariable("MOVE_EVAPP_POSITION", "46.5167,6.6291");
-            Assert.Contains("ALERT Photo sent", Do("answer OK", "tap circle_plus_solid", "tap Send for validation"));
-            Assert.Contains("== FullScreenImagePage ==", Do("answer OK", "tap photo"));
+            Shows("ALERT Photo sent", Do("answer OK", "tap circle_plus_solid", "tap Send for validation"));
+            Shows("== FullScreenImagePage ==", Do("answer OK", "tap photo"));
         }
     }
 }

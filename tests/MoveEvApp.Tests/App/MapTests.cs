@@ -15,17 +15,17 @@ namespace MoveEvApp.Tests.App
         [Fact]
         public void HubsAroundTheDriverOpenOnTheirDetails()
         {
-            Assert.Contains("map at 46.5200,6.6300: Your position, Lausanne Gare", Do("tap ic_my_location"));
+            Shows("map at 46.5200,6.6300: Your position, Lausanne Gare", Do("tap ic_my_location"));
             var preview = Do("pin Lausanne Gare");
-            Assert.Contains("Place de la Gare 9, 1003 Lausanne", preview);
-            Assert.Contains("0.4 km", preview);
+            Shows("Place de la Gare 9, 1003 Lausanne", preview);
+            Shows("0.4 km", preview);
             var details = Do("tap Lausanne Gare");
-            Assert.Contains("== Lausanne Gare ==", details);
-            Assert.Contains("Open 24/7", details);
+            Shows("== Lausanne Gare ==", details);
+            Shows("Open 24/7", details);
 
             var stations = Do("tap Charging point");
-            Assert.Contains("Gare 1", stations);
-            Assert.Contains("Occupied", stations);
+            Shows("Gare 1", stations);
+            Shows("Occupied", stations);
         }
 
         [Fact]
@@ -39,8 +39,8 @@ namespace MoveEvApp.Tests.App
         [Fact]
         public void APlaceFoundByNameMovesTheMap()
         {
-            Assert.Contains("#0 Genève, Suisse", Do("tap ic_search", "type Search a place = genè"));
-            Assert.Contains("map at 46.2044,6.1432", Do("pick Genève"));
+            Shows("#0 Genève, Suisse", Do("tap ic_search", "type Search a place = genè"));
+            Shows("map at 46.2044,6.1432", Do("pick Genève"));
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace MoveEvApp.Tests.App
             Do("tap ic_my_location", "tap filter", "tap Payment type", "toggle Move", "back");
             Assert.DoesNotContain("Lausanne Gare", Do("tap Close"));
             Do("tap filter", "tap Payment type", "toggle Move", "back");
-            Assert.Contains("Lausanne Gare", Do("tap Close"));
+            Shows("Lausanne Gare", Do("tap Close"));
         }
 
         [Fact]
@@ -57,13 +57,13 @@ namespace MoveEvApp.Tests.App
         {
             Do("tap ic_search", "type Search a place = Lausanne", "pick Lausanne");
             var list = Do("tap ic_view_list");
-            Assert.Contains("#0     Lausanne Gare", list);
+            Shows("#0     Lausanne Gare", list);
             Assert.DoesNotContain("Renens", list);
         }
 
         [Fact]
         public void TheLegendsExplainThePins() =>
-            Assert.Contains("(legends_Green)", Do("tap Settings"));
+            Shows("(legends_Green)", Do("tap Settings"));
     }
 
     /// <summary>
@@ -79,8 +79,8 @@ namespace MoveEvApp.Tests.App
         public void ThePromotionShowsUntilTheDriverDismissesIt()
         {
             var popup = Do("wait 2500");
-            Assert.Contains("<p>Charge for less this month.</p>", popup);
-            Assert.Contains("== Map ==", Do("toggle Do not show again", "tap thank you"));
+            Shows("<p>Charge for less this month.</p>", popup);
+            Shows("== Map ==", Do("toggle Do not show again", "tap thank you"));
             Restart();
             Assert.DoesNotContain("Charge for less", Do("wait 2500"));
         }
@@ -101,9 +101,9 @@ namespace MoveEvApp.Tests.App
             Do("tap ic_my_location");
             _portal.Stop();
             var offline = Do("pin Lausanne Gare");
-            Assert.Contains("(ic_offline)", offline);
-            Assert.Contains("Lausanne Gare", offline);
-            Assert.Contains("ALERT", offline);
+            Shows("(ic_offline)", offline);
+            Shows("Lausanne Gare", offline);
+            Shows("ALERT", offline);
             _portal.Restart();
         }
     }

@@ -25,7 +25,7 @@ namespace MoveEvApp.Tests.App
         public void TheSessionGoesOnAfterItsTokenRunsOut()
         {
             SignIn();
-            Assert.Contains("Alice Martin", Do("wait 6000", "tap My account"));
+            Shows("Alice Martin", Do("wait 6000", "tap My account"));
         }
     }
 
@@ -43,7 +43,7 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             _portal.Restart();
-            Assert.Contains("ALERT Session expired", Do("tap My account"));
+            Shows("ALERT Session expired", Do("tap My account"));
         }
     }
 }

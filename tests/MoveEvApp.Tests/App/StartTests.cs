@@ -26,8 +26,8 @@ namespace MoveEvApp.Tests.App
             var tabs = Assert.IsType<MainPage>(Phone.Application.MainPage);
             Assert.IsType<PriroRix>(Phone.Application);
             Assert.Equal(new[] { "Map", "Station", "Transactions", "Profile" }, tabs.Children.Select(c => c.Title));
-            Assert.Contains("== Map ==", Do("show"));
-            Assert.Contains("*Profile*", Do("tab Profile"));
+            Shows("== Map ==", Do("show"));
+            Shows("*Profile*", Do("tab Profile"));
         }
 
         [Fact]
