@@ -59,9 +59,16 @@ namespace PortalServer
         public Dictionary<(string Email, long Location, ConvenienceRatingInputDTOType Type), bool> Conveniences { get; } = new();
         public Dictionary<string, (long Location, byte[] Photo)> Photos { get; } = new();
         public HashSet<(string Email, string HubId)> AccessRequests { get; } = new();
-        public List<(string Email, HelpRequestDTO Request)> HelpRequests { get; } = new();
 
-        public int NewId() => _nextId++;
+        /// <summary>
+        /// Sends a command to the station of the transaction; its id is what the app polls.
+        /// </summary>
+        public int NewOrder(SeedTransaction transaction, params string[] steps)
+        {
+            var order = new Order { Id = _nextId++, Transaction = transaction, Steps = steps };
+            Orders[order.Id] = order;
+            return order.Id;
+        }
 
         public SeedDriver Driver(string email) => Seed.Drivers.FirstOrDefault(d => string.Equals(d.Email, email, StringComparison.OrdinalIgnoreCase));
 

@@ -12,7 +12,9 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Shared.Components;
+using Move.EvApp.Shared.DTOs.Enums;
 using Move.EvApp.Shared.DTOs.Hubs;
+using Move.EvApp.Shared.DTOs.Location;
 using Move.EvApp.Shared.DTOs.Map;
 using Move.EvApp.Shared.DTOs.MapClustering;
 using Move.EvApp.Shared.DTOs.MapClustering.Clustering;
@@ -88,7 +90,7 @@ MapZoneDto Zone(HubListLightDto[] hubs, int level)
         Hubs = groups.Where(g => g.Count() < Config.MinClusterSize).SelectMany(g => g).ToArray(),
         Clusters = groups.Where(g => g.Count() >= Config.MinClusterSize).Select(g =>
         {
-            var centroid = new Move.EvApp.Shared.DTOs.Location.GeoLocationDto { Latitude = g.Average(h => h.Position.Latitude), Longitude = g.Average(h => h.Position.Longitude) };
+            var centroid = new GeoLocationDto { Latitude = g.Average(h => h.Position.Latitude), Longitude = g.Average(h => h.Position.Longitude) };
             return new ClusterDto { Position = g.OrderBy(h => h.Position.GetDistance(centroid)).First().Position, Count = g.Count() };
         }).ToArray()
     };
@@ -141,11 +143,11 @@ app.MapGet("/api/v2/move/promotion", () =>
     });
 });
 
-// The searches take the filter from the query; a value that names no member is refused.
-T Filter<T>(HttpRequest request) where T : StationFilteringDto, new()
+// The filter of a search, from its query.
+MapZoneInputDto Filter(HttpRequest request)
 {
     var all = new StationFilteringDto();
-    return new T
+    return new MapZoneInputDto
     {
         Latitude = Number(request, "latitude"),
         Longitude = Number(request, "longitude"),
@@ -155,60 +157,50 @@ T Filter<T>(HttpRequest request) where T : StationFilteringDto, new()
         Plugs = Enums(request, "plugs", all.Plugs),
         Accessibilities = Enums(request, "accessibilities", all.Accessibilities),
         ChargingSpeeds = Enums(request, "chargingSpeeds", all.ChargingSpeeds),
-        Availabilities = Enums(request, "availabilities", all.Availabilities)
+        Availabilities = Enums(request, "availabilities", all.Availabilities),
+        Level = request.Query.ContainsKey("level") ? int.Parse(request.Query["level"]) : 0
     };
 }
 
-// The light searches answer with their protobuf payload in Base64.
-IResult Search<T>(HttpRequest request, Func<HubListLightDto[], StationFilteringDto, T> answer) where T : class
+// A search answers from the hubs in its circle that keep a station through its filters; a
+// filter that names no member is refused.
+IResult Search(HttpRequest request, Func<MapZoneInputDto, HubListLightDto[], object> answer)
 {
     MapZoneInputDto filter;
     try
     {
-        filter = Filter<MapZoneInputDto>(request);
-        filter.Level = request.Query.ContainsKey("level") ? int.Parse(request.Query["level"]) : 0;
+        filter = Filter(request);
     }
     catch (Exception e) when (e is ArgumentException or FormatException)
     {
         return Results.Json(new ResourceStateModel<string> { Status = ResourceStateModelStatus.InputError }, statusCode: 400);
     }
 
-    return Locked(() =>
-    {
-        var hubs = Lights(portal.Seed.Hubs.Where(h => filter.Contains(Portal.Position(h))), filter).ToArray();
-        var payload = new ProtobufResult<T>(answer(hubs, filter)).Data;
-        return Json(new ResourceStateModel<string> { Status = ResourceStateModelStatus.Success, State = Convert.ToBase64String(payload) });
-    });
+    return Locked(() => Json(answer(filter, Lights(portal.Seed.Hubs.Where(h => filter.Contains(Portal.Position(h))), filter).ToArray())));
 }
 
-app.MapGet("/api/v2/move/search/map", (HttpRequest request) => Search(request, (hubs, filter) => Zone(hubs, ((MapZoneInputDto)filter).Level)));
-app.MapGet("/api/v2/move/search/light", (HttpRequest request) => Search(request, (hubs, filter) => hubs));
-app.MapGet("/api/v2/move/search/light/status", (HttpRequest request) => Search(request, (hubs, filter) => hubs
-    .Select(h => new HubStatusLightDto { Id = h.Id, Position = h.Position, Availability = h.Availability })
-    .ToArray()));
-
-// The full search lists the hubs in the circle with their stations, nearest first.
-app.MapGet("/api/v2/move/search", (HttpRequest request) =>
+// The light searches answer with their protobuf payload in Base64.
+ResourceStateModel<string> Payload<T>(T item) => new()
 {
-    StationFilteringDto radar;
-    try
-    {
-        radar = Filter<StationFilteringDto>(request);
-    }
-    catch (Exception e) when (e is ArgumentException or FormatException)
-    {
-        return Results.Json(new ResourcesStateModel<HubListDto> { Status = ResourceStateModelStatus.InputError }, statusCode: 400);
-    }
+    Status = ResourceStateModelStatus.Success,
+    State = Convert.ToBase64String(new ProtobufResult<T>(item).Data)
+};
 
-    return Locked(() => Json(new ResourcesStateModel<HubListDto>
-    {
-        Status = ResourceStateModelStatus.Success,
-        State = portal.Seed.Hubs.Where(h => radar.Contains(Portal.Position(h)))
-            .OrderBy(h => h.Latitude.GetDistance(h.Longitude, radar.Latitude, radar.Longitude))
-            .Select(Portal.Hub<HubListDto, StationListDto>)
-            .ToArray()
-    }));
-});
+app.MapGet("/api/v2/move/search/map", (HttpRequest request) => Search(request, (filter, hubs) => Payload(Zone(hubs, filter.Level))));
+app.MapGet("/api/v2/move/search/light", (HttpRequest request) => Search(request, (filter, hubs) => Payload(hubs)));
+app.MapGet("/api/v2/move/search/light/status", (HttpRequest request) => Search(request, (filter, hubs) => Payload(hubs
+    .Select(h => new HubStatusLightDto { Id = h.Id, Position = h.Position, Availability = h.Availability })
+    .ToArray())));
+
+// The full search lists the hubs in the circle with their stations, nearest first, unfiltered.
+app.MapGet("/api/v2/move/search", (HttpRequest request) => Search(request, (radar, hubs) => new ResourcesStateModel<HubListDto>
+{
+    Status = ResourceStateModelStatus.Success,
+    State = portal.Seed.Hubs.Where(h => radar.Contains(Portal.Position(h)))
+        .OrderBy(h => h.Latitude.GetDistance(h.Longitude, radar.Latitude, radar.Longitude))
+        .Select(Portal.Hub<HubListDto, StationListDto>)
+        .ToArray()
+}));
 
 app.MapGet("/api/v2/move/station/light/{stationId:long}", (long stationId) => Locked(() =>
     portal.Seed.Hubs.SelectMany(h => h.Stations).Any(s => s.StationId == stationId)
@@ -369,7 +361,7 @@ portalApi.MapGet("/charge/activation/summary", (HttpContext context, string evse
     var (hub, station) = portal.FindEvse(evseId);
     var subscription = Subscription(context, subscriptionId);
     if (hub == null || subscription == null) return Json(new PortalV4.ChargeActivationSummaryDTO { Success = false, Code = NotFound });
-    if (hub.Accessibility == Move.EvApp.Shared.DTOs.Enums.AccessibilityType.Restricted && !portal.Seed.Rentals.Any(r => r.EvseId == evseId && r.SubscriptionId == subscriptionId))
+    if (hub.Accessibility == AccessibilityType.Restricted && !portal.Seed.Rentals.Any(r => r.EvseId == evseId && r.SubscriptionId == subscriptionId))
     {
         var pending = portal.AccessRequests.Contains((Me(context).Email, hub.Id));
         return Json(new PortalV4.ChargeActivationSummaryDTO { Success = false, Code = BusinessError, AccessRequired = !pending, AccessRequestPending = pending });
@@ -397,7 +389,7 @@ portalApi.MapPost("/charge/start", async (HttpContext context) =>
     {
         var (hub, station) = portal.FindEvse(request.EvseId);
         if (hub == null || Subscription(context, request.SubscriptionId ?? 0) == null) return Json(new ChargeActivationResponseDTO { Code = NotFound });
-        if (station.Availability != Move.EvApp.Shared.DTOs.Enums.AvailabilityType.Available || portal.Running(station.EvseId) != null)
+        if (station.Availability != AvailabilityType.Available || portal.Running(station.EvseId) != null)
         {
             return Json(new ChargeActivationResponseDTO { Code = BusinessError });
         }
@@ -410,10 +402,8 @@ portalApi.MapPost("/charge/start", async (HttpContext context) =>
             Start = DateTimeOffset.UtcNow
         };
         portal.Seed.Transactions.Add(transaction);
-        station.Availability = Move.EvApp.Shared.DTOs.Enums.AvailabilityType.Occupied;
-        var order = new Order { Id = portal.NewId(), Transaction = transaction, Steps = new[] { "ACTIVATED", "STARTED" } };
-        portal.Orders[order.Id] = order;
-        return Json(new ChargeActivationResponseDTO { Code = Success, OrderId = order.Id });
+        station.Availability = AvailabilityType.Occupied;
+        return Json(new ChargeActivationResponseDTO { Code = Success, OrderId = portal.NewOrder(transaction, "ACTIVATED", "STARTED") });
     });
 });
 
@@ -437,11 +427,9 @@ async Task<IResult> EndSession(HttpContext context, bool cancel)
         var (_, station) = portal.FindEvse(transaction.EvseId);
         transaction.Stop = DateTimeOffset.UtcNow;
         transaction.Kwh = cancel ? 0 : Portal.Energy(station, transaction.Start, transaction.Stop.Value);
-        station.Availability = Move.EvApp.Shared.DTOs.Enums.AvailabilityType.Available;
+        station.Availability = AvailabilityType.Available;
         if (cancel) return Json(new ChargeActivationResponseDTO { Code = Success });
-        var order = new Order { Id = portal.NewId(), Transaction = transaction, Steps = new[] { "WAITING_DEACTIVATION", "STOPPED" } };
-        portal.Orders[order.Id] = order;
-        return Json(new ChargeActivationResponseDTO { Code = Success, OrderId = order.Id });
+        return Json(new ChargeActivationResponseDTO { Code = Success, OrderId = portal.NewOrder(transaction, "WAITING_DEACTIVATION", "STOPPED") });
     });
 }
 
@@ -601,7 +589,6 @@ portalApi.MapPost("/subscriptions/{id:int}/help", async (HttpContext context, in
     return Locked(() =>
     {
         if (Subscription(context, id) == null || string.IsNullOrWhiteSpace(request.Msg)) return Json(false);
-        portal.HelpRequests.Add((Me(context).Email, request));
         Console.WriteLine($"Help request from {Me(context).Email} ({request.Topic}): {request.Msg}");
         return Json(true);
     });
