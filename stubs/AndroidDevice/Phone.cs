@@ -172,15 +172,14 @@ namespace AndroidDevice
             if (element is VisualElement visual && !visual.IsVisible) return;
             var line = element switch
             {
-                Button b => $"[{b.Text}]",
-                ImageButton b => $"[{TextOf(b)}]",
+                Button or ImageButton => $"[{TextOf(element)}]",
                 Entry e => $"<{e.Placeholder}: {(e.IsPassword && !string.IsNullOrEmpty(e.Text) ? "***" : e.Text)}>",
                 Editor e => $"<{e.Placeholder}: {e.Text}>",
                 SearchBar s => $"<{s.Placeholder}: {s.Text}>",
                 Switch s => s.IsToggled ? "(on)" : "(off)",
-                Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
+                Label => TextOf(element),
                 ActivityIndicator a => a.IsRunning ? "(busy)" : null,
-                Image i => TextOf(i) is string name ? $"({name})" : null,
+                Image => TextOf(element) is string name ? $"({name})" : null,
                 WebView w => w.Source is HtmlWebViewSource h ? h.Html : (w.Source as UrlWebViewSource)?.Url,
                 Map m => $"map at {m.CameraPosition.Target.Latitude:F4},{m.CameraPosition.Target.Longitude:F4}: " +
                          string.Join(", ", m.Pins.Where(p => p.IsVisible).Select(p => p.Tag is Move.EvApp.Shared.DTOs.Map.ClusterDto c ? $"({c.Count} hubs)" : p.Label)),
@@ -195,7 +194,7 @@ namespace AndroidDevice
             if (element is ListView list)
             {
                 var index = 0;
-                foreach (var item in (list.ItemsSource ?? Array.Empty<object>()).Cast<object>())
+                foreach (var item in Items(list.ItemsSource))
                 {
                     text.Append(new string(' ', depth * 2) + $"#{index++} ");
                     var cell = Cell(list, item);
@@ -230,7 +229,7 @@ namespace AndroidDevice
             ContentView c => new[] { c.Content },
             Layout<View> l => l.Children,
             TableView t => t.Root.SelectMany(section => section).OfType<ViewCell>().Select(c => c.View),
-            CollectionView c => (c.ItemsSource ?? Array.Empty<object>()).Cast<object>().Select(item =>
+            CollectionView c => Items(c.ItemsSource).Select(item =>
             {
                 var view = c.ItemTemplate?.CreateContent() as View ?? new Label { Text = item?.ToString() };
                 view.BindingContext = item;
@@ -264,16 +263,23 @@ namespace AndroidDevice
         private static string TextOf(Element element) => element switch
         {
             Button b => b.Text,
-            ImageButton b => (b.Source as FileImageSource)?.File is string file ? System.IO.Path.GetFileNameWithoutExtension(file) : null,
+            ImageButton b => NameOf(b.Source),
             Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
-            Image i => i.Source switch
-            {
-                FileImageSource f when f.File != null => System.IO.Path.GetFileNameWithoutExtension(f.File),
-                StreamImageSource => "photo",
-                _ => null
-            },
+            Image i => NameOf(i.Source),
             _ => null
         };
+
+        /// <summary>
+        /// A picture of the app is named by its file; one from the network is a photo.
+        /// </summary>
+        private static string NameOf(ImageSource source) => source switch
+        {
+            FileImageSource f when f.File != null => System.IO.Path.GetFileNameWithoutExtension(f.File),
+            StreamImageSource => "photo",
+            _ => null
+        };
+
+        private static IEnumerable<object> Items(System.Collections.IEnumerable source) => (source ?? Array.Empty<object>()).Cast<object>();
 
         /// <summary>
         /// Taps what shows the text: a button, a toolbar item, or a view with a tap gesture (itself
@@ -290,7 +296,7 @@ namespace AndroidDevice
             }
 
             // What shows exactly the text comes before what holds it, a button before a view.
-            var views = VisibleViews().Concat(RowViews()).Where(v => Matches(TextOf(v), text) && IsShown(v))
+            var views = VisibleViews().Concat(RowViews()).Where(v => Matches(TextOf(v), text))
                 .OrderBy(v => string.Equals(TextOf(v), text, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
                 .ThenBy(v => v is IButtonController ? 0 : 1)
                 .ToList();
@@ -324,9 +330,10 @@ namespace AndroidDevice
         /// What the rows of the lists on screen show.
         /// </summary>
         private IEnumerable<View> RowViews() => VisibleViews().OfType<ListView>()
-            .SelectMany(list => (list.ItemsSource ?? Array.Empty<object>()).Cast<object>().Select(item => Cell(list, item)))
+            .SelectMany(list => Items(list.ItemsSource).Select(item => Cell(list, item)))
             .OfType<ViewCell>()
-            .SelectMany(cell => Descendants(cell.View).OfType<View>());
+            .SelectMany(cell => Descendants(cell.View).OfType<View>())
+            .Where(IsShown);
 
         /// <summary>
         /// Taps the row of the list that shows the text.
@@ -335,7 +342,7 @@ namespace AndroidDevice
         {
             foreach (var list in VisibleViews().OfType<ListView>())
             {
-                var items = (list.ItemsSource ?? Array.Empty<object>()).Cast<object>().ToArray();
+                var items = Items(list.ItemsSource).ToArray();
                 for (var i = 0; i < items.Length; i++)
                 {
                     var cell = Cell(list, items[i]);
@@ -369,7 +376,7 @@ namespace AndroidDevice
         /// </summary>
         public void Toggle(string text)
         {
-            var views = VisibleViews().Concat(RowViews()).Where(IsShown).ToList();
+            var views = VisibleViews().Concat(RowViews()).ToList();
             var label = views.FindIndex(v => Matches(TextOf(v), text));
             var toggle = views.Skip(label + 1).OfType<Switch>().FirstOrDefault()
                 ?? throw new InvalidOperationException($"No switch after \"{text}\".");

@@ -79,14 +79,7 @@ namespace Xamarin.Forms.Platform.Android
             }
         }
 
-        public static void Post(Action action)
-        {
-            var generation = _generation;
-            Queue.Add(() =>
-            {
-                if (generation == _generation) action();
-            });
-        }
+        public static void Post(Action action) => Context.Post(_ => action(), null);
 
         /// <summary>
         /// Runs what is queued until the queue stays empty for the quiet time; false when the

@@ -69,13 +69,7 @@ namespace MoveEvApp.Tests.App
             var root = output;
             while (!File.Exists(Path.Combine(root.FullName, "MoveEvApp.sln"))) root = root.Parent;
             var dll = Path.Combine(root.FullName, "stubs", "PortalServer", "bin", output.Parent.Name, output.Name, "PortalServer.dll");
-            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Address.ToString().TrimEnd('/')} --Logging:LogLevel:Default=Warning {_options}")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false
-            });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
+            _process = Process.Start("dotnet", $"\"{dll}\" --urls {Address.ToString().TrimEnd('/')} --Logging:LogLevel:Default=Warning {_options}");
 
             using var client = new HttpClient();
             var deadline = DateTime.UtcNow.AddSeconds(60);
@@ -102,6 +96,8 @@ namespace MoveEvApp.Tests.App
     /// </summary>
     public abstract class AppTest : IClassFixture<Portal>
     {
+        private static readonly TimeSpan Patience = TimeSpan.FromSeconds(10);
+
         protected AppTest(Portal portal, bool promotionDismissed = true)
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("move-evapp-").FullName);
@@ -120,7 +116,11 @@ namespace MoveEvApp.Tests.App
         protected void Restart()
         {
             Phone = new Phone();
-            OnMainThread(() => Phone.Start());
+            OnMainThread(() =>
+            {
+                Phone.Start();
+                return Phone;
+            });
         }
 
         /// <summary>
@@ -152,8 +152,6 @@ namespace MoveEvApp.Tests.App
 
             return Phone.Screen();
         });
-
-        private static readonly TimeSpan Patience = TimeSpan.FromSeconds(10);
 
         /// <summary>
         /// The screen once it shows the text, which may come a little after the last action.
@@ -193,11 +191,5 @@ namespace MoveEvApp.Tests.App
                 SynchronizationContext.SetSynchronizationContext(previous);
             }
         }
-
-        private static void OnMainThread(Action action) => OnMainThread(() =>
-        {
-            action();
-            return 0;
-        });
     }
 }
