@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using Android.App;
 using Android.Content;
+using Move.EvApp.Mobile.Renderers;
 using Xamarin.Forms;
 using Application = Xamarin.Forms.Application;
 using Xamarin.Forms.GoogleMaps;
@@ -21,13 +22,15 @@ namespace AndroidDevice
         private static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(300);
         private static readonly TimeSpan Deadline = TimeSpan.FromSeconds(30);
         private readonly HashSet<Map> _shownMaps = new HashSet<Map>();
+        private readonly HashSet<object> _followed = new HashSet<object>();
         private Page _visible;
         private static Application _loaded;
 
         public Application Application => Application.Current;
 
         /// <summary>
-        /// Starts the app as Android does: the launcher activity of the head, then what it starts.
+        /// Starts the app as Android does: the launcher activity of the head, or of the flavour
+        /// that the setting names, then what it starts.
         /// </summary>
         public void Start(string headAssembly = "Move.EvApp.Mobile.Droid")
         {
@@ -41,8 +44,9 @@ namespace AndroidDevice
             Activity.ActivityStarted += OnActivityStarted;
             FormsAppCompatActivity.ApplicationLoaded -= OnApplicationLoaded;
             FormsAppCompatActivity.ApplicationLoaded += OnApplicationLoaded;
-            var launcher = Assembly.Load(headAssembly).GetTypes()
-                .Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            var launcher = string.IsNullOrEmpty(Environment.GetEnvironmentVariable(FlavourActivity.Setting))
+                ? Assembly.Load(headAssembly).GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
+                : typeof(FlavourActivity);
             Run(launcher, null);
             var end = DateTime.UtcNow + Deadline;
             do
@@ -68,26 +72,50 @@ namespace AndroidDevice
                 }
                 while (MainThread.RunUntilIdle(Quiet, Deadline) && Network.InFlight > 0 && DateTime.UtcNow < end);
 
-                var top = VisiblePage();
-                if (top == _visible) return;
-                _visible?.SendDisappearing();
-                _visible = top;
-                top?.SendAppearing();
-                foreach (var map in Descendants(top).OfType<Map>().Where(_shownMaps.Add))
-                {
-                    map.Show();
-                }
+                if (VisiblePage() == _visible) return;
+                ShowTop();
             }
         }
 
         /// <summary>
-        /// Pages get a renderer as they are shown, so what they asked before (an alert) happens now.
+        /// The page now on top appears, as Android tells it on every push and pop, and its maps come
+        /// to rest.
         /// </summary>
-        private static void Render(Page page, HashSet<Page> rendered = null)
+        private void ShowTop()
+        {
+            var top = VisiblePage();
+            if (top == _visible) return;
+            _visible?.SendDisappearing();
+            _visible = top;
+            top?.SendAppearing();
+            foreach (var map in Descendants(top).OfType<Map>().Where(_shownMaps.Add))
+            {
+                map.Show();
+            }
+        }
+
+        /// <summary>
+        /// Pages get a renderer as they are shown, so what they asked before (an alert) happens now,
+        /// and their pushes and pops are followed.
+        /// </summary>
+        private void Render(Page page, HashSet<Page> rendered = null)
         {
             rendered ??= new HashSet<Page>();
             if (page == null || !rendered.Add(page)) return;
             page.IsPlatformEnabled = true;
+            if (page.Parent is Application application && _followed.Add(application))
+            {
+                application.ModalPushed += (sender, args) => ShowTop();
+                application.ModalPopped += (sender, args) => ShowTop();
+            }
+
+            if (page is NavigationPage navigation && _followed.Add(navigation))
+            {
+                navigation.Pushed += (sender, args) => ShowTop();
+                navigation.Popped += (sender, args) => ShowTop();
+                navigation.PoppedToRoot += (sender, args) => ShowTop();
+            }
+
             var children = page.Navigation.ModalStack.Concat(page.Navigation.NavigationStack)
                 .Concat((page as MultiPage<Page>)?.Children ?? Enumerable.Empty<Page>());
             foreach (var child in children.ToArray()) Render(child, rendered);
@@ -176,10 +204,11 @@ namespace AndroidDevice
                 Entry e => $"<{e.Placeholder}: {(e.IsPassword && !string.IsNullOrEmpty(e.Text) ? "***" : e.Text)}>",
                 Editor e => $"<{e.Placeholder}: {e.Text}>",
                 SearchBar s => $"<{s.Placeholder}: {s.Text}>",
+                Picker p => $"<{p.Title}: {(p.SelectedIndex < 0 ? null : p.Items[p.SelectedIndex])}>",
                 Switch s => s.IsToggled ? "(on)" : "(off)",
                 Label => TextOf(element),
                 ActivityIndicator a => a.IsRunning ? "(busy)" : null,
-                Image => TextOf(element) is string name ? $"({name})" : null,
+                Image or IconView => TextOf(element) is string name ? $"({name})" : null,
                 WebView w => w.Source is HtmlWebViewSource h ? h.Html : (w.Source as UrlWebViewSource)?.Url,
                 Map m => $"map at {m.CameraPosition.Target.Latitude:F4},{m.CameraPosition.Target.Longitude:F4}: " +
                          string.Join(", ", m.Pins.Where(p => p.IsVisible).Select(p => p.Tag is Move.EvApp.Shared.DTOs.Map.ClusterDto c ? $"({c.Count} hubs)" : p.Label)),
@@ -266,6 +295,7 @@ namespace AndroidDevice
             ImageButton b => NameOf(b.Source),
             Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
             Image i => NameOf(i.Source),
+            IconView i => i.Source == null ? null : System.IO.Path.GetFileNameWithoutExtension(i.Source),
             _ => null
         };
 
@@ -336,7 +366,7 @@ namespace AndroidDevice
             .Where(IsShown);
 
         /// <summary>
-        /// Taps the row of the list that shows the text.
+        /// Taps the row of the list that shows the text, else chooses a picker's item.
         /// </summary>
         public void Pick(string text)
         {
@@ -349,14 +379,22 @@ namespace AndroidDevice
                     var texts = cell is ViewCell vc ? Descendants(vc.View).Select(TextOf) : new[] { (cell as TextCell)?.Text, items[i]?.ToString() };
                     if (texts.Any(t => Matches(t, text)))
                     {
-                        list.SelectedItem = items[i];
                         list.NotifyRowTapped(i, cell);
                         return;
                     }
                 }
             }
 
-            throw new InvalidOperationException($"No row shows \"{text}\".");
+            // A picker on screen chooses the item that shows the text.
+            foreach (var picker in VisibleViews().OfType<Picker>())
+            {
+                var index = picker.Items.ToList().FindIndex(item => Matches(item, text));
+                if (index < 0) continue;
+                picker.SelectedIndex = index;
+                return;
+            }
+
+            throw new InvalidOperationException($"No row or picker item shows \"{text}\".");
         }
 
         /// <summary>
@@ -378,6 +416,7 @@ namespace AndroidDevice
         {
             var views = VisibleViews().Concat(RowViews()).ToList();
             var label = views.FindIndex(v => Matches(TextOf(v), text));
+            if (label < 0) throw new InvalidOperationException($"Nothing shows \"{text}\".");
             var toggle = views.Skip(label + 1).OfType<Switch>().FirstOrDefault()
                 ?? throw new InvalidOperationException($"No switch after \"{text}\".");
             toggle.IsToggled = !toggle.IsToggled;

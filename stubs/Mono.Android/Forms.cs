@@ -1,14 +1,17 @@
 // Stand-in for Xamarin.Forms.Platform.Android (Xamarin.Android only): Forms.Init installs a
 // headless Xamarin.Forms platform, in which a single main thread runs what the UI posts, and
-// alerts, action sheets and prompts wait for the device's answer. Renderers keep their element and
-// native control as state; nothing is drawn.
+// alerts, action sheets and prompts wait for the device's answer. The application's properties are
+// kept in the app's data folder. Renderers keep their element and native control as state; nothing
+// is drawn.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using System.Net.Http;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -33,6 +36,7 @@ namespace Xamarin.Forms
             Device.Info = new Platform.Android.HeadlessDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, Platform.Android.HeadlessSystemResources>();
+            DependencyService.Register<IDeserializer, Platform.Android.HeadlessDeserializer>();
             Platform.Android.Dialogs.Listen();
             IsInitialized = true;
         }
@@ -247,6 +251,31 @@ namespace Xamarin.Forms.Platform.Android
             { Device.Styles.ListItemTextStyleKey, new Style(typeof(Label)) },
             { Device.Styles.ListItemDetailTextStyleKey, new Style(typeof(Label)) }
         };
+    }
+
+    /// <summary>
+    /// The application's properties, kept in a file of the app's data folder across starts.
+    /// </summary>
+    public class HeadlessDeserializer : IDeserializer
+    {
+        private static readonly DataContractSerializer Serializer = new DataContractSerializer(typeof(Dictionary<string, object>));
+
+        private static string FilePath => Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PropertyStore.forms");
+
+        public Task<IDictionary<string, object>> DeserializePropertiesAsync()
+        {
+            if (!File.Exists(FilePath)) return Task.FromResult<IDictionary<string, object>>(null);
+            using var stream = File.OpenRead(FilePath);
+            return Task.FromResult((IDictionary<string, object>)Serializer.ReadObject(stream));
+        }
+
+        public Task SerializePropertiesAsync(IDictionary<string, object> properties)
+        {
+            using var stream = File.Create(FilePath);
+            Serializer.WriteObject(stream, new Dictionary<string, object>(properties));
+            return Task.CompletedTask;
+        }
     }
 
     /// <summary>

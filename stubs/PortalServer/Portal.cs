@@ -247,8 +247,6 @@ namespace PortalServer
             Evse = new PortalV4.EvseDTO { EvseId = station.EvseId, CpoId = hub.Id, Power = station.Power },
             PriceDetails = new PortalV4.PriceDetailsDTO
             {
-                FreeMinutes = 0,
-                FreeFromMinutes = 0,
                 HasFullDurationRate = false,
                 PricePerEnergy = new PortalV4.AmountDTO { Cost = Seed.PricePerKwh }
             },
@@ -271,7 +269,7 @@ namespace PortalServer
                 ChargingStationAddress = Address(hub),
                 Currency = "CHF",
                 TransactionCostAmount = Cost(t),
-                AndChargeKmPaid = t.PaidWithAndCharge ? Math.Round(t.Kwh * Seed.KmPerKwh, 1) : 0,
+                AndChargeKmPaid = t.PaidWithAndCharge ? Math.Round(t.Kwh * Seed.KmPerKwh, 1) : null,
                 AndChargePayable = hasAndCharge && t.Stop != null && t.BillId == null && !t.PaidWithAndCharge,
                 DriverBillStatus = bill?.Status
             };

@@ -517,8 +517,9 @@ portalApi.MapPost("/ratings", async (HttpContext context) =>
     var rating = await Body<RatingInputDTO>(context.Request);
     return Locked(() =>
     {
-        if (rating.ChargingStationLocationId == null || rating.Value is not (>= 1 and <= 5)) return Results.BadRequest();
-        portal.Ratings[(Me(context).Email, rating.ChargingStationLocationId.Value)] = rating.Value.Value;
+        // No star leaves the driver's rating as it was.
+        if (rating.ChargingStationLocationId == null || rating.Value is < 1 or > 5) return Results.BadRequest();
+        if (rating.Value != null) portal.Ratings[(Me(context).Email, rating.ChargingStationLocationId.Value)] = rating.Value.Value;
         return Results.Ok();
     });
 });

@@ -93,11 +93,9 @@ namespace Move.EvApp.Mobile.Commands
             args.Handled = true;
             var hub = args.Pin.Tag as IHubLightDto;
             _viewModel.SelectedPin = hub == null ? null : args.Pin;
-            if (hub != null)
-            {
-                _viewModel.SelectedHubLight = hub;
-                await _viewModel.LoadDetailsAsync();
-            }
+            _viewModel.SelectedHubLight = hub;
+            if (hub != null) await _viewModel.LoadDetailsAsync();
+            else _viewModel.SelectedHub = null;
 
             return args.Pin.Position;
         }

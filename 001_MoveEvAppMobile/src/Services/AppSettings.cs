@@ -23,13 +23,19 @@ namespace Move.EvApp.Mobile.Services
 
         public string ClientId => "move-evapp";
 
+        public event EventHandler IsConnectedToIntegrationChanged;
+
         /// <summary>
         /// The driver may switch the app to the portal's integration stage; the choice is kept.
         /// </summary>
         public bool IsConnectedToIntegration
         {
             get => SettingsHelper.TryGetSettingsValue(IntegrationKey, out bool value) && value;
-            set => SettingsHelper.SetSettingsValue(IntegrationKey, value);
+            set
+            {
+                SettingsHelper.SetSettingsValue(IntegrationKey, value);
+                IsConnectedToIntegrationChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public Uri ServiceUri => new Uri(BaseAddress(IsConnectedToIntegration ? "MOVE_EVAPP_PORTAL_INT_URL" : "MOVE_EVAPP_PORTAL_URL"));

@@ -7,7 +7,11 @@ namespace Move.EvApp.Mobile.ViewModels
     /// </summary>
     public class AboutViewModel : BaseViewModel
     {
-        public AboutViewModel() => Title = Shared.Localization.Views.Move_Title;
+        public AboutViewModel()
+        {
+            Title = Shared.Localization.Views.Move_Title;
+            AppSettings.UrlService.IsConnectedToIntegrationChanged += (sender, args) => OnPropertyChanged(nameof(IsConnectedToIntegration));
+        }
 
         public bool IsConnectedToIntegration => AppSettings.UrlService.IsConnectedToIntegration;
     }

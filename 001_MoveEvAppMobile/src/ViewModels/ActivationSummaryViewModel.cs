@@ -76,7 +76,7 @@ namespace Move.EvApp.Mobile.ViewModels
 
         public bool IsReady => ActivationDetails != null && !IsActivating && !IsActivated && !RequireAccess;
 
-        public bool IsRunning => _isLoading || IsActivating;
+        public bool IsRunning => _isLoading || IsActivating || IsActivated;
 
         public bool IsActivating
         {
@@ -96,6 +96,7 @@ namespace Move.EvApp.Mobile.ViewModels
             {
                 SetProperty(ref _isActivated, value);
                 OnPropertyChanged(nameof(IsReady));
+                OnPropertyChanged(nameof(IsRunning));
             }
         }
 
@@ -166,7 +167,7 @@ namespace Move.EvApp.Mobile.ViewModels
 
         public void OnAppearing()
         {
-            if (_orderId.HasValue && IsActivating) Task.Run(() => PollStatusAsync(_orderId.Value));
+            if (_orderId.HasValue && (IsActivating || IsActivated)) Task.Run(() => PollStatusAsync(_orderId.Value));
         }
 
         public void OnDisappearing() => _polling?.Cancel();
@@ -221,7 +222,9 @@ namespace Move.EvApp.Mobile.ViewModels
                     return;
                 }
 
+                // One stage shows at a time: authorizing until activated, then starting.
                 IsActivated = status >= SessionStatus.ACTIVATED;
+                IsActivating = !IsActivated;
                 if (status >= SessionStatus.STARTED || DateTimeOffset.Now > timeout)
                 {
                     _orderId = null;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 namespace Move.EvApp.Mobile.ViewModels
 {
+    using Errors = Move.EvApp.Shared.Localization.Errors;
     using Views = Move.EvApp.Shared.Localization.Views;
 
     /// <summary>
@@ -89,7 +90,7 @@ namespace Move.EvApp.Mobile.ViewModels
             }
             else
             {
-                await Application.Current.MainPage.DisplayAlert(Views.ContactUs_SendHelpRequestTitleOK, Views.ContactUs_SendHelpRequestMsgOK, Views.Common_OK);
+                await Application.Current.MainPage.DisplayAlert(Errors.Temporary_Error_Title, Errors.Temporary_Error_Message, Views.Common_OK);
             }
         }
     }

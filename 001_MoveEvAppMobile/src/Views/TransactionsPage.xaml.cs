@@ -1,5 +1,7 @@
+using Move.EvApp.Mobile.Commands.OpenPage;
 using Move.EvApp.Mobile.Extensions;
 using Move.EvApp.Mobile.Services;
+using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Move.EvApp.Mobile.Views
@@ -15,6 +17,7 @@ namespace Move.EvApp.Mobile.Views
             InitializeComponent();
             this.LoadNotch();
             Title = Shared.Localization.Views.Mobile_Tab_Transactions;
+            ToolbarItems.Add(new ToolbarItem(Shared.Localization.Views.About_Legends, "question_mark.png", () => new OpenTransactionsLegendCommand().TryExecute(null)));
         }
 
         protected override void OnAppearing()

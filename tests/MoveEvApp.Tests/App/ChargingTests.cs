@@ -19,7 +19,9 @@ namespace MoveEvApp.Tests.App
             Shows("== ActivationSummaryPage ==", summary);
             Shows("CHF 0.45", summary);
 
-            var running = Do("tap Yes", "wait 4500");
+            var starting = Do("tap Yes");
+            Assert.False(starting.Contains("Authorizing") && starting.Contains("Starting"), starting);
+            var running = Do("wait 4500");
             Shows("*Transactions*", running);
             Shows("CH*MOV*E1001*1", running);
             Shows("[Stop charging]", running);
@@ -28,7 +30,18 @@ namespace MoveEvApp.Tests.App
             var ended = Do("tap Yes", "wait 4500");
             Shows("Thank you for charging with us", ended);
             Assert.DoesNotContain("[Stop charging]", Do("tap Back to the sessions"));
+
+            // A second charge: the driver says whether a running session still runs, and "No"
+            // cancels it.
+            Shows("[Stop charging]", Do("tab Station", "scan CH*MOV*E1001*1", "tap Yes", "wait 4500"));
+            Shows("Is the session still running? [Yes] [No]", Do("pick CH*MOV*E1001*1"));
+            Shows("[Stop charging]", Do("answer yes"));
+            Assert.DoesNotContain("[Stop charging]", Do("pick CH*MOV*E1001*1", "answer No"));
         }
+
+        [Fact]
+        public void TheLegendsExplainTheSessions() =>
+            Shows("(paid_by_pack)", Do("tab Transactions", "tap Legends"));
 
         [Fact]
         public void AnUnknownStationIsRefused()

@@ -61,10 +61,13 @@ namespace MoveEvApp.Tests.App
         }
 
         [Fact]
-        public void AHelpRequestIsSent()
+        public void AHelpRequestIsSentAndAnEmptyOneRefused()
         {
             SignIn();
-            Shows("ALERT Message sent", Do("tap Contact Move", "type Your message = The station does not start", "tap Send"));
+            Shows("ALERT Message sent", Do("tap Contact Move", "pick General", "type Your message = The station does not start", "tap Send"));
+            var refused = Do("answer OK", "pick General", "tap Send");
+            Shows("ALERT Error", refused);
+            Shows("<Topic: General>", refused);
         }
 
         [Fact]
@@ -102,7 +105,8 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             Do("tap Select subscription", "tap Roam", "toggle Roam", "tap Self service", "tap Scan a station's QR code");
-            var offer = Do("scan CH*ROA*E1003*1");
+            Shows("ALERT Error", Do("scan CH*XXX*E9999*1"));
+            var offer = Do("answer OK", "scan CH*ROA*E1003*1");
             Shows("CHF 19.00", offer);
             var taken = Do("tap Activate", "back");
             Shows("CH*ROA*E1003*1", taken);
@@ -137,9 +141,9 @@ namespace MoveEvApp.Tests.App
         {
             SignIn();
             OpenGare();
-            var rated = Do("tap Information", "tap Add or edit information", "tap star_regular", "toggle Toilets", "tap Save");
-            Shows("(star_solid)", rated);
-            Shows("Toilets", rated);
+            // Without a star, the conveniences are saved all the same.
+            Shows("Toilets", Do("tap Information", "tap Add or edit information", "toggle Toilets", "tap Save"));
+            Shows("(star_solid)", Do("tap Add or edit information", "tap star_regular", "tap Save"));
         }
 
         [Fact]

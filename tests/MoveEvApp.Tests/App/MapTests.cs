@@ -59,6 +59,8 @@ namespace MoveEvApp.Tests.App
             var list = Do("tap ic_view_list");
             Shows("#0     Lausanne Gare", list);
             Assert.DoesNotContain("Renens", list);
+            Shows("== Lausanne Gare ==", Do("pick Lausanne Gare"));
+            Shows("== List ==", Do("back"));
         }
 
         [Fact]

@@ -1,6 +1,8 @@
+using System;
 using System.Globalization;
 using System.Linq;
 using Android.Util;
+using AndroidDevice;
 using Move.EvApp.Mobile;
 using Move.EvApp.Mobile.Droid;
 using Move.EvApp.Mobile.Empty;
@@ -31,12 +33,32 @@ namespace MoveEvApp.Tests.App
         }
 
         [Fact]
-        public void TheOtherFlavoursStartThroughTheSameAppStart()
+        public void TheOtherFlavoursStartFromTheDeviceSetting()
         {
-            var bundle = new BundleCreator(new DisplayMetrics());
-            Assert.IsType<MainPage>(new SigApp(bundle).MainPage);
-            Assert.Equal((Color)new SigApp(bundle).Resources["Primary"], Move.EvApp.Mobile.App.Primary);
-            Assert.IsType<EmptyPage>(new EmptyApp(bundle).MainPage);
+            try
+            {
+                Environment.SetEnvironmentVariable(FlavourActivity.Setting, "SigApp");
+                Restart();
+                Assert.IsType<SigApp>(Phone.Application);
+                Assert.Equal((Color)Phone.Application.Resources["Primary"], Move.EvApp.Mobile.App.Primary);
+                Shows("tabs: *Map* | Station | Transactions | Profile", Do("show"));
+
+                Environment.SetEnvironmentVariable(FlavourActivity.Setting, "EmptyApp");
+                Restart();
+                Assert.IsType<EmptyPage>(Phone.Application.MainPage);
+                Shows("Website", Do("show"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(FlavourActivity.Setting, null);
+            }
+        }
+
+        [Fact]
+        public void TheAboutPageSwitchesToTheIntegrationStage()
+        {
+            Shows("INT", Do("tab Profile", "tap Move", "tap moveTransparent"));
+            Assert.DoesNotContain("INT", Do("tap moveTransparent"));
         }
 
         [Theory]

@@ -413,7 +413,7 @@ namespace Move.EvApp.Shared.Localization {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The session is still running. Stop it?.
+        ///   Looks up a localized string similar to Is the session still running?.
         /// </summary>
         public static string ChargingSession_StillRunning_Question {
             get {
