@@ -35,12 +35,4 @@ namespace Move.EvApp.Mobile
             public static void TrackEvent(string name) => Microsoft.AppCenter.Analytics.Analytics.TrackEvent(name);
         }
     }
-
-    /// <summary>
-    /// The platform's bundle of assets, set when the platform starts.
-    /// </summary>
-    public static class BundleCreator
-    {
-        public static IBundle Current { get; set; }
-    }
 }

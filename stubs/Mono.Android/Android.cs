@@ -220,8 +220,6 @@ namespace Android.App
 
         public void PerformResume() => OnResume();
 
-        public void PerformBackPressed() => OnBackPressed();
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }

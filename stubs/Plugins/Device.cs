@@ -46,10 +46,6 @@ namespace Plugin.Geolocator
     {
         public static CrossGeolocator Current { get; } = new CrossGeolocator();
 
-        public bool IsGeolocationAvailable => GetPosition() != null;
-
-        public Task<Position> GetLastKnownLocationAsync() => Task.FromResult(GetPosition());
-
         public Task<Position> GetPositionAsync(TimeSpan? timeout = null) =>
             GetPosition() is Position position ? Task.FromResult(position) : throw new InvalidOperationException("No position is known.");
 

@@ -40,8 +40,6 @@ namespace Xamarin.Auth
     {
         public AuthenticatorCompletedEventArgs(Account account) => Account = account;
 
-        public bool IsAuthenticated => Account != null;
-
         public Account Account { get; }
     }
 

@@ -7,37 +7,6 @@ using Move.EvApp.Shared.Extensions;
 namespace Move.EvApp.Mobile.Models
 {
     /// <summary>
-    /// One value of a filter that the driver switches on or off.
-    /// </summary>
-    public class HubFilterItem<T> : INotifyPropertyChanged
-    {
-        private bool _isActive;
-
-        public HubFilterItem(T key, bool isActive)
-        {
-            Key = key;
-            _isActive = isActive;
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        public T Key { get; }
-
-        public bool IsEnabled { get; set; } = true;
-
-        public bool IsActive
-        {
-            get => _isActive;
-            set
-            {
-                if (_isActive == value) return;
-                _isActive = value;
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsActive)));
-            }
-        }
-    }
-
-    /// <summary>
     /// The map's filter: the speeds, payment types and plugs shown, and whether only available hubs
     /// are. Every value is on in a new filter.
     /// </summary>
@@ -96,16 +65,5 @@ namespace Move.EvApp.Mobile.Models
 
         private void OnPropertyChanged([CallerMemberName] string propertyName = null) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-    }
-
-    /// <summary>
-    /// The filter as the settings keep it: the values switched on.
-    /// </summary>
-    public class SerializedHubFilter
-    {
-        public DisplaySpeed[] DisplaySpeeds { get; set; }
-        public PaymentType[] PaymentTypes { get; set; }
-        public PlugType[] PlugTypes { get; set; }
-        public bool IsAvailableOnlyActive { get; set; }
     }
 }

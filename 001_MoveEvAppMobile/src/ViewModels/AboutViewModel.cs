@@ -15,11 +15,4 @@ namespace Move.EvApp.Mobile.ViewModels
 
         public bool IsConnectedToIntegration => AppSettings.UrlService.IsConnectedToIntegration;
     }
-
-    /// <summary>
-    /// The page that guides the driver from a hub to the scanner, to start charging.
-    /// </summary>
-    public class StartChargingSessionViewModel : BaseViewModel
-    {
-    }
 }

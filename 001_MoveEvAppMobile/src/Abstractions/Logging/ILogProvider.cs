@@ -1,5 +1,4 @@
 using System;
-using Move.EvApp.Mobile.Abstractions.Analytics;
 
 namespace Move.EvApp.Mobile.Abstractions.Logging
 {
@@ -13,29 +12,5 @@ namespace Move.EvApp.Mobile.Abstractions.Logging
         void Error(Type containingType, Exception e, string message = "", params object[] messageProperties);
 
         void Info(Type containingType, string message = "", params object[] messageProperties);
-    }
-
-    /// <summary>
-    /// Sends the app's usage events.
-    /// </summary>
-    public interface IEventStreamService
-    {
-        void TrackCustomEvent(IEvEvent item);
-
-        void TrackEvent(IEvTrackEvent item);
-
-        void TrackCustomDimensionEvent(IEvTrackCustomDimensionEvent item);
-
-        string StackNumber { get; }
-    }
-
-    /// <summary>
-    /// What the platform says of the build that runs.
-    /// </summary>
-    public interface IPlatformSpecific
-    {
-        string ReleaseType { get; }
-
-        string ApplicationStackNumber { get; }
     }
 }

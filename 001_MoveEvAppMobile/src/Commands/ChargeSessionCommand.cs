@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Mobile.Extensions;
-using Move.EvApp.Mobile.Models;
 using Move.EvApp.Mobile.Services;
 using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Shared.Extensions;
@@ -12,28 +11,6 @@ using Xamarin.Forms;
 namespace Move.EvApp.Mobile.Commands
 {
     using Views = Move.EvApp.Shared.Localization.Views;
-
-    /// <summary>
-    /// What the portal answered to a charge command: its code, and the id of the order whose status
-    /// the app then follows.
-    /// </summary>
-    public class ChargeCommandResult
-    {
-        public ChargeCommandResult(ChargeActivationResponseDTO response)
-        {
-            Code = response?.Code.GetCode() ?? StatusCode.SC_001;
-            OrderId = response?.OrderId;
-        }
-
-        public StatusCode Code { get; }
-
-        public int? OrderId { get; }
-
-        /// <summary>
-        /// The command ended for good: nothing is left to follow.
-        /// </summary>
-        public bool IsTerminal => Code.IsTerminal() && !OrderId.HasValue;
-    }
 
     /// <summary>
     /// Sends a stop or cancel command for a charging session; a code other than success is shown,
@@ -66,25 +43,5 @@ namespace Move.EvApp.Mobile.Commands
             await _onCompleted(result);
             return result;
         }
-    }
-
-    public class StopChargingSessionCommand : ChargeSessionCommand
-    {
-        public StopChargingSessionCommand(int transactionId, Func<ChargeCommandResult, Task> onCompleted) : base(transactionId, onCompleted)
-        {
-        }
-
-        protected override Task<ChargeActivationResponseDTO> SendAsync(IDriverServiceClient client, ChargeActivationStopRequestDTO request) =>
-            client.StopChargingSession(request);
-    }
-
-    public class CancelChargingSessionCommand : ChargeSessionCommand
-    {
-        public CancelChargingSessionCommand(int transactionId, Func<ChargeCommandResult, Task> onCompleted) : base(transactionId, onCompleted)
-        {
-        }
-
-        protected override Task<ChargeActivationResponseDTO> SendAsync(IDriverServiceClient client, ChargeActivationStopRequestDTO request) =>
-            client.CancelChargingSession(request);
     }
 }

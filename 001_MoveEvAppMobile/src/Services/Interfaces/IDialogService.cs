@@ -1,0 +1,9 @@
+namespace Move.EvApp.Mobile.Services.Interfaces
+{
+    /// <summary>
+    /// Shows messages to the user.
+    /// </summary>
+    public interface IDialogService
+    {
+    }
+}
