@@ -72,19 +72,18 @@ namespace AndroidDevice
                 }
                 while (MainThread.RunUntilIdle(Quiet, Deadline) && Network.InFlight > 0 && DateTime.UtcNow < end);
 
-                if (VisiblePage() == _visible) return;
-                ShowTop();
+                if (!ShowTop()) return;
             }
         }
 
         /// <summary>
         /// The page now on top appears, as Android tells it on every push and pop, and its maps come
-        /// to rest.
+        /// to rest; false when the page on top is the same.
         /// </summary>
-        private void ShowTop()
+        private bool ShowTop()
         {
             var top = VisiblePage();
-            if (top == _visible) return;
+            if (top == _visible) return false;
             _visible?.SendDisappearing();
             _visible = top;
             top?.SendAppearing();
@@ -92,6 +91,8 @@ namespace AndroidDevice
             {
                 map.Show();
             }
+
+            return true;
         }
 
         /// <summary>
