@@ -44,11 +44,10 @@ namespace Move.EvApp.Mobile.Droid
             // Registered before HandleIntent and LoadApplication, so code that needs the current
             // activity can find it.
             Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = this;
-            HandleIntent();
 
             // Reached when the app is opened through the redirect link rather than the launcher,
             // so the splash screen never ran. The empty callback is used because this activity is
-            // already showing.
+            // already showing. HandleIntent comes after, as it needs the services.
             if (DI.ServiceProvider == null)
             {
                 SplashActivity.Init(this, bundle);
@@ -56,6 +55,8 @@ namespace Move.EvApp.Mobile.Droid
                 {
                 });
             }
+
+            HandleIntent();
 
             try
             {
@@ -100,14 +101,15 @@ namespace Move.EvApp.Mobile.Droid
 
         private void HandleIntent()
         {
-            // Normal launches carry no data; only sign-in redirect links reach the authenticator.
+            // Normal launches carry no data; only sign-in redirect links reach the authenticator,
+            // and only while a sign-in has one (a new process has none).
             if (Intent.Data == null)
             {
                 return;
             }
 
             var uri = new Uri(Intent.Data.ToString());
-            ((WebAuthenticator)DI.Get<IOAuthRestApiServiceClient>().AuthenticationState).OnPageLoading(uri);
+            ((WebAuthenticator)DI.Get<IOAuthRestApiServiceClient>().AuthenticationState)?.OnPageLoading(uri);
         }
     }
 }

@@ -63,8 +63,8 @@ namespace Move.EvApp.Mobile.Droid
 
         /// <summary>
         /// Runs the startup load on a thread-pool task. The async lambda turns into an async void
-        /// delegate, so the task completes at the first await and exceptions from LoadAsync are not
-        /// observed through it. The callback runs after loading, off the UI thread.
+        /// delegate, so the task completes at the first await; a failing LoadAsync is written out
+        /// here, and the callback still runs. The callback runs after loading, off the UI thread.
         /// </summary>
         public static void Start(Context context, Action<Context> action)
         {
@@ -73,7 +73,14 @@ namespace Move.EvApp.Mobile.Droid
                 // Set before loading so that services used by LoadAsync can resolve
                 // density-specific assets.
                 Mobile.BundleCreator.Current = new BundleCreator(context.Resources.DisplayMetrics);
-                await DI.Get<ISplashScreenService>().LoadAsync();
+                try
+                {
+                    await DI.Get<ISplashScreenService>().LoadAsync();
+                }
+                catch (Exception e)
+                {
+                    System.Console.WriteLine(e);
+                }
 
                 // Invoke callback(s)
                 action.Invoke(context);

@@ -86,6 +86,9 @@ namespace AndroidDevice
             if (top == _visible) return false;
             _visible?.SendDisappearing();
             _visible = top;
+            // The root page appears once, as Android shows it first, and passes it on to the page
+            // that it shows.
+            Application?.MainPage?.SendAppearing();
             top?.SendAppearing();
             foreach (var map in Descendants(top).OfType<Map>().Where(_shownMaps.Add))
             {

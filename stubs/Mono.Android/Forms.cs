@@ -138,7 +138,7 @@ namespace Xamarin.Forms.Platform.Android
 
         /// <summary>
         /// Answers the oldest dialog: an alert with yes or no, a sheet with a button, a prompt with
-        /// a text (null cancels).
+        /// a text (its cancel button, or null, cancels).
         /// </summary>
         public static void Answer(string answer)
         {
@@ -154,7 +154,7 @@ namespace Xamarin.Forms.Platform.Android
                     sheet.SetResult(answer);
                     break;
                 case PromptArguments prompt:
-                    prompt.SetResult(answer);
+                    prompt.SetResult(answer == prompt.Cancel ? null : answer);
                     break;
             }
         }

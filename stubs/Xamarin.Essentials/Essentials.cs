@@ -24,6 +24,8 @@ namespace Xamarin.Essentials
 
     public static class DeviceInfo
     {
+        public static DevicePlatform Platform => DevicePlatform.Android;
+
         public static Version Version { get; } = new Version(10, 0);
     }
 

@@ -58,9 +58,9 @@ namespace Move.EvApp.Mobile.Analytics
 
         private Dictionary<string, string> GetProperties(Type containingType, string message, params object[] messageProperties)
         {
-            // When the message is empty, keys stays null. StackPosition tests the message before
-            // it touches keys.
-            string[] keys = !string.IsNullOrEmpty(message) && (messageProperties != null || messageProperties.All(x => x != null) || messageProperties.Length > 0) ? GetMessagePropertiesKeysAndIndices(message) : null;
+            // When the message is empty or comes with no argument array, keys stays null.
+            // StackPosition tests the message before it touches keys.
+            string[] keys = !string.IsNullOrEmpty(message) && messageProperties != null && (messageProperties.All(x => x != null) || messageProperties.Length > 0) ? GetMessagePropertiesKeysAndIndices(message) : null;
 
             // string.Format already fails on a placeholder index past the end of the arguments. So
             // by the time BuildTraceLog runs, every key indexes into messageProperties.
@@ -74,7 +74,7 @@ namespace Move.EvApp.Mobile.Analytics
                 UserId = CrossSettings.Current.GetValueOrDefault(ISettings.AuthAccountEmailKey, ""),
                 StackPosition = string.IsNullOrEmpty(message)
                     ? "Not Supplied"
-                    : !keys.Any()
+                    : keys == null || !keys.Any()
                         ? "No Message Arguments"
                         : BuildTraceLog(keys, messageProperties),
                 ApplicationVersion = VersionTracking.CurrentVersion,
@@ -82,7 +82,7 @@ namespace Move.EvApp.Mobile.Analytics
                 ReleaseType = DependencyService.Resolve<IPlatformSpecific>().ReleaseType,
                 ApplicationStackNumber = DependencyService.Resolve<IPlatformSpecific>().ApplicationStackNumber,
                 BuildNumber = VersionTracking.CurrentBuild,
-                DeviceOs = $"{DevicePlatform.Android.ToString()} {DeviceInfo.Version.ToString()}"
+                DeviceOs = $"{DeviceInfo.Platform.ToString()} {DeviceInfo.Version.ToString()}"
             };
 
             var properties = new Dictionary<string, string>

@@ -26,7 +26,7 @@ namespace Move.EvApp.Mobile.Controls
         }
 
         public static readonly BindableProperty AddressProperty = BindableProperty.Create(nameof(Address),
-            typeof(AddressDTO), typeof(Page), defaultBindingMode: BindingMode.TwoWay);
+            typeof(AddressDTO), typeof(AddressControl), defaultBindingMode: BindingMode.TwoWay);
 
         public AddressControl()
         {

@@ -33,15 +33,6 @@ namespace Move.EvApp.Mobile.Empty
             BackgroundColor = App.PrimaryBackground;
 
             NavigationPage.SetHasNavigationBar(this, true);
-
-            //works on android only
-            if (DI.RuntimePlatform == "Android")
-            {
-                AddToolBarAction("ic_person.png", new OpenPageCommand<DriverPage>
-                {
-                    IsModal = true
-                });
-            }
         }
 
         /// <summary>
@@ -77,6 +68,15 @@ namespace Move.EvApp.Mobile.Empty
         {
             base.OnAppearing();
             ToolbarItems.Clear();
+
+            //works on android only
+            if (DI.RuntimePlatform == "Android")
+            {
+                AddToolBarAction("ic_person.png", new OpenPageCommand<DriverPage>
+                {
+                    IsModal = true
+                });
+            }
         }
 
         /// <summary>

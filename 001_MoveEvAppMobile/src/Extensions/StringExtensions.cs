@@ -17,7 +17,7 @@ namespace Move.EvApp.Mobile.Extensions
         }
         public static string ToInitials(this string source)
         {
-            return new String(source.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries).SelectMany(x => x.ToCharArray().Where(char.IsLetter)).ToArray());
+            return new String(source.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries).SelectMany(x => x.ToCharArray().Where(char.IsLetter).Take(1)).ToArray());
         }
     }
 

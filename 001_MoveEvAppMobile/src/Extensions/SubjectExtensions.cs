@@ -10,14 +10,14 @@ namespace Move.EvApp.Mobile.Extensions
         public static void Debounce<T>(this Subject<T> subject, T value)
         {
             // On iOS subscribers run synchronously on the caller's thread. Elsewhere each value
-            // goes to the thread pool, so rapid calls may arrive out of order.
+            // goes to the thread pool, so rapid calls may arrive out of order, but one at a time.
             if (DI.RuntimePlatform == "iOS")
             {
                 subject.OnNext(value);
                 return;
             }
 
-            Task.Run(() => { subject.OnNext(value); });
+            Task.Run(() => { lock (subject) subject.OnNext(value); });
         }
         
         public static void Debounce(this Subject<Guid> subject)

@@ -13,10 +13,11 @@ namespace Move.EvApp.Mobile.Extensions
 
             // A minutes part of exactly one is dropped: 1h01m prints as "1 Hours" and 61 seconds
             // falls through to "61 Seconds".
-            if (timeSpan.TotalMinutes >= 60 && timeSpan.Hours >= 1 && timeSpan.Minutes > 1)
-                return $"{timeSpan.Hours} {Shared.Localization.Common.Hours} {timeSpan.Minutes} {Shared.Localization.Common.Minutes}";
-            else if (timeSpan.TotalMinutes >= 60 && timeSpan.Hours >= 1)
-                return $"{timeSpan.Hours} {Shared.Localization.Common.Hours}";
+            // Whole days count as hours, so 25 hours prints as "25 Hours".
+            if (timeSpan.TotalMinutes >= 60 && (int)timeSpan.TotalHours >= 1 && timeSpan.Minutes > 1)
+                return $"{(int)timeSpan.TotalHours} {Shared.Localization.Common.Hours} {timeSpan.Minutes} {Shared.Localization.Common.Minutes}";
+            else if (timeSpan.TotalMinutes >= 60 && (int)timeSpan.TotalHours >= 1)
+                return $"{(int)timeSpan.TotalHours} {Shared.Localization.Common.Hours}";
             else if (timeSpan.TotalSeconds >= 60 && timeSpan.Minutes > 1)
                 return $"{timeSpan.Minutes} {Shared.Localization.Common.Minutes}";
             else
@@ -25,7 +26,7 @@ namespace Move.EvApp.Mobile.Extensions
 
         public static string ToLocalizedFullText(this TimeSpan timeSpan)
         {
-            return $"{timeSpan.Hours} {Shared.Localization.Common.Hours} {timeSpan.Minutes} {Shared.Localization.Common.Minutes}";
+            return $"{(int)timeSpan.TotalHours} {Shared.Localization.Common.Hours} {timeSpan.Minutes} {Shared.Localization.Common.Minutes}";
         }
 
         /// <summary>

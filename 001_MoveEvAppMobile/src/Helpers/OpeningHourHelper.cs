@@ -63,8 +63,8 @@ namespace Move.EvApp.Mobile.Helpers
                         {
                             OpeningDay.Monday,
                             OpeningDay.Tuesday,
-                            OpeningDay.Thursday,
                             OpeningDay.Wednesday,
+                            OpeningDay.Thursday,
                             OpeningDay.Friday,
                         },
                         OpenOnType.Weekend => new[]
@@ -88,7 +88,8 @@ namespace Move.EvApp.Mobile.Helpers
 
         /// <summary>
         /// True when the flag is set, when an "Everyday" entry starts with a full-day period, or when
-        /// every weekday has its own full-day first period.
+        /// every weekday has a full-day first period, in its own entry or in its Workdays or Weekend
+        /// entry.
         /// </summary>
         public static bool IsOpenTwentyfourSeven(HubDto selectedHubDto)
         {
@@ -119,9 +120,10 @@ namespace Move.EvApp.Mobile.Helpers
             var anyMissing = DaysOfTheWeek
                 .Select(dotw =>
                 {
-                    // A day with no matching entry gets an empty array, which fails the full-day
-                    // check and makes the result false.
+                    // A day with no matching entry, its own or its group's, gets an empty array,
+                    // which fails the full-day check and makes the result false.
                     return (Enum.TryParse(dotw.ToString(), out OpenOnType openOnValue) && allDays.TryGetValue(openOnValue, out var stationOpeningHour)
+                            || allDays.TryGetValue(dotw is OpeningDay.Saturday or OpeningDay.Sunday ? OpenOnType.Weekend : OpenOnType.Workdays, out stationOpeningHour)
                         ? stationOpeningHour.Periods
                         : Array.Empty<StationPeriodDto>());
                 })

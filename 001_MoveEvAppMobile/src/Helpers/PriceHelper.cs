@@ -21,11 +21,12 @@ namespace Move.EvApp.Mobile.Helpers
 
         /// <summary>
         /// Rounds up to the next 0.05; null counts as 0. E.g. 1.21 / 0.05 = 24.2, ceiling 25, times
-        /// 0.05 gives 1.25.
+        /// 0.05 gives 1.25. The quotient is first rounded to nine decimals, so a price of 3 x 0.05,
+        /// which comes out a hair above 0.15, stays 0.15.
         /// </summary>
         public static double RoundPriceToFifth(double? price)
         {
-            return (int)Math.Ceiling(price.GetValueOrDefault() / 0.05) * 0.05;
+            return (int)Math.Ceiling(Math.Round(price.GetValueOrDefault() / 0.05, 9)) * 0.05;
         }
     }
 }

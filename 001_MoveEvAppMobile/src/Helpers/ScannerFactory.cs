@@ -73,7 +73,7 @@ namespace Move.EvApp.Mobile.Helpers
             keyboardButton.Clicked += async (sender, args) =>
             {
                 // Scanning stops before the prompt so no scan result arrives while the user types;
-                // it is not restarted here.
+                // it starts again once the prompt closes, whatever the answer.
                 scanner.IsScanning = false;
                 // The -1 sets no length limit; characters are capitalized as typed.
                 var evseId = await Application.Current.MainPage.DisplayPromptAsync(
@@ -88,6 +88,7 @@ namespace Move.EvApp.Mobile.Helpers
 
 
                     );
+                scanner.IsScanning = true;
                 // Null means the prompt was cancelled; an empty string is still passed on.
                 if (evseId != null)
                 {

@@ -114,7 +114,10 @@ namespace Move.EvApp.Mobile.Services
         public async Task SaveZoneAsync(MapZoneInputDto inputDto, MapZoneDto zoneDto)
         {
             var level = inputDto.Level;
-            var existing = await GetLevelAsync(inputDto.Level);
+            await EnsureCacheCreatedAsync();
+            // Only the requested level is merged, never the neighbour that GetLevelAsync falls
+            // back to.
+            var existing = new MapZoneDto { Clusters = _clustersByKey![level].Values, Hubs = _hubsByKey![level].Values };
             // These are the cached items inside the requested area. They are removed below so the
             // fetched zone replaces that area instead of adding to it.
             var updated = Filter(existing, inputDto);

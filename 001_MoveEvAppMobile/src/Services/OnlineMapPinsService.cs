@@ -26,16 +26,23 @@ namespace Move.EvApp.Mobile.Services
             // area is fetched. A caller-supplied token is not linked to this source, so passing
             // one skips both this ten-second timeout and later cancellation.
             _src?.Cancel();
-            var newToken = cancellation ?? (_src = new CancellationTokenSource(System.TimeSpan.FromSeconds(10))).Token;
-            var item = await _restApiServiceClient.SearchForMapAsync(inputDto, newToken);
-            // Cleared only after a successful await; a cancelled or failed request throws first
-            // and leaves the source set.
-            _src = null;
-            return new MapZoneDto
+            using var src = cancellation == null ? new CancellationTokenSource(System.TimeSpan.FromSeconds(10)) : null;
+            var newToken = cancellation ?? (_src = src).Token;
+            try
             {
-                Clusters = item.Item.Clusters?.Where(c => c.Count >= 3).ToArray() ?? new Shared.DTOs.Map.ClusterDto[0],
-                Hubs = item.Item.Hubs ?? new HubListLightDto[0],
-            };
+                var item = await _restApiServiceClient.SearchForMapAsync(inputDto, newToken);
+                return new MapZoneDto
+                {
+                    Clusters = item.Item.Clusters?.Where(c => c.Count >= 3).ToArray() ?? new Shared.DTOs.Map.ClusterDto[0],
+                    Hubs = item.Item.Hubs ?? new HubListLightDto[0],
+                };
+            }
+            finally
+            {
+                // Cleared once this call ends, but not when a newer call has set its own, which
+                // must stay cancellable; the source itself is disposed on the way out.
+                if (_src == src) _src = null;
+            }
         }
 
         public async Task<IReadOnlyCollection<HubListLightDto>> GetHubsAsync(StationFilteringDto filteringDto, CancellationToken? cancellation = default)

@@ -207,9 +207,10 @@ namespace Move.EvApp.Mobile.ViewModels
         /// </summary>
         private async Task PollStatusAsync(int startCommandId)
         {
-            _polling = new CancellationTokenSource();
+            // Each poll keeps its own source, so an older poll ends once its page has disappeared.
+            var polling = _polling = new CancellationTokenSource();
             var timeout = DateTimeOffset.Now.AddSeconds(POLLING_TIMEOUT_SECONDS);
-            while (!_polling.IsCancellationRequested)
+            while (!polling.IsCancellationRequested)
             {
                 var status = (await DI.Get<IDriverServiceClient>().GetChargingSessionStatusFromStartCommand(startCommandId)).Status.GetStatusValue();
                 if (status.IsError())

@@ -259,18 +259,20 @@ namespace Move.EvApp.Mobile.ViewModels
 
         /// <summary>
         /// Polls every 2 s for up to POLLING_TIMEOUT_SECONDS. For example, starting at t=100 the
-        /// deadline is 120. After a timeout the page is popped. After a stop or error result, the
-        /// page is popped and the success page is opened.
+        /// deadline is 120. After a timeout the page is popped. After a stop result, the page is
+        /// popped and the success page is opened; after an error result the page stays.
         /// </summary>
         private async Task PollStatus(int stopCommandId, int transactionId)
         {
             var timer = DateTimeOffset.Now.ToUnixTimeSeconds() + POLLING_TIMEOUT_SECONDS;
 
             // A fresh source on every start, so a token cancelled by OnDisappearing does not stop
-            // a restarted poll.
-            CancellationTokenSource = new CancellationTokenSource();
+            // a restarted poll. Each poll keeps its own, so an older poll still ends once its
+            // page has disappeared.
+            var cancellationTokenSource = CancellationTokenSource = new CancellationTokenSource();
+            var stopped = false;
 
-            while (CancellationTokenSource.IsCancellationRequested == false)
+            while (cancellationTokenSource.IsCancellationRequested == false)
             {
                 try
                 {
@@ -280,7 +282,8 @@ namespace Move.EvApp.Mobile.ViewModels
                     // SessionStopped counts as stopped.
                     if (status.Status.GetStatusValue() >= SessionStatus.STOPPED)
                     {
-                        CancellationTokenSource.Cancel();
+                        stopped = true;
+                        cancellationTokenSource.Cancel();
                         // Bound properties and dialogs must be changed on the UI thread, while
                         // this loop runs on a worker thread.
                         Device.BeginInvokeOnMainThread(() =>
@@ -290,7 +293,7 @@ namespace Move.EvApp.Mobile.ViewModels
                     }
                     else if (status.Status.GetStatusValue().IsError())
                     {
-                        CancellationTokenSource.Cancel();
+                        cancellationTokenSource.Cancel();
                         Device.BeginInvokeOnMainThread(async () =>
                         {
                             IsDeactivating = false;
@@ -308,7 +311,7 @@ namespace Move.EvApp.Mobile.ViewModels
                 // timeout leads back to the previous page rather than to the success page.
                 if (timer - DateTimeOffset.Now.ToUnixTimeSeconds() <= 0)
                 {
-                    CancellationTokenSource.Cancel();
+                    cancellationTokenSource.Cancel();
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await Navigation.PopAsync();
@@ -316,14 +319,14 @@ namespace Move.EvApp.Mobile.ViewModels
                 }
                 else
                 {
-                    if (CancellationTokenSource.IsCancellationRequested == false)
+                    if (cancellationTokenSource.IsCancellationRequested == false)
                     {
                         await Task.Delay(2000);
                     }
-                    else
+                    else if (stopped)
                     {
-                        // Reached once a stop or error result has cancelled polling. This also
-                        // runs after an error result.
+                        // Reached once a stop result has cancelled polling; neither an error
+                        // result nor a page that disappeared gets here.
                         Device.BeginInvokeOnMainThread(async () =>
                         {
                             await Navigation.PopAsync();

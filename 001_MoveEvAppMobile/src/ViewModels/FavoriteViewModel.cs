@@ -68,7 +68,7 @@ namespace Move.EvApp.Mobile.ViewModels
                 _nextError = default;
                 IsOffline = false;
             }
-            catch (Exception exc)
+            catch (Exception exc) when (!cancellationToken.IsCancellationRequested)
             {
                 await DisplayLoadErrorAsync();
 

@@ -164,14 +164,13 @@ namespace Move.EvApp.Mobile.ViewModels
         }
 
         /// <summary>
-        /// Returns the stored camera position only when latitude, longitude and radius are all
+        /// Returns the stored camera position only when it is not the unset 0,0 and its radius is
         /// above zero. Otherwise it returns null, and callers use DefaultPosition.
         /// </summary>
         public MapPosition GetLastPosition()
         {
             if (SettingsHelper.TryGetSettingsValue(out MapPosition lastCameraPosition)
-                && lastCameraPosition.Latitude > 0
-                && lastCameraPosition.Longitude > 0
+                && (lastCameraPosition.Latitude != 0 || lastCameraPosition.Longitude != 0)
                 && lastCameraPosition.Radius > 0) return lastCameraPosition;
 
             return null;
@@ -373,7 +372,7 @@ namespace Move.EvApp.Mobile.ViewModels
 
                 IsOffline = false;
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!cancellationToken.IsCancellationRequested)
             {
                 await DisplayLoadErrorAsync();
 
@@ -438,6 +437,8 @@ namespace Move.EvApp.Mobile.ViewModels
             try
             {
                 _src?.Cancel();
+                // Made before the first await, so a newer selection can cancel this one at once.
+                var src = _src = new CancellationTokenSource();
 
                 // Location is requested on the main thread.
                 var geoLocation = await Device.InvokeOnMainThreadAsync(() => 
@@ -469,13 +470,11 @@ namespace Move.EvApp.Mobile.ViewModels
                     DisplayPricesStack = !isMove && isAnonymous
                 };
 
-                _src = new CancellationTokenSource();
+                Shared.DTOs.Hubs.HubDto hubDetail = await _onlineService.GetDetailAsync(SelectedHubLight, src.Token);
 
-                Shared.DTOs.Hubs.HubDto hubDetail = await _onlineService.GetDetailAsync(SelectedHubLight, _src.Token);
-
-                // Cleared only on success. After a failure the old source stays and is cancelled
-                // on the next call.
-                _src = null;
+                // Cleared only on success, and only while no newer selection has replaced it. After
+                // a failure the old source stays and is cancelled on the next call.
+                if (_src == src) _src = null;
 
                 // Recomputed after the await because the signed-in contact may have changed
                 // meanwhile.

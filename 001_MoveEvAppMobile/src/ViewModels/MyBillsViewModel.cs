@@ -52,12 +52,12 @@ namespace Move.EvApp.Mobile.ViewModels
         }
 
         /// <summary>
-        /// Clears the list and reloads from offset 0. It is ignored while another refresh is
-        /// running.
+        /// Clears the list and reloads from offset 0. It is ignored while another refresh or a
+        /// next-page load is running, so no late page lands in the cleared list.
         /// </summary>
         public async Task RefreshAsync()
         {
-            if (IsBusy) return;
+            if (IsBusy || IsLoading) return;
 
             IsBusy = true;
 

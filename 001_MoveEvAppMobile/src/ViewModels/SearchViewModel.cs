@@ -41,13 +41,15 @@ namespace Move.EvApp.Mobile.ViewModels
         }
 
         /// <summary>
-        /// Text shorter than two characters normally clears the results without a request.
+        /// Text shorter than two characters normally clears the results without a request, and
+        /// cancels the request still pending, so its results cannot fill the cleared list.
         /// _lastText only remembers such short text, and null keeps the previous value.
         /// </summary>
         private async void SearchPlacesAsync(string text)
         {
             if ((text == null || text.Length < 2) && (this._lastText == null || this._lastText != text || this._lastText.Length < 1))
             {
+                this._src?.Cancel();
                 this._lastText = text ?? this._lastText;
                 this.Places.Clear();
                 return;
@@ -83,12 +85,22 @@ namespace Move.EvApp.Mobile.ViewModels
 
         private async void SelectPlaceAsync(GeoPlace place)
         {
-            // A null location leaves the map and the page unchanged.
-            var placeLocation = await GoogleMapsApi.GetLocationAsync(place.PlaceId);
-            if (placeLocation != null)
+            // A null location leaves the map and the page unchanged, and so does a failed lookup,
+            // after the same alert as a failed search.
+            try
             {
-                this._mapViewModel.SetMapPositionCommand.TryExecute(placeLocation.ToPosition());
-                CloseViewCommand.TryExecute(null);
+                var placeLocation = await GoogleMapsApi.GetLocationAsync(place.PlaceId);
+                if (placeLocation != null)
+                {
+                    this._mapViewModel.SetMapPositionCommand.TryExecute(placeLocation.ToPosition());
+                    CloseViewCommand.TryExecute(null);
+                }
+            }
+            catch (Exception e)
+            {
+                Crashes.TrackError(e);
+
+                await Application.Current.MainPage.DisplayAlert(Errors.RestAPI_Error_Title, Errors.RestAPI_Search_Common, Views.Common_OK);
             }
         }
 

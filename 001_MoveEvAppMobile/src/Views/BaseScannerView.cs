@@ -59,6 +59,9 @@ namespace Move.EvApp.Mobile.Views
             var scannerView = ScannerFactory.CreateScannerViewWithResultDelegate(Scanner,
                 r => Device.BeginInvokeOnMainThread(async () =>
                 {
+                    // A view stopped since the detection (its page has gone) drops the result.
+                    if (Scanner == null)
+                        return;
 
                     // Stops scanning before handling the result so further detections don't run
                     // the command again while this one is processed.
@@ -89,6 +92,9 @@ namespace Move.EvApp.Mobile.Views
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {
+                            if (Scanner == null)
+                                return;
+
                             Scanner.IsScanning = false;
 
                             if (result != null)
@@ -113,8 +119,8 @@ namespace Move.EvApp.Mobile.Views
                     }
                     else
                     {
-                       // This alert is not awaited and the scanner is left running, so the user
-                       // can retry.
+                       // This alert is not awaited and the scanner is left running (it restarts once
+                       // the prompt closes), so the user can retry.
                        Application.Current.MainPage.DisplayAlert(ErrorAlert_ManualResult_Invalid_Title, ErrorAlert_ManualResult_Invalid_Message, Common_OK, Common_Cancel);
                     }
                 });

@@ -73,7 +73,7 @@ namespace Move.EvApp.Mobile.Views
                 if (IsModal && Navigation.ModalStack.Any(e => e == this))
                     await Navigation.PopModalAsync();
                 
-                else if (Navigation.ModalStack.Any(e => e == this)) 
+                else if (Navigation.NavigationStack.Any(e => e == this)) 
                     await Navigation.PopAsync();
             }
             else if (IsModal && Vm.Elements.Count <= 1)

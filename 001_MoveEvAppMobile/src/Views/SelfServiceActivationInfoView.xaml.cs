@@ -17,7 +17,7 @@ namespace Move.EvApp.Mobile.Views
             BindableProperty.Create(
                 nameof(ValidSubscription),
                 typeof(bool?),
-                typeof(ActivationInfoView),
+                typeof(SelfServiceActivationInfoView),
                 null,
                 defaultBindingMode: BindingMode.OneWay,
                 propertyChanged: null);
@@ -43,7 +43,7 @@ namespace Move.EvApp.Mobile.Views
             BindableProperty.Create(
                 nameof(HasCameraAccess),
                 typeof(bool?),
-                typeof(ActivationInfoView),
+                typeof(SelfServiceActivationInfoView),
                 null,
                 defaultBindingMode: BindingMode.OneWay,
                 propertyChanged: null);
@@ -68,7 +68,7 @@ namespace Move.EvApp.Mobile.Views
             BindableProperty.Create(
                 nameof(IsSessionPage),
                 typeof(bool?),
-                typeof(ActivationInfoView),
+                typeof(SelfServiceActivationInfoView),
                 null,
                 defaultBindingMode: BindingMode.OneWay,
                 propertyChanged: null);

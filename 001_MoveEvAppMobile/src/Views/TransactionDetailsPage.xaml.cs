@@ -21,12 +21,12 @@ namespace Move.EvApp.Mobile.Views
 
         private async void OnDownloadBillButtonClicked(object sender, EventArgs args)
         {
-            if (!Vm.TransactionDetail.DriverBillId.HasValue)
+            if (Vm.TransactionDetail?.DriverBillId.HasValue != true)
                 return;
 
             // The button can be clicked before LoadAsync finishes, so TransactionDetail may still
-            // be unset here. A transaction with no DriverBillId has no bill, so the click does
-            // nothing.
+            // be unset here: then, as for a transaction with no DriverBillId (no bill), the click
+            // does nothing.
             await DownloadBillHelper.DownloadBill(Vm.TransactionDetail.DriverBillId.Value);
         }
 

@@ -55,10 +55,15 @@ namespace Move.EvApp.Mobile.Droid.Renderers
                 UpdateBitmap ();
         }
 
+        /// <summary>
+        /// Shows nothing while no element is attached or its source gives no drawable.
+        /// </summary>
         void UpdateBitmap (IconView previous = null)
         {
-            if (!_isDisposed) {
+            if (!_isDisposed && Element != null) {
                 var res = ResourceManager.GetDrawable (this.Resources, Element.Source);
+                if (res == null)
+                    return;
                 // Mutate gives this view its own drawable state so tinting does not change other
                 // users of the same resource.
                 var c = res.Mutate ();

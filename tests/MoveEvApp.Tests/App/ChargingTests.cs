@@ -7,9 +7,9 @@ namespace MoveEvApp.Tests.App
     /// </summary>
     public class ChargingTests : AppTest
     {
-        public ChargingTests(Portal portal) : base(portal)
-        {
-        }
+        private readonly Portal _portal;
+
+        public ChargingTests(Portal portal) : base(portal) => _portal = portal;
 
         [Fact]
         public void AScannedStationChargesUntilStopped()
@@ -58,7 +58,9 @@ namespace MoveEvApp.Tests.App
             SignIn();
             Shows("PROMPT EVSE id", Do("tab Station", "tap ic_keyboard"));
             Shows("ALERT Invalid EVSE id", Do("answer hello"));
-            Shows("== ActivationSummaryPage ==", Do("answer OK", "tap ic_keyboard", "answer CH*MOV*E1001*1"));
+            // A cancelled prompt leaves the camera scanning.
+            Shows("== ActivationSummaryPage ==", Do("answer OK", "tap ic_keyboard", "answer Cancel", "scan CH*MOV*E1001*1"));
+            Shows("== ActivationSummaryPage ==", Do("back", "tap ic_keyboard", "answer CH*MOV*E1001*1"));
         }
 
         [Fact]
@@ -77,6 +79,19 @@ namespace MoveEvApp.Tests.App
             var details = Do("tab Transactions", "pick CH*MOV*E1002*1");
             Shows("90 minutes", details);
             Shows("CHF 6.39", details);
+
+            // Details that could not come leave the bill button without a bill to fetch.
+            Do("back");
+            _portal.Stop();
+            try
+            {
+                Shows("ALERT Error", Do("pick CH*MOV*E1002*1"));
+                Assert.DoesNotContain("ALERT", Do("answer OK", "tap My bills"));
+            }
+            finally
+            {
+                _portal.Restart();
+            }
         }
     }
 }

@@ -178,7 +178,7 @@ namespace MoveEvApp.Tests.App
         /// <summary>
         /// The app runs on the test's thread as its main thread, and hands it back to xunit after.
         /// </summary>
-        private static T OnMainThread<T>(Func<T> action)
+        protected static T OnMainThread<T>(Func<T> action)
         {
             var previous = SynchronizationContext.Current;
             MainThread.Attach();

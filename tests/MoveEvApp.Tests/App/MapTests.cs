@@ -1,4 +1,8 @@
 using System;
+using System.Linq;
+using Move.EvApp.Mobile.Models;
+using Move.EvApp.Mobile.Services;
+using Move.EvApp.Mobile.ViewModels;
 using Xunit;
 
 namespace MoveEvApp.Tests.App
@@ -8,9 +12,9 @@ namespace MoveEvApp.Tests.App
     /// </summary>
     public class MapTests : AppTest
     {
-        public MapTests(Portal portal) : base(portal)
-        {
-        }
+        private readonly Portal _portal;
+
+        public MapTests(Portal portal) : base(portal) => _portal = portal;
 
         [Fact]
         public void HubsAroundTheDriverOpenOnTheirDetails()
@@ -40,7 +44,41 @@ namespace MoveEvApp.Tests.App
         public void APlaceFoundByNameMovesTheMap()
         {
             Shows("#0 Genève, Suisse", Do("tap ic_search", "type Search a place = genè"));
+            // A place that cannot be looked up leaves the map where it was.
+            _portal.Stop();
+            try
+            {
+                Shows("ALERT Server error", Do("pick Genève"));
+            }
+            finally
+            {
+                _portal.Restart();
+            }
+
+            Shows("#0 Genève, Suisse", Do("answer OK", "type Search a place = genèv"));
             Shows("map at 46.2044,6.1432", Do("pick Genève"));
+        }
+
+        [Fact]
+        public void TheAnswerForATextSinceShortenedIsDropped()
+        {
+            Do("tap ic_search");
+            var search = Phone.VisibleViews().Select(v => v.BindingContext).OfType<SearchViewModel>().First();
+            OnMainThread(() =>
+            {
+                search.SearchPlacesCommand.Execute("genè");
+                search.SearchPlacesCommand.Execute("g");
+                return search;
+            });
+            Assert.DoesNotContain("Genève", Do("wait 500"));
+        }
+
+        [Fact]
+        public void TheMapOpensWhereItWasLeftWestOfGreenwich()
+        {
+            new CrossSettingsService().SetSettingsValue(new MapPosition { Latitude = 40.4168, Longitude = -3.7038, Radius = 5, Zoom = 12 });
+            Restart();
+            Shows("map at 40.4168,-3.7038", Do("show"));
         }
 
         [Fact]

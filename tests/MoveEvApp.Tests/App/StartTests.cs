@@ -5,7 +5,9 @@ using Android.Util;
 using AndroidDevice;
 using Move.EvApp.Mobile;
 using Move.EvApp.Mobile.Droid;
+using Move.EvApp.Mobile.Droid.Renderers;
 using Move.EvApp.Mobile.Empty;
+using Move.EvApp.Mobile.Renderers;
 using BundleCreator = Move.EvApp.Mobile.Droid.BundleCreator;
 using Move.EvApp.Mobile.Views;
 using Xamarin.Forms;
@@ -47,6 +49,8 @@ namespace MoveEvApp.Tests.App
                 Restart();
                 Assert.IsType<EmptyPage>(Phone.Application.MainPage);
                 Shows("Website", Do("show"));
+                // Once shown, the page keeps its way to the driver's page.
+                Assert.Equal("Settings", Assert.Single(Phone.Application.MainPage.ToolbarItems).Text);
             }
             finally
             {
@@ -59,6 +63,14 @@ namespace MoveEvApp.Tests.App
         {
             Shows("INT", Do("tab Profile", "tap Move", "tap moveTransparent"));
             Assert.DoesNotContain("INT", Do("tap moveTransparent"));
+        }
+
+        [Fact]
+        public void AnIconLeftByItsViewIsNotDrawn()
+        {
+            var renderer = new IconViewRenderer();
+            renderer.SetElement(new IconView { Source = "ic_star" });
+            Assert.Null(Record.Exception(() => renderer.SetElement(null)));
         }
 
         [Theory]

@@ -8,10 +8,12 @@ using Move.EvApp.Generated.Portal.V2;
 using Move.EvApp.Mobile.Converters;
 using Move.EvApp.Mobile.Converters.Billing;
 using Move.EvApp.Mobile.Converters.HubDetails;
+using Move.EvApp.Mobile.Extensions;
 using Move.EvApp.Mobile.Helpers;
 using Move.EvApp.Mobile.Localization;
 using Move.EvApp.Mobile.Models.OpeningHours;
 using Move.EvApp.Mobile.Services;
+using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Shared.Components;
 using Move.EvApp.Shared.DTOs.Enums;
 using Move.EvApp.Shared.DTOs.Hubs;
@@ -82,6 +84,24 @@ namespace MoveEvApp.Tests.Mobile
         }
 
         [Fact]
+        public async Task AZoneIsSavedUnderItsOwnLevelOnly()
+        {
+            MapZoneInputDto Around(double latitude, int level) => new MapZoneInputDto { Latitude = latitude, Longitude = 10, Radius = 5, Level = level };
+            MapZoneDto Hub(string id, double latitude) => new MapZoneDto
+            {
+                Hubs = new[] { new HubListLightDto { Id = id, Name = id, Position = new GeoLocationDto { Latitude = latitude, Longitude = 10 } } },
+                Clusters = Array.Empty<ClusterDto>()
+            };
+
+            // Level 1 holds a hub; level 0 is still empty when a zone elsewhere is saved in it.
+            var pins = DI.Get<IOfflineMapPinsService>();
+            await pins.SaveZoneAsync(Around(10, 1), Hub("HUB-A", 10));
+            await pins.SaveZoneAsync(Around(20, 0), Hub("HUB-B", 20));
+            Assert.Empty((await pins.GetZoneAsync(Around(10, 0))).Hubs);
+            Assert.Equal("HUB-B", Assert.Single((await pins.GetZoneAsync(Around(20, 0))).Hubs).Id);
+        }
+
+        [Fact]
         public void OpeningHoursSpreadOverTheDaysTheyName()
         {
             var hub = new HubDto
@@ -99,6 +119,13 @@ namespace MoveEvApp.Tests.Mobile
             Assert.Equal("Closed", period.Convert(days, typeof(string), "Saturday", null));
 
             Assert.False(OpeningHourHelper.IsOpenTwentyfourSeven(hub));
+            var fullDay = new[] { new StationPeriodDto { Begin = "00:00", End = "24:00" } };
+            hub.OpeningHours = new[]
+            {
+                new StationOpeningHourDto { OpenDays = OpenOnType.Workdays, Periods = fullDay },
+                new StationOpeningHourDto { OpenDays = OpenOnType.Weekend, Periods = fullDay }
+            };
+            Assert.True(OpeningHourHelper.IsOpenTwentyfourSeven(hub));
             hub.OpeningHours = new[] { new StationOpeningHourDto { OpenDays = OpenOnType.Everyday, Periods = new[] { new StationPeriodDto { Begin = "00:00", End = "24:00" } } } };
             Assert.True(OpeningHourHelper.IsOpenTwentyfourSeven(hub));
         }
@@ -131,6 +158,8 @@ namespace MoveEvApp.Tests.Mobile
         [Fact]
         public void TextsAreLookedUpByTheirResourceName()
         {
+            Assert.Equal("AM", "Alice Martin".ToInitials());
+
             Assert.Equal("OK", new TranslateExtension { Text = "Views.Common_OK" }.ProvideValue(null));
             Assert.Equal("Views.NoSuchKey", new TranslateExtension { Text = "Views.NoSuchKey" }.ProvideValue(null));
             Assert.Equal("1.0.0", new TranslateExtension { Text = "APP_VERSION" }.ProvideValue(null));

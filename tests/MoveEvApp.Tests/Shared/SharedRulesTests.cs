@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Move.EvApp.Shared.DTOs.Enums;
 using Move.EvApp.Shared.DTOs.Hubs;
 using Move.EvApp.Shared.DTOs.Location;
@@ -168,6 +170,21 @@ namespace MoveEvApp.Tests.Shared
             Assert.Equal(DisplaySpeed.Fast, hub.DisplaySpeed);
             Assert.Equal(new[] { PlugType.CHAdeMO }, hub.PlugsTypes);
             Assert.Equal(7, hub.ChargingStationLocationId);
+        }
+    }
+
+    public class TaskRulesTests
+    {
+        [Fact(Timeout = 10000)]
+        public async Task ACancelledTokenEndsTheWaitForATaskStillRunning()
+        {
+            var running = new TaskCompletionSource<int>();
+            using var cancellation = new CancellationTokenSource();
+            var waiting = running.Task.AsCancellable(cancellation.Token);
+            var waitingWithoutResult = ((Task)running.Task).AsCancellable(cancellation.Token);
+            cancellation.Cancel();
+            await Assert.ThrowsAsync<TaskCanceledException>(() => waiting);
+            await Assert.ThrowsAsync<TaskCanceledException>(() => waitingWithoutResult);
         }
     }
 }

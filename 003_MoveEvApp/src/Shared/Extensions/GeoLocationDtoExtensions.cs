@@ -32,8 +32,8 @@ namespace Move.EvApp.Shared.Extensions
         }
 
         /// <summary>
-        /// Spherical law of cosines. Nearly identical points return 0 early, because rounding can
-        /// push the cosine just above 1, and Acos then returns NaN.
+        /// Spherical law of cosines. Nearly identical points return 0 early. Rounding can push the
+        /// cosine just above 1, where Acos would return NaN, so it is held at 1.
         /// </summary>
         public static double GetDistance(this double lat1, double lon1, double lat2, double lon2, DistanceUnit unit = DistanceUnit.Km)
         {
@@ -50,7 +50,7 @@ namespace Move.EvApp.Shared.Extensions
             var radtheta = Math.PI * theta / 180;
             var dist = Math.Sin(radlat1) * Math.Sin(radlat2) + Math.Cos(radlat1) * Math.Cos(radlat2) * Math.Cos(radtheta);
 
-            dist = Math.Acos(dist);
+            dist = Math.Acos(Math.Min(dist, 1));
             // Converts the central angle to degrees, then to statute miles using 60 nautical miles
             // per degree times 1.1515. For example, 1 degree gives about 69.09 miles, or about
             // 111.2 km.

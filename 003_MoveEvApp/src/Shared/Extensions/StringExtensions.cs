@@ -460,7 +460,7 @@ namespace Move.EvApp.Shared.Extensions
                 { "01C3".ConvertToUnichar(), "!" },
                 { "01C4".ConvertToUnichar(), "DZ" },
                 { "01C5".ConvertToUnichar(), "DZ" },
-                { "01C6".ConvertToUnichar(), "d" },
+                { "01C6".ConvertToUnichar(), "dz" },
                 { "01C7".ConvertToUnichar(), "Lj" },
                 { "01C8".ConvertToUnichar(), "Lj" },
                 { "01C9".ConvertToUnichar(), "lj" },

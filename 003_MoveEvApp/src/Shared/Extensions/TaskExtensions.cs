@@ -32,16 +32,17 @@ namespace Move.EvApp.Shared.Extensions
         }
 
         /// <summary>
-        /// Waits on the task alongside a completion source that the token cancels. The result still
-        /// comes from awaiting the task itself.
+        /// Waits on the task alongside a completion source that the token cancels: a cancelled token
+        /// ends the wait with a TaskCanceledException, while the task itself runs on. Otherwise the
+        /// result comes from awaiting the task itself.
         /// </summary>
         public static async Task<T> AsCancellable<T>(
             this Task<T> task,
             CancellationToken cancellationToken)
         {
             var tcs = new TaskCompletionSource<decimal>();
-            cancellationToken.Register(() => tcs.TrySetCanceled());
-            await Task.WhenAny(task, tcs.Task);
+            using var registration = cancellationToken.Register(() => tcs.TrySetCanceled());
+            await await Task.WhenAny(task, tcs.Task);
             return await task;
         }
 
@@ -53,8 +54,8 @@ namespace Move.EvApp.Shared.Extensions
             CancellationToken cancellationToken)
         {
             var tcs = new TaskCompletionSource<decimal>();
-            cancellationToken.Register(() => tcs.TrySetCanceled());
-            await Task.WhenAny(task, tcs.Task);
+            using var registration = cancellationToken.Register(() => tcs.TrySetCanceled());
+            await await Task.WhenAny(task, tcs.Task);
             await task;
         }
     }

@@ -98,8 +98,8 @@ namespace Move.EvApp.Shared.Services
             {
                 case MockScenario.Standard:
                     // Only Standard waits, between 150 and 1 999 ms; NoDelay falls through with no
-                    // delay. The cancellation token is not passed to Task.Delay.
-                    await Task.Delay(_rnd.Next(150, 2_000));
+                    // delay. A cancelled token ends the wait.
+                    await Task.Delay(_rnd.Next(150, 2_000), cancellationToken);
                     break;
 
                 case MockScenario.NoValue:
@@ -138,7 +138,7 @@ namespace Move.EvApp.Shared.Services
             switch (Scenario)
             {
                 case MockScenario.Standard:
-                    await Task.Delay(_rnd.Next(150, 2_000));
+                    await Task.Delay(_rnd.Next(150, 2_000), cancellationToken);
                     break;
 
                 case MockScenario.NoValue:
@@ -310,7 +310,7 @@ namespace Move.EvApp.Shared.Services
             switch (Scenario)
             {
                 case MockScenario.Standard:
-                    await Task.Delay(_rnd.Next(150, 3_000));
+                    await Task.Delay(_rnd.Next(150, 3_000), cancellationToken);
                     break;
 
                 case MockScenario.NoValue:
