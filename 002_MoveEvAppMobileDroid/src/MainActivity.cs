@@ -109,7 +109,7 @@ namespace Move.EvApp.Mobile.Droid
             }
 
             var uri = new Uri(Intent.Data.ToString());
-            ((WebAuthenticator)DI.Get<IOAuthRestApiServiceClient>().AuthenticationState)?.OnPageLoading(uri);
+            DI.Get<IOAuthRestApiServiceClient>().AuthenticationState?.OnPageLoading(uri);
         }
     }
 }

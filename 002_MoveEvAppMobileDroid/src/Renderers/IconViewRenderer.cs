@@ -61,20 +61,20 @@ namespace Move.EvApp.Mobile.Droid.Renderers
         void UpdateBitmap (IconView previous = null)
         {
             if (!_isDisposed && Element != null) {
-                var res = ResourceManager.GetDrawable (this.Resources, Element.Source);
-                if (res == null)
+                var drawable = ResourceManager.GetDrawable (this.Resources, Element.Source);
+                if (drawable == null)
                     return;
                 // Mutate gives this view its own drawable state so tinting does not change other
                 // users of the same resource.
-                var c = res.Mutate ();
+                var tinted = drawable.Mutate ();
                 // Using the foreground colour as both multiply and add factors pushes every pixel
                 // toward that colour.
-                c.SetColorFilter (new LightingColorFilter ((int)Element.Foreground.ToAndroid (), (int)Element.Foreground.ToAndroid ()));
+                tinted.SetColorFilter (new LightingColorFilter ((int)Element.Foreground.ToAndroid (), (int)Element.Foreground.ToAndroid ()));
                 // The colour filter ignores alpha, so the foreground's alpha is applied to the
                 // drawable separately.
-                c.Alpha = (int)Element.Foreground.ToAndroid ().A;
-                Control.SetImageDrawable (c);
-                ((IVisualElementController)Element).NativeSizeChanged ();
+                tinted.Alpha = (int)Element.Foreground.ToAndroid ().A;
+                Control.SetImageDrawable (tinted);
+                Element.NativeSizeChanged ();
             }
         }
 

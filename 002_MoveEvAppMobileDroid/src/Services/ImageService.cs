@@ -39,14 +39,11 @@ namespace Move.EvApp.Mobile.Droid.Services
                 return default;
             }
 
-            byte[] resizedData;
             using (var ms = new MemoryStream())
             {
                 resizedBitmap.Compress(Bitmap.CompressFormat.Jpeg, quality, ms);
-                resizedData = ms.ToArray();
+                return ms.ToArray();
             }
-
-            return resizedData;
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace Move.EvApp.Mobile.Droid {
 	
 	
 	/// <summary>
-	///  資源;
+	///  The ids of the app's Android resources.
 	/// </summary>
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
