@@ -9,7 +9,7 @@ using Position = Xamarin.Forms.GoogleMaps.Position;
 
 namespace Move.EvApp.Mobile.Extensions
 {
-    public static class PExtensions
+    public static class ClusterExtensions
     {
         public static string GetClusterIconName(this ClusterDto cluster)
         {

@@ -13,11 +13,11 @@ namespace Move.EvApp.Mobile.Views {
         /// <summary>
         /// A row of an activated pack, auto-renewed or not: its name, renewal and consumptions.
         /// </summary>
-        private object CreateActivatedAutorenewedPackView() => new bq { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
+        private object CreateActivatedAutorenewedPackView() => new ActivatedPackItemTemplate { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
 
         private object CreateActivatedActivationPackView() => CreateActivatedAutorenewedPackView();
 
-        private sealed partial class bq {
+        private sealed partial class ActivatedPackItemTemplate {
             internal object[] parentValues;
             internal PacksPage root;
 
@@ -72,7 +72,7 @@ namespace Move.EvApp.Mobile.Views {
                 templateParents[1] = consumptions;
                 templateParents[2] = content;
                 templateParents[3] = row;
-                br consumptionLoader = new br
+                ConsumptionItemTemplate consumptionLoader = new ConsumptionItemTemplate
                 {
                     parentValues = templateParents,
                     root = root
@@ -99,7 +99,7 @@ namespace Move.EvApp.Mobile.Views {
                 return Application.Current.Resources[key];
             }
 
-            internal sealed partial class br {
+            internal sealed partial class ConsumptionItemTemplate {
                 internal object[] parentValues;
                 internal PacksPage root;
 

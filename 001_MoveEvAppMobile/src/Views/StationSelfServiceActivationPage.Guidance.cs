@@ -10,7 +10,7 @@ namespace Move.EvApp.Mobile.Views
         /// Builds the two-paragraph guidance; paragraph order follows the order the labels are
         /// added.
         /// </summary>
-        object LoadDataTemplate()
+        object CreateGuidanceView()
         {
             var layout = new StackLayout
             {

@@ -19,7 +19,7 @@ namespace Move.EvApp.Mobile.Views
         public StationSelfServiceActivationPage(ActivationDetails activationDetails)
         {
             InitializeComponent();
-            ActivationLayout.Children.Insert(3, (View)LoadDataTemplate());
+            ActivationLayout.Children.Insert(3, (View)CreateGuidanceView());
             // Vm is only usable after InitializeComponent, which builds it from the XAML, so this
             // assignment must follow that call.
             Vm.ActivationDetails = activationDetails;

@@ -10,7 +10,7 @@ namespace Move.EvApp.Mobile.Views
 {
     public partial class StationSelfServicePage : ContentPage
     {
-        private sealed partial class cl
+        private sealed partial class RentalItemTemplate
         {
             internal object[] parentValues;
             internal StationSelfServicePage root;
@@ -78,7 +78,7 @@ namespace Move.EvApp.Mobile.Views
                 // The EVSE item loader gets this row's new elements placed in front of the
                 // inherited parents. Resource and name lookups inside an item template therefore
                 // search the closest containers first.
-                var evseTemplateLoader = new cm
+                var evseTemplateLoader = new EvseItemTemplate
                 {
                     parentValues = new object[] { evseTemplate, evseList, grid, stack, view }.Concat(parentValues).ToArray(),
                     root = root

@@ -103,7 +103,7 @@ namespace Move.EvApp.Mobile.Views
         /// <summary>
         /// Loads an EVSE's details for the list of a rental's EVSEs.
         /// </summary>
-        private sealed class cm
+        private sealed class EvseItemTemplate
         {
             internal object[] parentValues;
             internal StationSelfServicePage root;

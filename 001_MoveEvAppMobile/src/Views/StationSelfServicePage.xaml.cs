@@ -21,7 +21,7 @@ namespace Move.EvApp.Mobile.Views
         {
             InitializeComponent();
             NotchExtensions.LoadNotch(this);
-            BindableLayout.SetItemTemplate(RentalsLayout, new DataTemplate(() => new cl { parentValues = new object[] { this }, root = this }.LoadDataTemplate()));
+            BindableLayout.SetItemTemplate(RentalsLayout, new DataTemplate(() => new RentalItemTemplate { parentValues = new object[] { this }, root = this }.LoadDataTemplate()));
             AuthorizeAnotherUserExpander.ContentTemplate = CreateAuthorizeAnotherUserTemplate();
         }
 
