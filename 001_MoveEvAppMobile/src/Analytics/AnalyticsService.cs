@@ -119,7 +119,7 @@ namespace Move.EvApp.Mobile.Analytics
 
         private string BuildTraceLog(string[] keys, object[] messageProperties)
         {
-            var testString = "|| ";
+            var traceLog = "|| ";
 
             for (var i = 0; i < keys.Length; i++)
             {
@@ -128,12 +128,12 @@ namespace Move.EvApp.Mobile.Analytics
 
                 // The namespace is this service's own, not the caller's. An int 5 appends
                 // "Move.EvApp.Mobile.Analytics System.Int32 = 5 || ".
-                testString = messageProperty == null
-                    ? $"{testString}{GetType().Namespace} {messageProperty} = NULL || "
-                    : $"{testString}{GetType().Namespace} {messageProperty.GetType()} = {messageProperty} || ";
+                traceLog = messageProperty == null
+                    ? $"{traceLog}{GetType().Namespace} {messageProperty} = NULL || "
+                    : $"{traceLog}{GetType().Namespace} {messageProperty.GetType()} = {messageProperty} || ";
             }
 
-            return testString;
+            return traceLog;
         }
 
         public void TrackCustomEvent(IEvEvent item)

@@ -14,20 +14,20 @@ namespace Move.EvApp.Mobile.Behaviors
     [Preserve(AllMembers = true)]
     public class EventToCommandArgsBehavior : ReceiveNotificationBehavior<VisualElement, EventArgs>
     {
-        ICommandExecutor cbp = new CommandExecutor();
+        ICommandExecutor _commandExecutor = new CommandExecutor();
         /// <summary>
         /// Change notification is raised only when a different executor is assigned.
         /// </summary>
         internal ICommandExecutor CommandExecutor
         {
-            get => cbp;
+            get => _commandExecutor;
             set
             {
-                if(object.Equals(cbp, value))
+                if(object.Equals(_commandExecutor, value))
                 {
                     return;
                 }
-                cbp = value;
+                _commandExecutor = value;
                 OnPropertyChanged(nameof(CommandExecutor));
             }
         }

@@ -49,9 +49,9 @@ namespace Move.EvApp.Mobile.Extensions
         /// </summary>
         static string GetProperty(this Account account, string propertyKey)
         {
-            if (account.Properties.TryGetValue(propertyKey, out var accessToken) == true)
+            if (account.Properties.TryGetValue(propertyKey, out var value) == true)
             {
-                return accessToken;
+                return value;
             }
 
             throw new Exception($"Expected '{propertyKey}' in account properties but did not found one.");

@@ -38,7 +38,7 @@ namespace Move.EvApp.Mobile.Extensions
             return $"{((int)roundedTime.TotalHours).ToString().PadLeft(2, '0')}:{((int)roundedTime.Minutes).ToString().PadLeft(2, '0')}";
         }
 
-        public static string ToStringPaddedTotalWeeks(this TimeSpan timeSpan)
+        public static string ToStringPaddedTotalDays(this TimeSpan timeSpan)
         {
             var roundedTime = GetMinutesRoundedToFifteen(timeSpan);
             return $"{((int)roundedTime.TotalDays).ToString().PadLeft(2, '0')}:{((int)roundedTime.Hours).ToString().PadLeft(2, '0')}:{((int)roundedTime.Minutes).ToString().PadLeft(2, '0')}";

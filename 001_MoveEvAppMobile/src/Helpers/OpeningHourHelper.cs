@@ -117,20 +117,20 @@ namespace Move.EvApp.Mobile.Helpers
                 return false;
             }
 
-            var anyMissing = DaysOfTheWeek
-                .Select(dotw =>
+            var fullDays = DaysOfTheWeek
+                .Select(day =>
                 {
                     // A day with no matching entry, its own or its group's, gets an empty array,
                     // which fails the full-day check and makes the result false.
-                    return (Enum.TryParse(dotw.ToString(), out OpenOnType openOnValue) && allDays.TryGetValue(openOnValue, out var stationOpeningHour)
-                            || allDays.TryGetValue(dotw is OpeningDay.Saturday or OpeningDay.Sunday ? OpenOnType.Weekend : OpenOnType.Workdays, out stationOpeningHour)
+                    return (Enum.TryParse(day.ToString(), out OpenOnType openOnValue) && allDays.TryGetValue(openOnValue, out var stationOpeningHour)
+                            || allDays.TryGetValue(day is OpeningDay.Saturday or OpeningDay.Sunday ? OpenOnType.Weekend : OpenOnType.Workdays, out stationOpeningHour)
                         ? stationOpeningHour.Periods
                         : Array.Empty<StationPeriodDto>());
                 })
                 .Count(p => IsTwentyFourHoursPeriod(p?.FirstOrDefault()));
 
-            // Despite its name, this counts the days that are open all day; all of them must be.
-            return anyMissing == DaysOfTheWeek.Length;
+            // Every day of the week must be open all day.
+            return fullDays == DaysOfTheWeek.Length;
         }
 
         private static bool IsTwentyFourHoursPeriod(StationPeriodDto? period)

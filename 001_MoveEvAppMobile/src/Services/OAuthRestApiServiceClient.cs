@@ -83,9 +83,8 @@ namespace Move.EvApp.Mobile.Services
 
         public OAuth2Authenticator CreateAuthenticator()
         {
-            var configuration = _urlService;
-            var client_id = configuration.ClientId;
-            var client_scope = AppSettings.ClientScope;
+            var clientId = _urlService.ClientId;
+            var clientScope = AppSettings.ClientScope;
             var authorizeUri = AppSettings.UrlService.AuthorizeUri;
             var redirectUri = AppSettings.UrlService.RedirectUri;
             // The last constructor argument is true only on iOS.
@@ -93,7 +92,7 @@ namespace Move.EvApp.Mobile.Services
 
             // Client secret and the get-username callback are null, so the token request sends
             // only client_id and the grant values.
-            var authenticator = new OAuth2Authenticator(client_id, null, client_scope, authorizeUri, redirectUri, AppSettings.UrlService.AccessTokenUri, null, iOS)
+            var authenticator = new OAuth2Authenticator(clientId, null, clientScope, authorizeUri, redirectUri, AppSettings.UrlService.AccessTokenUri, null, iOS)
             {
                 AllowCancel = true,
                 ShowErrors = false,

@@ -38,8 +38,8 @@ namespace Move.EvApp.Mobile.Services
       // base address path. Prefixing that path keeps it: a base path "/svc" becomes "/svc/", so a
       // request goes to "/svc/api/v2/move/promotion". Without the added slash it would be
       // "/svcapi/...".
-      var s = baseUri.LocalPath;
-      _additionalParticule = s.EndsWith("/") ? s : s + "/";
+      var basePath = baseUri.LocalPath;
+      _basePathPrefix = basePath.EndsWith("/") ? basePath : basePath + "/";
       _client.DefaultRequestHeaders.Accept.Clear();
       _client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
     }
@@ -133,7 +133,7 @@ namespace Move.EvApp.Mobile.Services
     public async Task<IReadOnlyCollection<HubListLightDto>?> SearchFavoriteAsync(List<FavoriteListDTO> favorites, CancellationToken cancellationToken)
     {
       // Favourites use the portal route, not the move controller, but share its base path prefix.
-      var states = await RequestPost<ResourcesStateModel<HubListLightDto>?>(cancellationToken, $"{_additionalParticule}api/v2/portal/favorites", favorites);
+      var states = await RequestPost<ResourcesStateModel<HubListLightDto>?>(cancellationToken, $"{_basePathPrefix}api/v2/portal/favorites", favorites);
       if (states?.Status is null or not ResourceStateModelStatus.Success)
       {
         throw new Exception(states?.Message);
@@ -202,7 +202,7 @@ namespace Move.EvApp.Mobile.Services
 
     private Task<T?> MoveControllerRequest<T>(CancellationToken cancellationToken, string actionName, string? parameters = null) where T : class
     {
-      var url = _additionalParticule + "api/v2/move/" + actionName;
+      var url = _basePathPrefix + "api/v2/move/" + actionName;
       return Request<T>(cancellationToken, url, parameters);
     }
 
@@ -254,6 +254,6 @@ namespace Move.EvApp.Mobile.Services
     }
 
     private readonly HttpClient _client;
-    private readonly string _additionalParticule;
+    private readonly string _basePathPrefix;
   }
 }

@@ -1,4 +1,4 @@
-using AppCenter = Microsoft.AppCenter.Crashes.Crashes;
+using Microsoft.AppCenter.Crashes;
 using IDictionary = System.Collections.Generic.IDictionary<string, string>;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -133,7 +133,7 @@ namespace Move.EvApp.Mobile.ViewModels
             }
             catch (System.Exception err)
             {
-                AppCenter.TrackError(err);
+                Crashes.TrackError(err);
                 await Application.Current.MainPage.DisplayAlert(Errors.Temporary_Error_Title, Errors.Temporary_Error_Message, Views.Common_OK);
             }
             finally
@@ -174,7 +174,7 @@ namespace Move.EvApp.Mobile.ViewModels
             }
             catch (System.Exception err)
             {
-                AppCenter.TrackError(err);
+                Crashes.TrackError(err);
                 await Application.Current.MainPage.DisplayAlert(Errors.Temporary_Error_Title, Errors.Temporary_Error_Message, Views.Common_OK);
             }
             finally
@@ -184,10 +184,10 @@ namespace Move.EvApp.Mobile.ViewModels
             }
         }
 
-        private async void OnSubscriptionSelected(object e, SubscriptionDTO s)
+        private async void OnSubscriptionSelected(object sender, SubscriptionDTO subscription)
         {
             // Refresh the AndCharge summary and status each time a subscription is loaded
-            if (s?.HasAndCharge is true)
+            if (subscription?.HasAndCharge is true)
             {
                 await RefreshAndChargeSummaryAsync();
             }

@@ -73,16 +73,16 @@ namespace Move.EvApp.Mobile.ViewModels
             };
             SendHelpRequestCommand = new SendHelpRequestCommand();
             // Both success and failure arrive through this one Executed handler.
-            SendHelpRequestCommand.Executed += OnSendHelpRequestCommandSuccess;
+            SendHelpRequestCommand.Executed += OnSendHelpRequestCommandExecuted;
         }
 
         /// <summary>
         /// On success the topic and message are cleared so the next request starts empty; on
         /// failure the user's input is kept.
         /// </summary>
-        private async void OnSendHelpRequestCommandSuccess(object e, ResultEventArgs<bool> o)
+        private async void OnSendHelpRequestCommandExecuted(object sender, ResultEventArgs<bool> args)
         {
-            if (o.Value)
+            if (args.Value)
             {
                 await Application.Current.MainPage.DisplayAlert(Views.ContactUs_SendHelpRequestTitleOK, Views.ContactUs_SendHelpRequestMsgOK, Views.Common_OK);
                 SelectedTopic = null;

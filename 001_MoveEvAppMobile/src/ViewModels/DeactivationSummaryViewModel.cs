@@ -11,7 +11,7 @@ using Move.EvApp.Mobile.Models;
 using Move.EvApp.Mobile.Services;
 using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Mobile.Views;
-using AppCenter = Microsoft.AppCenter.Crashes.Crashes;
+using Microsoft.AppCenter.Crashes;
 using IDictionary = System.Collections.Generic.IDictionary<string, string>;
 using Move.EvApp.Shared.DTOs.Hubs;
 using Move.EvApp.Shared.DTOs.Location;
@@ -183,23 +183,23 @@ namespace Move.EvApp.Mobile.ViewModels
             // starts in the background and the screen stays in the deactivating state until
             // polling ends it.
             StopChargingSessionCommand =
-                new StopChargingSessionCommand(TransactionId, async s =>
+                new StopChargingSessionCommand(TransactionId, async result =>
                 {
-                    if (s.IsTerminal)
+                    if (result.IsTerminal)
                     {
                         await Navigation.PopAsync();
                         return;
                     }
-                    if (s.OrderId.HasValue)
+                    if (result.OrderId.HasValue)
                     {
-                        OrderId = s.OrderId.Value;
+                        OrderId = result.OrderId.Value;
                         IsDeactivating = true;
                         Task.Run(() => PollStatus(OrderId.Value, TransactionId));
                     }
 
                     IsLoading = false;
                 });
-            StopChargingSessionCommand.Executing += (e, o) => IsLoading = true;
+            StopChargingSessionCommand.Executing += (sender, args) => IsLoading = true;
 
             CancelCommand = new BaseCommand(async p => await navigation.PopAsync());
             try
@@ -230,7 +230,7 @@ namespace Move.EvApp.Mobile.ViewModels
             }
             catch (Exception err)
             {
-                AppCenter.TrackError(err);
+                Crashes.TrackError(err);
                 await Application.Current.MainPage.DisplayAlert(Errors.Temporary_Error_Title, Errors.Temporary_Error_Message, Views.Common_OK);
                 await navigation.PopAsync();
             }
@@ -264,7 +264,7 @@ namespace Move.EvApp.Mobile.ViewModels
         /// </summary>
         private async Task PollStatus(int stopCommandId, int transactionId)
         {
-            var timer = DateTimeOffset.Now.ToUnixTimeSeconds() + POLLING_TIMEOUT_SECONDS;
+            var deadline = DateTimeOffset.Now.ToUnixTimeSeconds() + POLLING_TIMEOUT_SECONDS;
 
             // A fresh source on every start, so a token cancelled by OnDisappearing does not stop
             // a restarted poll. Each poll keeps its own, so an older poll still ends once its
@@ -304,12 +304,12 @@ namespace Move.EvApp.Mobile.ViewModels
                 catch (Exception err)
                 {
                     // Request failures are logged only; polling goes on until the deadline.
-                    AppCenter.TrackError(err);
+                    Crashes.TrackError(err);
                 }
 
                 // The deadline is checked before the cancel state, so a result arriving at the
                 // timeout leads back to the previous page rather than to the success page.
-                if (timer - DateTimeOffset.Now.ToUnixTimeSeconds() <= 0)
+                if (deadline - DateTimeOffset.Now.ToUnixTimeSeconds() <= 0)
                 {
                     cancellationTokenSource.Cancel();
                     Device.BeginInvokeOnMainThread(async () =>

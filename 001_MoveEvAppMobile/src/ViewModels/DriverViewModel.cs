@@ -146,7 +146,7 @@ namespace Move.EvApp.Mobile.ViewModels
         /// <summary>
         /// Runs on every subscription selection, so the counts follow the selected subscription.
         /// </summary>
-        private async void OnSubscriptionSelected(object e, Generated.Portal.V2.SubscriptionDTO s)
+        private async void OnSubscriptionSelected(object sender, Generated.Portal.V2.SubscriptionDTO subscription)
         {
             if (MainViewModel.Subscription != null)
             {

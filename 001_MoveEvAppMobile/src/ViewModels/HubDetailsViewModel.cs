@@ -81,7 +81,7 @@ namespace Move.EvApp.Mobile.ViewModels
             MainViewModel = DI.Get<MainViewModel>();
             MapViewModel = DI.Get<MapViewModel>();
 
-            // Every help request from this page starts with topic _1.
+            // Every help request from this page starts with the charging station details topic.
             _helpRequest = new HelpRequestDTO { Topic = HelpRequestDTOTopic.ChargingStationDetails };
             _addOrRemoveFavoriteCommand = new AddOrRemoveFavoriteCommand();
 

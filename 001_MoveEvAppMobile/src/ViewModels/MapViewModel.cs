@@ -455,11 +455,11 @@ namespace Move.EvApp.Mobile.ViewModels
 
                 bool isMove = hubLight.Dto.IsMove();
 
-                var mvm = DI.Get<MainViewModel>();
+                var mainViewModel = DI.Get<MainViewModel>();
 
                 // Anonymous users see either a price link for Move hubs or a price stack for other
                 // hubs. Signed-in users see neither.
-                bool isAnonymous = mvm.Contact == null;
+                bool isAnonymous = mainViewModel.Contact == null;
 
                 SelectedHub = new HubWithDistance<Shared.DTOs.Hubs.HubDto>
                 {
@@ -479,7 +479,7 @@ namespace Move.EvApp.Mobile.ViewModels
                 // Recomputed after the await because the signed-in contact may have changed
                 // meanwhile.
                 isMove = hubLight.Dto.IsMove();
-                isAnonymous = mvm.Contact == null;
+                isAnonymous = mainViewModel.Contact == null;
 
                 SelectedHub = new HubWithDistance<Shared.DTOs.Hubs.HubDto>
                 {

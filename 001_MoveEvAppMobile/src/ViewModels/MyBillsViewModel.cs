@@ -87,9 +87,9 @@ namespace Move.EvApp.Mobile.ViewModels
             {
                 // The current count is the paging offset and 20 is the page size. For example,
                 // after 40 bills the next request asks for 20 starting at offset 40.
-                var feePoints = await DI.Get<IDriverServiceClient>().GetBills(Bills.Count, 20);
+                var billsPage = await DI.Get<IDriverServiceClient>().GetBills(Bills.Count, 20);
 
-                Bills.AddRange(feePoints.Items);
+                Bills.AddRange(billsPage.Items);
 
             }
             catch (System.Exception ex)

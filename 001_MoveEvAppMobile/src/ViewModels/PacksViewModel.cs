@@ -105,15 +105,15 @@ namespace Move.EvApp.Mobile.ViewModels
             ActivablesActivationPacks = null;
             IsReady = false;
             ActivateActivationPackCommand = new ActivateActivationPackCommand();
-            ActivateActivationPackCommand.Executed += PacksViewModel_Executed;
-            ActivateActivationPackCommand.Executing += PacksViewModel_Executing;
+            ActivateActivationPackCommand.Executed += ActivateActivationPackCommand_Executed;
+            ActivateActivationPackCommand.Executing += ActivateActivationPackCommand_Executing;
         }
 
         /// <summary>
         /// The command may raise this off the UI thread, so the bound properties are cleared on the
         /// main thread.
         /// </summary>
-        private void PacksViewModel_Executing(object sender, ResultEventArgs<object> e)
+        private void ActivateActivationPackCommand_Executing(object sender, ResultEventArgs<object> e)
         {
             Device.BeginInvokeOnMainThread(() =>
             {
@@ -127,7 +127,7 @@ namespace Move.EvApp.Mobile.ViewModels
         /// A null result means activation gave nothing back, so the current lists stay cleared and
         /// IsReady stays false.
         /// </summary>
-        private void PacksViewModel_Executed(object sender, ResultEventArgs<ActivatedPacksSubscriptionDTO> e)
+        private void ActivateActivationPackCommand_Executed(object sender, ResultEventArgs<ActivatedPacksSubscriptionDTO> e)
         {
             Device.BeginInvokeOnMainThread(async () =>
             {

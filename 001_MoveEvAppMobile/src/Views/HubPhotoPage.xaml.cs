@@ -37,8 +37,8 @@ namespace Move.EvApp.Mobile.Views
 
             // With no location fix the page quietly clears the busy state and stays put, so the
             // user can tap send again.
-            var g = await deviceService.GetCurrentLocationAsync(true);
-            if (!g.HasValue)
+            var position = await deviceService.GetCurrentLocationAsync(true);
+            if (!position.HasValue)
             {
                 Vm.IsBusy = false;
                 return;
@@ -46,7 +46,7 @@ namespace Move.EvApp.Mobile.Views
 
             // The GPS fix must lie within 100 metres of the hub's stored position, otherwise the
             // upload is refused and the user is told why.
-            if (((AbstractHubDto<StationDto>)Vm.HubDetails).Position.GetDistanceInMeter(g.Value) > 100)
+            if (((AbstractHubDto<StationDto>)Vm.HubDetails).Position.GetDistanceInMeter(position.Value) > 100)
             {
                 await Application.Current.MainPage.DisplayAlert(
                     Errors.Temporary_Error_Title,

@@ -13,20 +13,20 @@ namespace Move.EvApp.Mobile.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PacksPage : ContentPage
     {
-        private PacksViewModel ui;
+        private PacksViewModel _vm;
 
         public PacksViewModel Vm
         {
-            get => ui;
+            get => _vm;
             set
             {
                 // Skips the change notification when the same view model is assigned again.
-                if (object.Equals(ui, value))
+                if (object.Equals(_vm, value))
                 {
                     return;
                 }
 
-                ui = value;
+                _vm = value;
                 OnPropertyChanged(nameof(Vm));
             }
         }

@@ -92,15 +92,15 @@ namespace Move.EvApp.Mobile.Views
 
         private async Task OnActivationAsync(object sender, ToggledEventArgs e)
         {
-            var s = ((Switch) sender).BindingContext as SubscriptionDTO;
+            var subscription = ((Switch) sender).BindingContext as SubscriptionDTO;
             var current = DI.Get<MainViewModel>().Subscription;
 
             // Switching a row off or re-toggling the current subscription forces the flag back on,
             // so one row always stays active; only switching on a different subscription changes
             // the selection.
-            if (!e.Value || (current != null && current.SubscriptionId == s.SubscriptionId))
+            if (!e.Value || (current != null && current.SubscriptionId == subscription.SubscriptionId))
             {
-                s.IsCurrentActiveInApp = true;
+                subscription.IsCurrentActiveInApp = true;
             }
             else
             {
@@ -109,7 +109,7 @@ namespace Move.EvApp.Mobile.Views
                 if (current != null)
                     current.IsCurrentActiveInApp = false;
 
-                await ItemSelected(sender, s);
+                await ItemSelected(sender, subscription);
             }
         }
 
