@@ -117,7 +117,7 @@ namespace Move.EvApp.Shared.Extensions
                 return null;
             }
 
-            var original = string.Empty;
+            var ascii = string.Empty;
 
             // Works per UTF-16 code unit, so each half of a surrogate pair is looked up
             // separately; such halves are not in the table and pass through as they were.
@@ -126,15 +126,15 @@ namespace Move.EvApp.Shared.Extensions
                 var key = inString.Substring(i, 1);
                 if (_convertionDictionary.ContainsKey(key))
                 {
-                    original += _convertionDictionary[key];
+                    ascii += _convertionDictionary[key];
                 }
                 else
                 {
-                    original += key;
+                    ascii += key;
                 }
             }
 
-            return original;
+            return ascii;
         }
 
         /// <summary>

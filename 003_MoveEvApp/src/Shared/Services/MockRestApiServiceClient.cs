@@ -131,7 +131,7 @@ namespace Move.EvApp.Shared.Services
         /// <summary>
         /// Récupération du détail d'une borne
         /// </summary>
-        public async Task<HubDto> GetDetailsAsync(string stationId, DTOs.Interfaces.ILocationDto position, CancellationToken cancellationToken)
+        public async Task<HubDto> GetDetailsAsync(string hubId, DTOs.Interfaces.ILocationDto position, CancellationToken cancellationToken)
         {
             UpdateAvailabilities();
 
@@ -151,7 +151,7 @@ namespace Move.EvApp.Shared.Services
             // The hub must match the id and lie within Tolerance degrees of the given position on
             // both axes; Single throws when none matches.
             var hub = GetHubsList()
-                .Single(s => s.Id == stationId
+                .Single(s => s.Id == hubId
                     && Math.Abs(s.Position.Latitude - position.Latitude) < Tolerance
                     && Math.Abs(s.Position.Longitude - position.Longitude) < Tolerance);
 
