@@ -130,13 +130,10 @@ namespace Move.EvApp.Mobile.Controls
             
             if (e is TappedEventArgs args)
             {
-                int starPosition;
-                var starPositionObject = args.Parameter;
                 // Only int parameters are accepted; each one comes from the loop in FillStar.
-                if (starPositionObject is int position)
+                if (args.Parameter is int position)
                 {
-                    starPosition = position;
-                    SelectedStar = starPosition;
+                    SelectedStar = position;
                 }
             }
         }

@@ -35,13 +35,13 @@ namespace Move.EvApp.Mobile.Extensions
         public static string ToStringPaddedTotalHours(this TimeSpan timeSpan)
         {
             var roundedTime = GetMinutesRoundedToFifteen(timeSpan);
-            return $"{((int)roundedTime.TotalHours).ToString().PadLeft(2, '0')}:{((int)roundedTime.Minutes).ToString().PadLeft(2, '0')}";
+            return $"{((int)roundedTime.TotalHours).ToString().PadLeft(2, '0')}:{roundedTime.Minutes.ToString().PadLeft(2, '0')}";
         }
 
         public static string ToStringPaddedTotalDays(this TimeSpan timeSpan)
         {
             var roundedTime = GetMinutesRoundedToFifteen(timeSpan);
-            return $"{((int)roundedTime.TotalDays).ToString().PadLeft(2, '0')}:{((int)roundedTime.Hours).ToString().PadLeft(2, '0')}:{((int)roundedTime.Minutes).ToString().PadLeft(2, '0')}";
+            return $"{((int)roundedTime.TotalDays).ToString().PadLeft(2, '0')}:{roundedTime.Hours.ToString().PadLeft(2, '0')}:{roundedTime.Minutes.ToString().PadLeft(2, '0')}";
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace Move.EvApp.Mobile.Helpers
         /// </summary>
         private static Frame CreateIconFrame()
         {
-            var frame = new Frame
+            return new Frame
             {
                 HasShadow = false,
                 HeightRequest = 50,
@@ -127,7 +127,6 @@ namespace Move.EvApp.Mobile.Helpers
                 BackgroundColor = Color.Transparent,
                 VerticalOptions = LayoutOptions.EndAndExpand,
             };
-            return frame;
         }
     }
 }

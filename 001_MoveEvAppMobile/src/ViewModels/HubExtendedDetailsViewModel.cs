@@ -189,9 +189,7 @@ namespace Move.EvApp.Mobile.ViewModels
             // and leaves the default height.
             try
             {
-                var avgRating = await DI.Get<IRestApiServiceClient>().GetAvgRatingForChargingStation(averageRatingInput);
-
-                AvgRating = avgRating;
+                AvgRating = await DI.Get<IRestApiServiceClient>().GetAvgRatingForChargingStation(averageRatingInput);
                 
                 var conveniencesRatingLevels = await DI.Get<IRestApiServiceClient>().GetConveniencesRatingsLevelForChargingStation(conveniencesInput);
             

@@ -57,9 +57,7 @@ namespace Move.EvApp.Mobile.ViewModels
 
                 };
 
-                var photoUpload = await DI.Get<IDriverServiceClient>().ChargingStationPhotoUploadAsync(photoDTO);
-
-                return photoUpload;
+                return await DI.Get<IDriverServiceClient>().ChargingStationPhotoUploadAsync(photoDTO);
 
             }
             catch (Exception)

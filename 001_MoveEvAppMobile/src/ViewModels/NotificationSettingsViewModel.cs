@@ -105,9 +105,7 @@ namespace Move.EvApp.Mobile.ViewModels
         /// </summary>
         public void EvaluateModifications()
         {
-            var IsModified = SmsActive != GeneralContactDriver.SmsForRecharges || MailActive != GeneralContactDriver.MailForRecharges;
-
-            ContactHasBeenModified = IsModified;
+            ContactHasBeenModified = SmsActive != GeneralContactDriver.SmsForRecharges || MailActive != GeneralContactDriver.MailForRecharges;
         }
 
         /// <summary>

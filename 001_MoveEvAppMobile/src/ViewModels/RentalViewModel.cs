@@ -77,7 +77,7 @@ namespace Move.EvApp.Mobile.ViewModels
             var sub = DI.Get<MainViewModel>().Subscription;
             if (sub != null && sub.SubscriptionId != null)
             {
-                var subId = (int)sub.SubscriptionId.Value;
+                var subId = sub.SubscriptionId.Value;
 
                 try
                 {

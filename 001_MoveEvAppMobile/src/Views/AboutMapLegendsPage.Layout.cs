@@ -158,7 +158,7 @@ namespace Move.EvApp.Mobile.Views
         {
             // ProvideValue is called with a null service provider, so the extension must not
             // depend on one.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

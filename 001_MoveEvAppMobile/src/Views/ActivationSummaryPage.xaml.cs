@@ -29,9 +29,7 @@ namespace Move.EvApp.Mobile.Views
             SummaryPageVm.OnDisappearing();
         }
 
-#pragma warning disable CS4014
         protected override async void OnAppearing()
-#pragma warning restore CS4014
         {
             base.OnAppearing();
             SummaryPageVm.OnAppearing();

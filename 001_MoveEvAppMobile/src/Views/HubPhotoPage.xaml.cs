@@ -46,7 +46,7 @@ namespace Move.EvApp.Mobile.Views
 
             // The GPS fix must lie within 100 metres of the hub's stored position, otherwise the
             // upload is refused and the user is told why.
-            if (((AbstractHubDto<StationDto>)Vm.HubDetails).Position.GetDistanceInMeter(position.Value) > 100)
+            if (Vm.HubDetails.Position.GetDistanceInMeter(position.Value) > 100)
             {
                 await Application.Current.MainPage.DisplayAlert(
                     Errors.Temporary_Error_Title,

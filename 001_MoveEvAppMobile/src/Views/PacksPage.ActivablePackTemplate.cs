@@ -150,7 +150,7 @@ namespace Move.EvApp.Mobile.Views
             {
                 // ProvideValue gets a null service provider here, so the extension has to resolve
                 // the key without any XAML context.
-                return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+                return (string)new TranslateExtension { Text = key }.ProvideValue(null);
             }
         }
 

@@ -14,7 +14,7 @@ namespace Move.EvApp.Mobile.Views
                 {
                     Margin = new Thickness(0, 5, 20, 0),
                     Style = (Style)FindResource("SubscriptionLabel"),
-                    Text = (string)((IMarkupExtension)new TranslateExtension { Text = "Views.Subscription_Consumption" }).ProvideValue(null)
+                    Text = (string)new TranslateExtension { Text = "Views.Subscription_Consumption" }.ProvideValue(null)
                 };
 
                 var progressBar = new ProgressBar

@@ -192,7 +192,7 @@ namespace Move.EvApp.Mobile.Views
         private static string Translate(string key)
         {
             // ProvideValue gets a null service provider, so the extension must not depend on one.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

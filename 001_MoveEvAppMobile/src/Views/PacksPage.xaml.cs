@@ -52,8 +52,7 @@ namespace Move.EvApp.Mobile.Views
         private async void BuyAndActivatePack_OnClicked(object sender, EventArgs e)
         {
             App.Analytics.TrackEvent(App.ANALYTICS_EVENT_TRY_BUY_AND_ACTIVATE_PACK);
-            var packObject = ((Button)sender).CommandParameter;
-            var pack = packObject as ActivableActivationPackDTO;
+            var pack = ((Button)sender).CommandParameter as ActivableActivationPackDTO;
             // The handler is shared by every pack's button, and the pack comes from
             // CommandParameter; a non-pack parameter or a pack without an id ends the tap
             // silently.

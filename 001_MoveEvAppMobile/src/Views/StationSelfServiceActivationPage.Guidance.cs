@@ -31,9 +31,8 @@ namespace Move.EvApp.Mobile.Views
 
         private static string Translate(string key)
         {
-            var extension = new TranslateExtension { Text = key };
             // The translation is read once, so the text will not follow a later culture change.
-            return (string)((IMarkupExtension)extension).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
     }
 }

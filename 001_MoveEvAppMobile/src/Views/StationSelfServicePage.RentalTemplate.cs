@@ -228,7 +228,7 @@ namespace Move.EvApp.Mobile.Views
             /// </summary>
             private static string Translate(string key)
             {
-                return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+                return (string)new TranslateExtension { Text = key }.ProvideValue(null);
             }
 
             /// <summary>

@@ -78,7 +78,7 @@ namespace Move.EvApp.Mobile.Views
         {
             // Calls the markup extension directly from code; a null service provider is passed
             // since no XAML context exists here, and a non-string result becomes null.
-            return ((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null) as string;
+            return new TranslateExtension { Text = key }.ProvideValue(null) as string;
         }
 
         /// <summary>

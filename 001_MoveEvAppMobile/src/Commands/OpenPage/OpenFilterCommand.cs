@@ -50,8 +50,7 @@ namespace Move.EvApp.Mobile.Commands.OpenPage
                 default: throw new ArgumentOutOfRangeException(nameof(parameter), parameter, null);
             }
 
-            var page = new FilterDetailPage(vm, isMultiple);
-            return page;
+            return new FilterDetailPage(vm, isMultiple);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Move.EvApp.Mobile.Commands.OpenPage
         protected override Page CreatePage(object parameter)
         {
             var page = (FilterPage) base.CreatePage(parameter);
-            ((Page) page).ToolbarItems.Add(new ToolbarItem(Move.EvApp.Shared.Localization.Views.Common_Close, "ic_close.png", async () =>
+            page.ToolbarItems.Add(new ToolbarItem(Move.EvApp.Shared.Localization.Views.Common_Close, "ic_close.png", async () =>
             {
                 // OnClose runs before the pop, so the page acts while still on the stack.
                 page.OnClose();

@@ -17,7 +17,7 @@ namespace Move.EvApp.Mobile.Commands.OpenPage
 
         protected override Page CreatePage(object parameter)
         {
-            var page = (Page) (AboutPlugTypesLegendsPage) base.CreatePage(parameter);
+            var page = base.CreatePage(parameter);
             page.ToolbarItems.Add(new ToolbarItem(Move.EvApp.Shared.Localization.Views.Common_Close, "ic_close.png", async () =>
             {
                 try
