@@ -8,7 +8,7 @@ namespace Move.EvApp.Mobile.Extensions
         /// </summary>
         public static string RefreshToken(this Account account)
         {
-            return account.Properties.TryGetValue("refresh_token", out var token)
+            return account.Properties.TryGetValue(Shared.Constants.OPENID_REFRESH_TOKEN_NAME, out var token)
                 ? token
                 : null;
         }

@@ -10,12 +10,12 @@ namespace Move.EvApp.Mobile.Extensions
     {
         public static string GetAccessToken(this Account account)
         {
-            return account.GetProperty("access_token");
+            return account.GetProperty(Shared.Constants.OPENID_ACCESS_TOKEN_NAME);
         }
 
         public static string GetRefreshToken(this Account account)
         {
-            return account.GetProperty("refresh_token");
+            return account.GetProperty(Shared.Constants.OPENID_REFRESH_TOKEN_NAME);
         }
 
         /// <summary>

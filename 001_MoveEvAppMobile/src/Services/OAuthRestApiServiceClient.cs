@@ -62,8 +62,8 @@ namespace Move.EvApp.Mobile.Services
             {
                 var request = new Dictionary<string, string>
                 {
-                    { "client_id", _urlService.ClientId },
-                    { "refresh_token", _account.GetRefreshToken() }
+                    { Shared.Constants.OPENID_CLIENT_ID_NAME, _urlService.ClientId },
+                    { Shared.Constants.OPENID_REFRESH_TOKEN_NAME, _account.GetRefreshToken() }
                 };
 
                 // Post goes through Execute, which may itself refresh the token first, so the
@@ -115,9 +115,9 @@ namespace Move.EvApp.Mobile.Services
             {
                 var request = new Dictionary<string, string>
                 {
-                    { "refresh_token", _account.GetRefreshToken() },
-                    { "client_id", _urlService.ClientId },
-                    { "grant_type", "refresh_token" }
+                    { Shared.Constants.OPENID_REFRESH_TOKEN_NAME, _account.GetRefreshToken() },
+                    { Shared.Constants.OPENID_CLIENT_ID_NAME, _urlService.ClientId },
+                    { Shared.Constants.OPENID_GRANT_TYPE_NAME, Shared.Constants.OPENID_GRANT_TYPE_REFRESH_TOKEN_NAME }
                 };
 
                 // Builds a fresh authenticator to exchange the refresh token; this also replaces

@@ -78,8 +78,8 @@ namespace Move.EvApp.Mobile.Services
         public async Task<IReadOnlyCollection<HubListLightDto>> GetHubsAsync(StationFilteringDto filteringDto,
             CancellationToken? cancellation = null)
         {
-            // Hub lists always read the level for zoom 13, whatever zoom the map is at.
-            var mapZone = MapZoneInputDto.Create(filteringDto, MapClusteringService.GetLevel(13d));
+            // Hub lists always read the level of the last layer, whatever zoom the map is at.
+            var mapZone = MapZoneInputDto.Create(filteringDto, MapClusteringService.GetLevel(MapClusteringService.LastLayer));
             var values = await GetZoneAsync(mapZone, cancellation);
             return values.Hubs;
         }

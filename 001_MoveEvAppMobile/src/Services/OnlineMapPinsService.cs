@@ -3,6 +3,7 @@ using Move.EvApp.Shared.DTOs.Hubs;
 using Move.EvApp.Shared.DTOs.Interfaces;
 using Move.EvApp.Shared.DTOs.Map;
 using Move.EvApp.Shared.DTOs.MapClustering;
+using Move.EvApp.Shared.DTOs.MapClustering.Clustering;
 using Move.EvApp.Shared.DTOs.Stations;
 using Move.EvApp.Shared.Services.Interfaces;
 using System.Collections.Generic;
@@ -33,7 +34,7 @@ namespace Move.EvApp.Mobile.Services
                 var item = await _restApiServiceClient.SearchForMapAsync(inputDto, newToken);
                 return new MapZoneDto
                 {
-                    Clusters = item.Item.Clusters?.Where(c => c.Count >= 3).ToArray() ?? new Shared.DTOs.Map.ClusterDto[0],
+                    Clusters = item.Item.Clusters?.Where(c => c.Count >= Config.MinClusterSize).ToArray() ?? new Shared.DTOs.Map.ClusterDto[0],
                     Hubs = item.Item.Hubs ?? new HubListLightDto[0],
                 };
             }
@@ -47,10 +48,10 @@ namespace Move.EvApp.Mobile.Services
 
         public async Task<IReadOnlyCollection<HubListLightDto>> GetHubsAsync(StationFilteringDto filteringDto, CancellationToken? cancellation = default)
         {
-            // Reuses the zone search at clustering level for zoom 13, so this call also cancels
-            // any pending map request.
+            // Reuses the zone search at the clustering level of the last layer, so this call also
+            // cancels any pending map request.
             var zone = await GetZoneAsync(MapZoneInputDto.Create(filteringDto,
-                MapClusteringService.GetLevel(13d)), cancellation);
+                MapClusteringService.GetLevel(MapClusteringService.LastLayer)), cancellation);
             return zone.Hubs;
         }
 

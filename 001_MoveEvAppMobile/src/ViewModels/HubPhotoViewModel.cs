@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Move.EvApp.Generated.Portal.V2;
+using Move.EvApp.Mobile.Helpers;
 using Move.EvApp.Mobile.Services;
 using Move.EvApp.Mobile.Services.Interfaces;
 using Move.EvApp.Shared.DTOs.Hubs;
@@ -35,10 +36,10 @@ namespace Move.EvApp.Mobile.ViewModels
 
                 // At most 6 resize passes; a photo still above the limit after them is uploaded as
                 // it stands.
-                var resizeImageCounter = 6;
+                var resizeImageCounter = ImageHelper.NumberOfCompressTries;
                 
                 // The limit is 1,000,000 bytes, the decimal megabyte.
-                while (HubDetails.PhotoBytes.Length > 1000000 && resizeImageCounter > 0)
+                while (HubDetails.PhotoBytes.Length > ImageHelper.MaxLength && resizeImageCounter > 0)
                 {
                     HubDetails.PhotoBytes = DI.Get<IImageService>().ResizeImage(HubDetails.PhotoBytes);
 

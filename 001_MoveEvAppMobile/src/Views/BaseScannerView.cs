@@ -88,7 +88,7 @@ namespace Move.EvApp.Mobile.Views
                     // digits and a numeric tail separated by "*".
                     if ((!string.IsNullOrEmpty(result))
                         &&
-                        (System.Text.RegularExpressions.Regex.Matches(result, @"(([A-Za-z]{2}\*?[A-Za-z0-9]{3}\*?E[A-Za-z0-9\*]{1,30})|(\+?[0-9]{1,3}\*[0-9]{3}\*[0-9\*]{1,32}))").Count == 1))
+                        (System.Text.RegularExpressions.Regex.Matches(result, Shared.Constants.EVSE_ID_PATTERN).Count == 1))
                     {
                         Device.BeginInvokeOnMainThread(async () =>
                         {

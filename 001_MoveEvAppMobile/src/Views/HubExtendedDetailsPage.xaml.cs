@@ -60,7 +60,7 @@ namespace Move.EvApp.Mobile.Views
             // If no location is available, nothing happens and no message is shown.
             if (position != null)
             {
-                if (Vm.HubDetails.Position.GetDistanceInMeter(position.Value) > 100)
+                if (Vm.HubDetails.Position.GetDistanceInMeter(position.Value) > ImageHelper.DistanceFromStationInMeter)
                 {
                     await Application.Current.MainPage.DisplayAlert(Shared.Localization.Views.Info_Message, Shared.Localization.Views.HubPhotoPage_Upload_Localisation_Error_Message, Shared.Localization.Views.Common_OK);
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Move.EvApp.Mobile.Extensions;
+using Move.EvApp.Mobile.Helpers;
 using Move.EvApp.Mobile.ViewModels;
 using Move.EvApp.Shared.DTOs.Hubs;
 using Move.EvApp.Shared.DTOs.Stations;
@@ -46,7 +47,7 @@ namespace Move.EvApp.Mobile.Views
 
             // The GPS fix must lie within 100 metres of the hub's stored position, otherwise the
             // upload is refused and the user is told why.
-            if (Vm.HubDetails.Position.GetDistanceInMeter(position.Value) > 100)
+            if (Vm.HubDetails.Position.GetDistanceInMeter(position.Value) > ImageHelper.DistanceFromStationInMeter)
             {
                 await Application.Current.MainPage.DisplayAlert(
                     Errors.Temporary_Error_Title,
