@@ -1,6 +1,7 @@
 using System.IO;
 using Android.Graphics;
 using Android.Media;
+using Move.EvApp.Mobile.Helpers;
 using Move.EvApp.Mobile.Services.Interfaces;
 
 namespace Move.EvApp.Mobile.Droid.Services
@@ -20,9 +21,8 @@ namespace Move.EvApp.Mobile.Droid.Services
             }
 
             // Each side shrinks to 90%, truncated: a 4000x3000 photo becomes 3600x2700.
-            var targetWidth = (int) (bitmap.Width * 0.9);
-            var targetHeight = (int) (bitmap.Height * 0.9);
-            const int quality = 90;
+            var targetWidth = (int) (bitmap.Width * ImageHelper.AndroidResolutionPercentage);
+            var targetHeight = (int) (bitmap.Height * ImageHelper.AndroidResolutionPercentage);
 
             var resizedBitmap = bitmap;
             // A 1-pixel side truncates to 0, so tiny images skip scaling and rotation and are only
@@ -41,7 +41,7 @@ namespace Move.EvApp.Mobile.Droid.Services
 
             using (var ms = new MemoryStream())
             {
-                resizedBitmap.Compress(Bitmap.CompressFormat.Jpeg, quality, ms);
+                resizedBitmap.Compress(Bitmap.CompressFormat.Jpeg, ImageHelper.AndroidQualityPercentage, ms);
                 return ms.ToArray();
             }
         }
