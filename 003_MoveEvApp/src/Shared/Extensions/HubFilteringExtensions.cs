@@ -15,8 +15,7 @@ namespace Move.EvApp.Shared.Extensions
 
         public static bool Contains(this RadarDto radar, ILocationDto location)
         {
-            double distance;
-            return radar.Contains(location, out distance);
+            return radar.Contains(location, out _);
         }
 
         /// <summary>

@@ -21,9 +21,7 @@ namespace Move.EvApp.Shared.Extensions
             // For example "DE*ABC*E123*1" matches. The second branch is an optional '+', 1 to 3
             // digits, '*', exactly 3 digits, '*', then 1 to 32 digits or '*'. For example
             // "+49*810*000*438" matches.
-            var matches = Regex.Matches(
-                result, "(([A-Za-z]{2}\\*?[A-Za-z0-9]{3}\\*?E[A-Za-z0-9\\*]{1,30})"
-                        + "|(\\+?[0-9]{1,3}\\*[0-9]{3}\\*[0-9\\*]{1,32}))");
+            var matches = Regex.Matches(result, Constants.EVSE_ID_PATTERN);
             // Exactly one match is required. Text with no id, or with two or more candidates,
             // yields false and a null evseId rather than a guess.
             if (matches.Count == 1)
