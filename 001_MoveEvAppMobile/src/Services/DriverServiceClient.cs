@@ -65,19 +65,19 @@ namespace Move.EvApp.Mobile.Services
             _client.Post<ActivatedPacksSubscriptionDTO>(PortalUri($"packs/{packId}/activate"), request);
 
         public Task UpdateNotificationSettings(PortalV1.NotificationSettingsDTO request) =>
-            _client.Post(PortalUri("driver/notifications"), (object)request);
+            _client.Post(PortalUri("driver/notifications"), request);
 
         public Task RateChargingStationLocation(RatingInputDTO ratingInputDto) =>
-            _client.Post(PortalUri("ratings"), (object)ratingInputDto);
+            _client.Post(PortalUri("ratings"), ratingInputDto);
 
         public Task RateConveniencesChargingStationLocation(IReadOnlyCollection<ConvenienceRatingInputDTO> ratingsInputDtos) =>
-            _client.Post(PortalUri("ratings/conveniences"), (object)ratingsInputDtos);
+            _client.Post(PortalUri("ratings/conveniences"), ratingsInputDtos);
 
         public Task<bool> IsFavorite(FavoriteRequestDTO request) => _client.Post<bool>(PortalUri("favorites/check"), request);
 
         public async Task<Unit> AddOrRemoveFavorite(FavoriteRequestDTO request)
         {
-            await _client.Post(PortalUri("favorites/toggle"), (object)request);
+            await _client.Post(PortalUri("favorites/toggle"), request);
             return Unit.Default;
         }
 
@@ -114,7 +114,7 @@ namespace Move.EvApp.Mobile.Services
             _client.Get<PortalV4.RentalSelfServiceActivationDetailDTO>(PortalUri("rentals/self-service/activation"), Parameters(("evseId", evseId)));
 
         public Task CreateRentalSelfServiceSubscription(PortalV4.RentalSelfServiceSubscriptionCreateDTO request) =>
-            _client.Post(PortalUri("rentals/self-service"), (object)request);
+            _client.Post(PortalUri("rentals/self-service"), request);
 
         public Task CancelRentalSelfServiceSubscription(long rentalSubcriptionId) =>
             _client.Post(PortalUri($"rentals/self-service/{rentalSubcriptionId}/cancel"));

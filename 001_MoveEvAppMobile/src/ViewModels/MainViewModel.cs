@@ -41,7 +41,7 @@ namespace Move.EvApp.Mobile.ViewModels
         /// The id of the subscription chosen last, also after a restart.
         /// </summary>
         public int? SelectedSubscriptionId =>
-            SettingsHelper.TryGetSettingsValue(SubscriptionKey, out int id) ? id : (int?)null;
+            SettingsHelper.TryGetSettingsValue(SubscriptionKey, out int id) ? id : null;
 
         public void SelectSubscription(SubscriptionDTO subscription)
         {

@@ -38,12 +38,12 @@ namespace Move.EvApp.Mobile.ViewModels
             private set => SetField(ref _rentalSelfServiceSubscriptions, value);
         }
 
-        private CancelRentalSelfServiceSubscriptionCommand _CancelRentalSelfServiceSubscriptionCommand;
+        private CancelRentalSelfServiceSubscriptionCommand _cancelRentalSelfServiceSubscriptionCommand;
         
         public CancelRentalSelfServiceSubscriptionCommand CancelRentalSelfServiceSubscriptionCommand
         {
-            get => _CancelRentalSelfServiceSubscriptionCommand;
-            set => SetField(ref _CancelRentalSelfServiceSubscriptionCommand, value);
+            get => _cancelRentalSelfServiceSubscriptionCommand;
+            set => SetField(ref _cancelRentalSelfServiceSubscriptionCommand, value);
         }
 
         public async Task LoadAsync(INavigation navigation)

@@ -273,7 +273,7 @@ namespace Move.EvApp.Mobile.ViewModels
         private async Task RequireStoreReview()
         {
             // Requires more than two loaded sessions and at least one running (no stop time) with
-            // Android activation.
+            // remote activation.
             if (Transactions.Count > 2 && Transactions.Any(t => !t.DatetimeStop.HasValue && t.ActivationType == TransactionListDTOActivationType.REMOTE))
             {
                 await new StoreReviewHelper().RequireStoreReview();

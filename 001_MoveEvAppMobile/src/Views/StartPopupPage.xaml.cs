@@ -9,12 +9,11 @@ namespace Move.EvApp.Mobile.Views {
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StartPopupPage : ContentPage {
-        private bool _DoNotRepeat = false;
+        private bool _doNotRepeat = false;
 
         public StartPopupPage(StartPopupViewModel viewModel) {
-            var CurrentCultureString = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
             // With no current promotion, Html stays null and the page shows an empty body.
-            Html = viewModel.CurrentPromotion?.GetHtml(CurrentCultureString);
+            Html = viewModel.CurrentPromotion?.GetHtml(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
 
             CloseStartPopupPage = new CloseStartPopupPage(viewModel);
             
@@ -35,15 +34,15 @@ namespace Move.EvApp.Mobile.Views {
 
         public bool DoNotRepeat {
             get {
-                return _DoNotRepeat;
+                return _doNotRepeat;
             }
             set {
                 // Raises PropertyChanged only on a real change, so the two-way switch binding
                 // doesn't loop.
-                if (_DoNotRepeat == value) {
+                if (_doNotRepeat == value) {
                     return;
                 }
-                _DoNotRepeat = value;
+                _doNotRepeat = value;
                 OnPropertyChanged();
             }
         }
