@@ -72,7 +72,7 @@ namespace Move.EvApp.Mobile.Droid.Renderers
                 tinted.SetColorFilter (new LightingColorFilter ((int)Element.Foreground.ToAndroid (), (int)Element.Foreground.ToAndroid ()));
                 // The colour filter ignores alpha, so the foreground's alpha is applied to the
                 // drawable separately.
-                tinted.Alpha = (int)Element.Foreground.ToAndroid ().A;
+                tinted.Alpha = Element.Foreground.ToAndroid ().A;
                 Control.SetImageDrawable (tinted);
                 Element.NativeSizeChanged ();
             }
